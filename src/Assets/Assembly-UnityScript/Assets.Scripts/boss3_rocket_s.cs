@@ -1,0 +1,244 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class boss3_rocket_s : MonoBehaviour
+{
+	public GameObject mesh;
+
+	public gg_s my_gg_s;
+
+	private int i;
+
+	private GameObject[] all_bullets;
+
+	private GameObject[] all_fire;
+
+	private GameObject[] all_electro;
+
+	private GameObject[] all_lasers;
+
+	private GameObject[] all_simple_bullets;
+
+	private int size = 17;
+
+	public float hp = 10f;
+
+	private int under_electro;
+
+	private GameObject my_net;
+
+	public GameObject electro_net;
+
+	private int verefy_rel;
+
+	public Material white_mat;
+
+	private Material self_mat;
+
+	private Component[] renderers;
+
+	private Renderer curr_rend;
+
+	private int flash;
+
+	private float pre_hp;
+
+	public GameObject bonus;
+
+	public GameObject bullet;
+
+	private enemy_bullet_s bullet_s;
+
+	public GameObject my_camera;
+
+	private int bullet_rel = 70;
+
+	public GameObject blade;
+
+	public float speed;
+
+	public float dir_y;
+
+	public GameObject exp;
+
+	public int dir;
+
+	public virtual void Start()
+	{
+		pre_hp = hp;
+		renderers = gameObject.GetComponentsInChildren(typeof(Renderer));
+		self_mat = renderers[1].renderer.material;
+	}
+
+	public virtual void Update()
+	{
+		mesh.transform.Rotate(0f, 5f, 0f);
+		if (dir == 0)
+		{
+			float num = transform.position.z - 2f;
+			Vector3 vector = transform.position;
+			vector.z = num;
+			transform.position = vector;
+			float num2 = transform.position.y - 2f;
+			Vector3 vector2 = transform.position;
+			vector2.y = num2;
+			transform.position = vector2;
+		}
+		else
+		{
+			float num3 = transform.position.z + 2f;
+			Vector3 vector3 = transform.position;
+			vector3.z = num3;
+			transform.position = vector3;
+			float num4 = transform.position.y - 2f;
+			Vector3 vector4 = transform.position;
+			vector4.y = num4;
+			transform.position = vector4;
+		}
+		if (!(transform.position.y >= my_camera.transform.position.y - 50f))
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+		verefy_rel++;
+		if (verefy_rel == 2)
+		{
+			verefy_rel = 0;
+			bullets_verefy();
+		}
+		flashing();
+		if (my_net != null)
+		{
+			hp -= 0.3f;
+		}
+		if (!(hp <= 0f))
+		{
+			return;
+		}
+		UnityEngine.Object.Instantiate(exp, transform.position, Quaternion.Euler(0f, 0f, 0f));
+		UnityEngine.Object.Destroy(gameObject);
+	}
+
+	public virtual void pause()
+	{
+		enabled = false;
+	}
+
+	public virtual void play()
+	{
+		enabled = true;
+	}
+
+	public virtual void bullets_verefy()
+	{
+		float num = 0f;
+		float num2 = 0f;
+		all_fire = GameObject.FindGameObjectsWithTag("fire");
+		i = 0;
+		while (i < Extensions.get_length(all_fire))
+		{
+			num2 = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
+			num = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
+			if (!(num >= (float)size * 1.5f) && !(num2 >= (float)size))
+			{
+				hp -= 20f + (float)my_gg_s.power_level * 2f;
+				all_fire[i].SendMessage("enemy_collision");
+			}
+			i++;
+		}
+		if (my_gg_s.weapon_type == 3)
+		{
+			num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			if (!(num >= (float)size * 1.3f) && !(transform.position.z <= my_gg_s.transform.position.z) && !(UnityEngine.Random.value <= 0.5f))
+			{
+				hp -= 7f + (float)my_gg_s.power_level;
+			}
+		}
+		all_simple_bullets = GameObject.FindGameObjectsWithTag("simple_bullet");
+		i = 0;
+		while (i < Extensions.get_length(all_simple_bullets))
+		{
+			num2 = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
+			num = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
+			if (!(num >= (float)size) && !(num2 >= (float)size))
+			{
+				if (all_simple_bullets[i].transform.localScale.x > 1f)
+				{
+					hp -= 10f;
+				}
+				else
+				{
+					hp -= (float)my_gg_s.damage_calc();
+				}
+				all_simple_bullets[i].SendMessage("enemy_collision");
+			}
+			i++;
+		}
+		if (my_gg_s.weapon_type == 4)
+		{
+			num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			num2 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+			if (!(num >= (float)size * 2.5f) && !(num2 >= (float)size * 2.5f) && !(UnityEngine.Random.value <= 0.5f))
+			{
+				hp -= 20f;
+			}
+		}
+		if (my_gg_s.hp <= 0 || my_gg_s.invisibility > 0 || !(my_gg_s.kamikaze_aura == null))
+		{
+			return;
+		}
+		num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+		num2 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+		if (!(num >= (float)size) && !(num2 >= (float)size))
+		{
+			my_gg_s.hp -= 20;
+			my_gg_s.screen_x -= 20;
+			hp -= 50f;
+			my_gg_s.invisibility = 40;
+		}
+	}
+
+	public virtual void flashing()
+	{
+		if (pre_hp != hp)
+		{
+			pre_hp = hp;
+			flash = 3;
+		}
+		if (flash > 0)
+		{
+			if (flash == 3)
+			{
+				foreach (Component ua in renderers)
+				{
+					if (ua.gameObject.name != "ef")
+					{
+						ua.renderer.material = white_mat;
+					}
+				}
+			}
+			flash--;
+		}
+		if (flash == 0)
+		{
+			flash = -1;
+			foreach (Component ub in renderers)
+			{
+				if (ub.gameObject.name != "ef")
+				{
+					ub.renderer.material = self_mat;
+				}
+			}
+		}
+	}
+
+	public virtual void hp_down(float value)
+	{
+		hp -= value;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

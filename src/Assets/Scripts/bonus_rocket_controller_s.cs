@@ -1,0 +1,67 @@
+using UnityEngine;
+
+[System.Serializable]
+public class bonus_rocket_controller_s : MonoBehaviour
+{
+    public GameObject rocket;
+    public GameObject bonus_rocket_exp;
+    private int step = 0;
+    private int exp_step = 0;
+    private GameObject my_camera;
+    private GameObject my_rocket;
+    private Vector3 pos;
+    public virtual void Start()
+    {
+        my_camera = GameObject.Find("camera");
+    }
+
+    public virtual void Update()
+    {
+        ++step;
+        if (step == 50)
+        {
+            pos = new Vector3(0, my_camera.transform.position.y + 80, my_camera.transform.position.z - 100);
+            my_rocket = ((GameObject)(GameObject)Object.Instantiate(rocket, pos, Quaternion.Euler(-45, 0, 0)));
+        }
+        if (step > 50 && exp_step == 0)
+        {
+            var _tmp0 = my_rocket.transform.position.z + 2.2f;
+            var _tmp1 = my_rocket.transform.position;
+            _tmp1.z = _tmp0;
+            my_rocket.transform.position = _tmp1;
+            var _tmp2 = my_rocket.transform.position.y - 2;
+            var _tmp3 = my_rocket.transform.position;
+            _tmp3.y = _tmp2;
+            my_rocket.transform.position = _tmp3;
+            if (my_rocket.transform.position.y < my_camera.transform.position.y - 100)
+            {
+                Object.Destroy(my_rocket);
+                ++exp_step;
+            }
+        }
+        if (exp_step > 0)
+        {
+            ++exp_step;
+            if (exp_step == 10)
+            {
+                pos = new Vector3(0, my_camera.transform.position.y, my_camera.transform.position.z);
+                Object.Instantiate(bonus_rocket_exp, pos, Quaternion.Euler(0, 0, 0));
+                Object.Destroy(this.gameObject);
+            }
+        }
+    }
+
+    public virtual void pause()
+    {
+        this.enabled = false;
+    }
+
+    public virtual void play()
+    {
+        this.enabled = true;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

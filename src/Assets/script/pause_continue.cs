@@ -1,0 +1,174 @@
+using UnityEngine;
+
+[System.Serializable]
+public class pause_continue_s : MonoBehaviour
+{
+    public Texture2D button_image;
+    [HideInInspector]
+    public float touch_x;
+    [HideInInspector]
+    public float touch_y;
+    [HideInInspector]
+    public float width;
+    [HideInInspector]
+    public float height;
+    [HideInInspector]
+    public float mask_width;
+    [HideInInspector]
+    public float mask_height;
+    [HideInInspector]
+    public float x;
+    [HideInInspector]
+    public float y;
+    [HideInInspector]
+    public float mask_x;
+    [HideInInspector]
+    public float mask_y;
+    private float scale = 1;
+    public float force_scale = 1;
+    private float test_x;
+    private float test_y;
+    private float test_width;
+    private float test_height;
+    private int time;
+    private int i;
+    private float mouse_x;
+    private float mouse_y;
+    private int activate;
+    private GameObject[] all_obj;
+    private GameObject curr_obj;
+    private int pause;
+    private int i2;
+
+	public void Start()
+	{
+		x = Screen.width*0.6979981f;
+		y = Screen.height*0.5060006f;
+		width = Screen.width*0.3000003f;
+		height = Screen.height*0.1379999f;
+        mask_width = width;
+        mask_height = height;
+        mask_x = x;
+        mask_y = y;
+        if(mask_width != width)
+        {
+            float tmp;
+            tmp = (mask_width - width);
+            mask_x = mask_x - tmp/2;
+        }
+        if(mask_height != height)
+        {
+            float tmp;
+            tmp = (mask_height - height);
+            mask_y = mask_y - tmp/2;
+        }
+    }
+    public void Update()
+    {
+        if(time < 5)
+        {
+            time = time + 1;
+        }
+        if(time == 5)
+        {
+            mouse_x = Input.mousePosition.x;
+            mouse_y = Screen.height - Input.mousePosition.y;
+            if(Input.touchCount > 0)
+            {
+                if(Input.GetTouch (0).phase == TouchPhase.Began)
+                {
+                    activate = 1;
+                }
+            }
+            if(activate == 1)
+            {
+                for (i = 0; i < Input.touchCount; i = i + 1)
+                {
+                    touch_x = Input.GetTouch (i).position.x;
+                    touch_y = Screen.height - Input.GetTouch (i).position.y;
+                    if(!(touch_x <= mask_x))
+                    {
+                        if(!(touch_x >= mask_x + mask_width))
+                        {
+                            if(!(touch_y <= mask_y))
+                            {
+                                if(!(touch_y >= mask_y + mask_height))
+                                {
+                                    scale = 1.1f;
+                                    print("pressed");
+                                    if(Input.GetTouch (i).phase == TouchPhase.Began)
+                                    {
+                                        press();
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            if(Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.WindowsPlayer)
+            {
+                if(!((Screen.height - Input.mousePosition.y) <= (y)))
+                {
+                    if(!((Screen.height - Input.mousePosition.y) >= (y + height)))
+                    {
+                        if(!(Input.mousePosition.x <= (x)))
+                        {
+                            if(!(Input.mousePosition.x >= (x + width)))
+                            {
+                                scale = 1.05f;
+                                if(Input.GetMouseButton(0))
+                                {
+                                    scale = 1.1f;
+                                }
+                                if(Input.GetMouseButtonDown (0))
+                                {
+                                    press();
+                                }
+                                return;
+                            }
+                        }
+                    }
+                }
+                scale = 1;
+            }
+        }
+    }
+    public void OnGUI()
+    {
+        GUI.depth = 1;
+        if(!(force_scale <= 1))
+        {
+            GUIUtility.ScaleAroundPivot(new Vector2(force_scale, force_scale), new Vector2(x + width/2, y + height/2));
+        }
+        else
+        {
+            GUIUtility.ScaleAroundPivot(new Vector2(scale, scale), new Vector2(x + width/2, y + height/2));
+        }
+        GUI.DrawTexture(new Rect(x, y, width, height), button_image);
+    }
+    public void press()
+    {
+        AdmobAd.Instance ().HideBannerAd ();
+		AdmobAd.Instance ().DestroyBannerAd ();
+        GameObject.Find("pause_controller").SendMessage("pause_value", 0);
+        Time.timeScale = 1;
+        all_obj = (GameObject[]) GameObject.FindObjectsOfType(typeof(GameObject));
+        foreach (GameObject obj in all_obj)
+        {
+            if(obj.name != "pause_controller")
+            {
+                obj.SendMessage("play", SendMessageOptions.DontRequireReceiver);
+            }
+        }
+        GameObject[] pause_elements;
+        pause_elements = GameObject.FindGameObjectsWithTag("pause_elements");
+        for (i2 = 0; i2 < pause_elements.Length; i2 = i2 + 1)
+        {
+            Destroy(pause_elements[i2]);
+        }
+    }
+    public void Main()
+    {
+    }
+}

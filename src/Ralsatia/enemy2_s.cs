@@ -1,0 +1,305 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+
+[System.Serializable]
+public class enemy2_s : MonoBehaviour
+{
+	public gg_s 	my_gg_s;
+	public	float	hp = 10;
+	public	GameObject	electro_net;
+	public Material	white_mat;
+	public GameObject	bonus;
+	public GameObject	my_camera;
+	public GameObject	blade;
+	public GameObject	exp;
+	
+	private System.Int32	i;
+	private GameObject[]	all_bullets;
+	private GameObject[]	all_electro;
+	private GameObject[]	all_lasers;
+	private GameObject[]	all_simple_bullets;
+	private GameObject[]	all_fire;
+	private System.Int32	size = 15;
+	private System.Int32	under_electro;
+	private GameObject	my_net;
+	private System.Int32	verefy_rel;
+	private Material	self_mat;
+	private Component[]	renderers;
+	private Renderer	curr_rend;
+	private System.Int32	flash;
+	private float	pre_hp;
+	private float	pre_y 	= 0;
+	private System.Single[]	smooth_move_vars 	= new Single[10];
+	private float	start_y;
+	private System.Int32	dir 	= 1;
+	public	float	amplitude 	= 50;
+	private System.Int32	step;
+	
+	public void Start()
+	{
+		pre_hp = hp;
+		renderers = ((MonoBehaviour)this).gameObject.GetComponentsInChildren(typeof(Renderer));
+		self_mat = ((Renderer)renderers[0]).material;
+		start_y = ((MonoBehaviour)this).transform.position.y;
+		my_gg_s.enemy_created = (my_gg_s.enemy_created + 1);
+	}
+	
+	public void Update()
+	{
+		if (step == 0)
+		{
+			if (my_gg_s.diff == 1)
+			{
+				hp *= my_gg_s.easy_koeff;
+			}
+			if (my_gg_s.diff == 2)
+			{
+				hp *= my_gg_s.norm_koeff;
+			}
+			if (my_gg_s.diff == 3)
+			{
+				hp *= my_gg_s.hard_koeff;
+			}
+		}
+		step++;
+		blade.transform.Rotate(0, 0, 14);
+		float z = (((MonoBehaviour)this).transform.position.z - 0.5f);
+		Vector3 tmp0 = ((MonoBehaviour)this).transform.position;
+		float value0 = tmp0.z = z;
+		Vector3 value1 = tmp0;
+		((MonoBehaviour)this).transform.position = value1;
+		if (smooth_move_process())
+		{
+			if (dir == 1)
+			{
+				dir = 2;
+				smooth_move_target(new Vector3(0, (start_y - amplitude), 0), 0.03f);
+			}
+			else
+			{
+				dir = 1;
+				smooth_move_target(new Vector3(0, (start_y + amplitude), 0), 0.03f);
+			}
+		}
+		if (!(((MonoBehaviour)this).transform.position.z >= (my_camera.transform.position.z - 130)))
+		{
+			Destroy(((MonoBehaviour)this).gameObject);
+			my_gg_s.enemy_miss = (my_gg_s.enemy_miss + 1);
+		}
+		verefy_rel++;
+		if (verefy_rel == 2)
+		{
+			verefy_rel = 0;
+			bullets_verefy();
+		}
+		flashing();
+		if (!(hp > 0))
+		{
+			((GameObject)Instantiate(exp, ((MonoBehaviour)this).transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_size", ((MonoBehaviour)this).transform.localScale.x);
+			if (UnityEngine.Random.value <= 0.8f)
+			{
+				Instantiate(bonus, ((MonoBehaviour)this).transform.position, Quaternion.Euler(0, 0, 0));
+			}
+			Destroy(((MonoBehaviour)this).gameObject);
+		}
+		if (!(pre_y >= ((MonoBehaviour)this).transform.position.y))
+		{
+			((MonoBehaviour)this).transform.rotation = Quaternion.Slerp(((MonoBehaviour)this).transform.rotation, Quaternion.Euler(0, 0, 45), 0.03f);
+		}
+		else
+		{
+			((MonoBehaviour)this).transform.rotation = Quaternion.Slerp(((MonoBehaviour)this).transform.rotation, Quaternion.Euler(0, 0, -45), 0.03f);
+		}
+		pre_y = ((MonoBehaviour)this).transform.position.y;
+	}
+	
+	public virtual void pause()
+	{
+		((Behaviour)this).enabled = false;
+	}
+	
+	public virtual void play()
+	{
+		((Behaviour)this).enabled = true;
+	}
+	
+	public virtual void bullets_verefy()
+	{
+		float	v_y = 0;
+		float	v_x = 0;
+		all_fire = GameObject.FindGameObjectsWithTag("fire");
+		i = 0;
+		while (i < all_fire.Length)
+		{
+			v_x = Mathf.Abs((((MonoBehaviour)this).transform.position.z - all_fire[i].transform.position.z));
+			v_y = Mathf.Abs((((MonoBehaviour)this).transform.position.y - all_fire[i].transform.position.y));
+			if (!(v_y >= (size * 1.5f)) && !(v_x >= size))
+			{
+				hp -= (20 + (my_gg_s.power_level * 2));
+				all_fire[i].SendMessage("enemy_collision");
+			}
+			i++;
+		}
+		if (my_gg_s.weapon_type == 3)
+		{
+			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
+			if (!(v_y >= (size * 1.3f)))
+			{
+				if (!(((MonoBehaviour)this).transform.position.z <= ((MonoBehaviour)my_gg_s).transform.position.z))
+				{
+					if (!(UnityEngine.Random.value <= 0.5f))
+					{
+						hp -= (7 + my_gg_s.power_level);
+					}
+				}
+			}
+		}
+		all_simple_bullets = GameObject.FindGameObjectsWithTag("simple_bullet");
+		i = 0;
+		while (i < all_simple_bullets.Length)
+		{
+			v_x = Mathf.Abs((((MonoBehaviour)this).transform.position.z - all_simple_bullets[i].transform.position.z));
+			v_y = Mathf.Abs((((MonoBehaviour)this).transform.position.y - all_simple_bullets[i].transform.position.y));
+			if (!(v_y >= size) && !(v_x >= size))
+			{
+				if (!(all_simple_bullets[i].transform.localScale.x <= 1))
+				{
+					hp -= 10;
+				}
+				else
+				{
+					hp -= my_gg_s.damage_calc();
+				}
+				all_simple_bullets[i].SendMessage("enemy_collision");
+			}
+			i++;
+		}
+		if (my_gg_s.weapon_type == 4)
+		{
+			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
+			v_x = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.z - ((MonoBehaviour)this).transform.position.z));
+			if (!(v_y >= (size * 2.5f)) && !(v_x >= (size * 2.5f)))
+			{
+				if (!(UnityEngine.Random.value <= 0.5f))
+				{
+					hp -= 20;
+				}
+			}
+		}
+		if (!(my_gg_s.hp <= 0) && my_gg_s.invisibility <= 0 && my_gg_s.kamikaze_aura == null)
+		{
+			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
+			v_x = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.z - ((MonoBehaviour)this).transform.position.z));
+			if (!(v_y >= size) && !(v_x >= size))
+			{
+				my_gg_s.hp = (my_gg_s.hp - 20);
+				my_gg_s.screen_x -= 20;
+				hp -= 50;
+				my_gg_s.invisibility = 40;
+			}
+		}
+	}
+	
+	public virtual void flashing()
+	{
+		if (pre_hp != hp)
+		{
+			pre_hp = hp;
+			flash = 3;
+		}
+		if (flash > 0)
+		{
+			if (flash == 3)
+			{
+				int i;
+                Component[] tmp1 = renderers;
+				for (i = 0; i < tmp1.Length; i++)
+				{
+					((Renderer)tmp1[i]).material = white_mat;
+				}
+			}
+			--flash;
+		}
+		if (flash == 0)
+		{
+			flash = -1;
+			int ua;
+			Component[] tmp2 = renderers;
+			for (ua = 0; ua < tmp2.Length; ua++)
+			{
+				((Renderer)tmp2[ua]).material = self_mat;
+			}
+		}
+	}
+	
+	public virtual void hp_down(float value)
+	{
+		hp -= value;
+	}
+	
+	public virtual void smooth_move_target(Vector3 position, float speed)
+	{
+		smooth_move_vars[1] = position.y;
+		smooth_move_vars[3] = Mathf.Abs((((MonoBehaviour)this).transform.position.y - smooth_move_vars[1]));
+		smooth_move_vars[6] = 0;
+		smooth_move_vars[5] = 0;
+		smooth_move_vars[7] = speed;
+	}
+	
+	public virtual bool smooth_move_process()
+	{
+		bool	result = false;
+		int	stop = 0;
+		float	v_v = 0;
+		v_v = Mathf.Abs((((MonoBehaviour)this).transform.position.y - smooth_move_vars[1]));
+		if (!(v_v <= (smooth_move_vars[3] / 2)))
+		{
+			smooth_move_vars[5] += smooth_move_vars[7];
+		}
+		else
+		{
+			smooth_move_vars[5] -= smooth_move_vars[7];
+			if (!(smooth_move_vars[5] > 0.1f))
+			{
+				smooth_move_vars[5] = 0;
+				stop = 1;
+			}
+		}
+		if (!(((MonoBehaviour)this).transform.position.y >= smooth_move_vars[1]))
+		{
+			float y = (((MonoBehaviour)this).transform.position.y + smooth_move_vars[5]);
+			Vector3 tmp0 = ((MonoBehaviour)this).transform.position;
+			float value0 = tmp0.y = y;
+			Vector3 value1 = tmp0;
+			((MonoBehaviour)this).transform.position = value1;
+		}
+		if (!(((MonoBehaviour)this).transform.position.y <= smooth_move_vars[1]))
+		{
+			float y2 = (((MonoBehaviour)this).transform.position.y - smooth_move_vars[5]);
+			Vector3 tmp1 = ((MonoBehaviour)this).transform.position;
+			float value2 = tmp1.y = y2;
+			Vector3 value3 = tmp1;
+			((MonoBehaviour)this).transform.position = value3;
+		}
+		if (stop == 1)
+		{
+			result = true;
+		}
+		if (smooth_move_vars[7] == 0)
+		{
+			result = true;
+		}
+		return result;
+	}
+	
+	public enemy2_s()
+	{
+		size = 15;
+		hp = 10;
+		smooth_move_vars = new Single[10];
+		dir = 1;
+		amplitude = 50;
+	}
+}

@@ -1,0 +1,180 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class options_return_s : MonoBehaviour
+{
+	public Texture2D button_image;
+
+	[HideInInspector]
+	public float touch_x;
+
+	[HideInInspector]
+	public float touch_y;
+
+	[HideInInspector]
+	public float width;
+
+	[HideInInspector]
+	public float height;
+
+	[HideInInspector]
+	public float mask_width;
+
+	[HideInInspector]
+	public float mask_height;
+
+	[HideInInspector]
+	public float x;
+
+	[HideInInspector]
+	public float y;
+
+	[HideInInspector]
+	public float mask_x;
+
+	[HideInInspector]
+	public float mask_y;
+
+	private float scale;
+
+	public float force_scale;
+
+	private float test_x;
+
+	private float test_y;
+
+	private float test_width;
+
+	private float test_height;
+
+	private int time;
+
+	private int i;
+
+	private float mouse_x;
+
+	private float mouse_y;
+
+	private int activate;
+
+	private float music_value;
+
+	private float sound_value;
+
+	private float sens_value;
+
+	private music_slider_s music_slider_s;
+
+	private sound_slider_s sound_slider_s;
+
+	private sens_slider_s sens_slider_s;
+
+	public GameObject sound_play;
+
+	public options_return_s()
+	{
+		scale = 1f;
+		force_scale = 1f;
+	}
+
+	public virtual void Start()
+	{
+		x = ((float)Screen.width) * 0.004000001f;
+		y = ((float)Screen.height) * 0.7539974f;
+		width = ((float)Screen.width) * 0.2260001f;
+		height = ((float)Screen.height) * 0.19f;
+		mask_width = width;
+		mask_height = height;
+		mask_x = x;
+		mask_y = y;
+		if (mask_width != width)
+		{
+			float num = mask_width - width;
+			mask_x -= num / 2f;
+		}
+		if (mask_height != height)
+		{
+			float num = mask_height - height;
+			mask_y -= num / 2f;
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (time < 5)
+		{
+			time++;
+		}
+		if (time == 5)
+		{
+			mouse_x = Input.mousePosition.x;
+			mouse_y = (float)Screen.height - Input.mousePosition.y;
+			if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
+			{
+				activate = 1;
+			}
+			if (activate == 1)
+			{
+				for (i = 0; i < Input.touchCount; i++)
+				{
+					touch_x = Input.GetTouch(i).position.x;
+					touch_y = (float)Screen.height - Input.GetTouch(i).position.y;
+					if (!(touch_x <= mask_x) && !(touch_x >= mask_x + mask_width) && !(touch_y <= mask_y) && !(touch_y >= mask_y + mask_height))
+					{
+						scale = 1.1f;
+						print((object)"pressed");
+						if (Input.GetTouch(i).phase == TouchPhase.Began)
+						{
+							press();
+						}
+					}
+				}
+			}
+			if (Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor)
+			{
+				if (!((float)Screen.height - Input.mousePosition.y <= y) && !((float)Screen.height - Input.mousePosition.y >= y + height) && !(Input.mousePosition.x <= x) && !(Input.mousePosition.x >= x + width))
+				{
+					scale = 1.05f;
+					if (Input.GetMouseButton(0))
+					{
+						scale = 1.1f;
+					}
+					if (Input.GetMouseButtonDown(0))
+					{
+						press();
+					}
+					return;
+				}
+				scale = 1f;
+			}
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		if (!(force_scale <= 1f))
+		{
+			GUIUtility.ScaleAroundPivot(new Vector2(force_scale, force_scale), new Vector2(x + width / 2f, y + height / 2f));
+		}
+		else
+		{
+			GUIUtility.ScaleAroundPivot(new Vector2(scale, scale), new Vector2(x + width / 2f, y + height / 2f));
+		}
+		GUI.DrawTexture(new Rect(x, y, width, height), (Texture)button_image);
+	}
+
+	public virtual void press()
+	{
+		music_slider_s = (music_slider_s)((GameObject)GameObject.Find("music_slider")).GetComponent("music_slider_s");
+		sound_slider_s = (sound_slider_s)((GameObject)GameObject.Find("sound_slider")).GetComponent("sound_slider_s");
+		sens_slider_s = (sens_slider_s)((GameObject)GameObject.Find("sens_slider")).GetComponent("sens_slider_s");
+		PlayerPrefs.SetString("music_value", music_slider_s.value.ToString());
+		PlayerPrefs.SetString("sound_value", sound_slider_s.value.ToString());
+		PlayerPrefs.SetString("sens_value", sens_slider_s.value.ToString());
+		((GameObject)Object.Instantiate((Object)sound_play, (Vector3)transform.position, Quaternion.Euler(0f, 0f, 0f))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
+		Application.LoadLevel("base_menu");
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class indicator_life_s : MonoBehaviour
+{
+	public Texture2D[] images;
+
+	[HideInInspector]
+	public float width;
+
+	[HideInInspector]
+	public float height;
+
+	[HideInInspector]
+	public float x;
+
+	[HideInInspector]
+	public float y;
+
+	public float level;
+
+	private float test_x;
+
+	private float test_y;
+
+	private float test_width;
+
+	private float test_height;
+
+	public indicator_life_s()
+	{
+		images = new Texture2D[5];
+	}
+
+	public virtual void Start()
+	{
+		x = (float)Screen.width * 0.785997f;
+		y = (float)Screen.height * 0.052f;
+		width = (float)Screen.width * 0.1439999f;
+		height = (float)Screen.height * 0.08999996f;
+		level = UnityBuiltins.parseFloat(PlayerPrefs.GetString("life_level"));
+	}
+
+	// Update is called once per frame
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnGUI()
+	{
+		GUI.DrawTexture(
+			new Rect(x, y, width, height),
+			images[(int)level]);
+	}
+}

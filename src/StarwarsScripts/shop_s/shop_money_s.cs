@@ -1,0 +1,51 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class shop_money_s : MonoBehaviour
+{
+	public GUIStyle font;
+
+	public GUIStyle font_shadow;
+
+	public float money;
+
+	public shop_money_s()
+	{
+	}
+
+	public virtual void Start()
+	{
+		money = UnityBuiltins.parseFloat(PlayerPrefs.GetString("money"));
+	}
+
+	// Update is called once per frame
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnGUI()
+	{
+		GUI
+			.Label(
+				new Rect(
+					(float)10,
+					(float)Screen.height - (float)Screen.height * 0.7f,
+					(float)Screen.width,
+					(float)Screen.height),
+				RuntimeServices.op_Addition(money.ToString(), " $"),
+				font_shadow);
+		GUI
+			.Label(
+				new Rect(
+					(float)5,
+					(float)Screen.height - (float)Screen.height * 0.695f,
+					(float)Screen.width,
+					(float)Screen.height),
+				RuntimeServices.op_Addition(money.ToString(), " $"),
+				font);
+	}
+}
