@@ -1,3 +1,4 @@
+using Meelan.Ad;
 using System;
 using UnityEngine;
 

@@ -1,3 +1,4 @@
+using Meelan.Ad;
 using UnityScript.Lang;
 [System.Serializable]
 public class base_menu_drawer_s : UnityEngine.MonoBehaviour

@@ -130,7 +130,7 @@ public class mini_boss2_s : MonoBehaviour
         {
             bonus_rel = 0;
             bonus_s = ((GameObject)Instantiate(bonus, new Vector3(0, my_camera.transform.position.y, my_camera.transform.position.z + 150), Quaternion.Euler(0, 0, 0))).GetComponent("bonus_base_s") as bonus_base_s;
-            bonus_s.index = 1f;
+            bonus_s.index = 1;
         }
         gui.boss_hp = hp;
     }
