@@ -16,6 +16,9 @@ public static partial class Scenes
 		{ "menu_mission", menu_mission },
 		{ "shop", shop },
 		{ "rateme_scene", rateme_scene },
+		{ "level0", () => level(typeof(level_controller0_s), "plane4") },
+		{ "level3", () => level(typeof(level_controller3_s), "plane1") },
+		{ "level6", () => level(typeof(level_controller6_s), "plane1") },
 	};
 
 	public static bool InBuild(string name) { return scenes.ContainsKey(name); }

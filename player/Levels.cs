@@ -1,0 +1,148 @@
+using System;
+using UnityEngine;
+
+// The level scenes (only the levels that have a level controller in the source) and their prefabs.
+// Gameplay is in the y-z plane at x = 0: the camera looks at it from +x; enemies come along -z.
+public static partial class Scenes
+{
+	// a part of a prefab, with a renderer: a child of the given object
+	static GameObject part(GameObject parent, string name)
+	{
+		GameObject g = new GameObject(name);
+		g.AddComponent<Renderer>();
+		if (parent != null) g.transform.parent = parent.transform;
+		return g;
+	}
+
+	// a prefab carrying the given scripts, with a renderer and a tag
+	static GameObject thing(string name, string tag, params Type[] scripts)
+	{
+		GameObject g = obj(name, scripts);
+		g.AddComponent<Renderer>();
+		if (tag != null) g.tag = tag;
+		return g;
+	}
+
+	static void set(Component c, string field, object value) { c.GetType().GetField(field).SetValue(c, value); }
+
+	static void level(Type controller, string sky)
+	{
+		GameObject explosion = thing("exp", null, typeof(exp_coord_s), typeof(exp_simple_s));
+		explosion.AddComponent<ParticleEmitter>();
+		add<sound_s>(explosion).destroy_time = 60;
+		prefab(explosion);
+		GameObject enemy_bullet = thing("bullet", null, typeof(enemy_bullet_s));
+		enemy_bullet.GetComponent<enemy_bullet_s>().size = 5;
+		prefab(enemy_bullet);
+		GameObject drop = prefab(bonus());
+
+		GameObject camera = new GameObject("camera");
+		camera.transform.position = new Vector3(150, 20, 0);
+		camera.transform.rotation = Quaternion.Euler(0, -90, 0);
+		camera.AddComponent<Camera>();
+		Component level_controller = fill(camera.AddComponent(controller));
+		set(level_controller, "bonus", prefab(bonus()));
+		set(level_controller, "end_gui", prefab(stat_gui()));
+		for (int n = 1; n <= 6; n++)
+		{
+			Component e = prefab(enemy(n, enemy_bullet, explosion, drop)).GetComponent("enemy" + n + "_s");
+			if (controller.GetField("enemy" + n) != null) set(level_controller, "enemy" + n, e.gameObject);
+		}
+
+		GameObject gg = thing("gg", null, typeof(gg_s));
+		gg.transform.position = new Vector3(0, 20, -60);
+		gg_s plane = gg.GetComponent<gg_s>();
+		plane.bullet = prefab(thing("simple_bullet", "simple_bullet", typeof(simple_bullet_s)));
+		plane.fire = prefab(thing("fire", "fire", typeof(simple_bullet_s)));
+		GameObject laser = thing("laser", null, typeof(laser_bullet_s));
+		laser.GetComponent<laser_bullet_s>().left_plane = part(laser, "left_plane");
+		laser.GetComponent<laser_bullet_s>().right_plane = part(laser, "right_plane");
+		plane.laser = prefab(laser);
+
+		gameplay_gui_s gui = obj("gui_drawer", typeof(gameplay_gui_s)).GetComponent<gameplay_gui_s>();
+		gui.number_drawer = prefab(obj("number_drawer", typeof(number_drawer_script)));
+		gui.lines = prefab(obj("lines", typeof(lines_ef_s)));
+
+		GameObject pause = obj("pause_controller");
+		pause.AddComponent<AudioSource>();
+		pause_controller_s pause_controller = add<pause_controller_s>(pause);
+		pause_controller.pause_button = prefab(obj("pause_button", typeof(pause_button_s)));
+		pause_controller.pause_continue = prefab(thing("pause_continue", "pause_elements", typeof(pause_continue_s)));
+		pause_controller.pause_menu = prefab(thing("pause_menu", "pause_elements", typeof(pause_menu_s)));
+		pause_controller.pause_back = prefab(thing("pause_back", "pause_elements", typeof(pause_back_s)));
+		pause_controller.pause_black = prefab(thing("pause_black", "pause_elements", typeof(pause_black_s)));
+
+		GameObject superattack = thing("superattack", null, typeof(superattack_s));
+		set(superattack.GetComponent<superattack_s>(), "plane1", part(superattack, "plane1"));
+		set(superattack.GetComponent<superattack_s>(), "plane2", part(superattack, "plane2"));
+		obj("button_superattack", typeof(button_superattack_s)).GetComponent<button_superattack_s>().superattack = prefab(superattack);
+
+		moga();
+		thing("back_controller", null, typeof(back_controller_s));
+		part(null, sky).transform.position = new Vector3(-50, 20, 0);
+	}
+
+	static GameObject enemy(int n, GameObject bullet, GameObject explosion, GameObject drop)
+	{
+		GameObject e = thing("enemy" + n, "enemy", Type.GetType("enemy" + n + "_s, Assembly-CSharp"));
+		Component script = e.GetComponent("enemy" + n + "_s");
+		foreach (string field in new[] { "bullet", "exp", "bonus", "blade", "cannon", "bullet_point", "body" })
+		{
+			var f = script.GetType().GetField(field);
+			if (f == null) continue;
+			f.SetValue(script, field == "bullet" ? bullet : field == "exp" ? explosion : field == "bonus" ? drop : part(e, field));
+		}
+		return e;
+	}
+
+	// the bonus spawner and its pickups, each tagged "bonus"
+	static GameObject bonus()
+	{
+		GameObject spawner = obj("bonus", typeof(bonus_base_s));
+		bonus_base_s b = spawner.GetComponent<bonus_base_s>();
+		b.bonus_hp = prefab(thing("bonus_hp", "bonus", typeof(bonus_hp_s)));
+		b.bonus_attack = prefab(thing("bonus_attack", "bonus", typeof(bonus_attack_s)));
+		b.bonus_money = prefab(thing("bonus_money", "bonus", typeof(bonus_money_s)));
+		b.bonus_fire = prefab(thing("bonus_fire", "bonus", typeof(bonus_fire_s)));
+		b.bonus_laser = prefab(thing("bonus_laser", "bonus", typeof(bonus_laser_s)));
+
+		GameObject aura = thing("kamikaze_aura", null, typeof(kamikaze_s));
+		GameObject blur = thing("kamikaze_blur", null, typeof(kamikaze_blur_s));
+		blur.GetComponent<kamikaze_blur_s>().plane = part(blur, "plane");
+		aura.GetComponent<kamikaze_s>().blur = prefab(blur);
+		add<kamikaze_ef_s>(part(aura, "ef"));
+		b.bonus_kamikaze = prefab(thing("bonus_kamikaze", "bonus", typeof(bonus_kamikaze_s)));
+		b.bonus_kamikaze.GetComponent<bonus_kamikaze_s>().kamikaze_aura = prefab(aura);
+
+		GameObject support = obj("support_plane_controller", typeof(support_plane_controller_s));
+		support.AddComponent<AudioSource>();
+		support_plane_controller_s s = support.GetComponent<support_plane_controller_s>();
+		s.plane_mesh = prefab(part(null, "support_plane"));
+		s.bullet = prefab(thing("support_bullet", "simple_bullet", typeof(simple_bullet_s)));
+		b.bonus_plane = prefab(thing("bonus_plane", "bonus", typeof(bonus_plane_s)));
+		b.bonus_plane.GetComponent<bonus_plane_s>().support_plane_controller = prefab(support);
+
+		GameObject rocket = thing("bonus_rocket_rocket", null, typeof(rocket_rotate_s));
+		rocket.GetComponent<rocket_rotate_s>().mesh = part(rocket, "mesh");
+		GameObject blast = thing("bonus_rocket_exp", null, typeof(bonus_rocket_exp_s));
+		bonus_rocket_exp_s x = blast.GetComponent<bonus_rocket_exp_s>();
+		x.mesh = part(blast, "mesh");
+		x.mesh2 = part(blast, "mesh2");
+		x.plane1 = part(blast, "plane1");
+		x.plane2 = part(blast, "plane2");
+		GameObject controller = obj("bonus_rocket_controller", typeof(bonus_rocket_controller_s));
+		controller.GetComponent<bonus_rocket_controller_s>().rocket = prefab(rocket);
+		controller.GetComponent<bonus_rocket_controller_s>().bonus_rocket_exp = prefab(blast);
+		b.bonus_rocket = prefab(thing("bonus_rocket", "bonus", typeof(bonus_rocket_s)));
+		b.bonus_rocket.GetComponent<bonus_rocket_s>().bonus_rocket_controller = prefab(controller);
+		return spawner;
+	}
+
+	// the end of level statistics, named "stat_gui" as the scripts look it up
+	static GameObject stat_gui()
+	{
+		GameObject g = obj("stat_gui", typeof(stat_gui_s));
+		g.GetComponent<stat_gui_s>().flare = prefab(obj("flare", typeof(gui_flare_s)));
+		return g;
+	}
+}
