@@ -152,7 +152,7 @@ public class pause_continue_s : MonoBehaviour
     {
         AdmobAd.Instance ().HideBannerAd ();
 		AdmobAd.Instance ().DestroyBannerAd ();
-        GameObject.Find("pause_controller").SendMessage("pause_value", 0);
+        GameObject.Find("pause_controller").SendMessage("pause_value", (object)0);
         Time.timeScale = 1;
         all_obj = (GameObject[]) GameObject.FindObjectsOfType(typeof(GameObject));
         foreach (GameObject obj in all_obj)
