@@ -15,7 +15,7 @@ public static class Player
 		Screen.height = 480;
 		Engine.in_build = Scenes.InBuild;
 		Engine.build_scene = Scenes.Build;
-		if (!Scenes.InBuild(scene)) { Debug.Log("scene " + scene + " is not in this build"); scene = "base_menu"; }
+		if (!Scenes.InBuild(scene)) { Console.WriteLine("scene " + scene + " is not in this build"); scene = "base_menu"; }
 		Engine.Load(scene);
 	}
 

@@ -49,7 +49,7 @@ namespace UnityEngine
 				if (!(pair.Key is MonoBehaviour)) continue;
 				for (Type t = pair.Key.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-						if (!f.IsNotSerialized && !f.IsInitOnly) f.SetValue(pair.Value, remap(f.GetValue(pair.Key), map));
+						if (!f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly) f.SetValue(pair.Value, remap(f.GetValue(pair.Key), map));
 				((MonoBehaviour)pair.Value).enabled = ((MonoBehaviour)pair.Key).enabled;
 			}
 			copy.name = source.name + "(Clone)";

@@ -23,7 +23,7 @@ namespace UnityEngine
 		public static float timeScale = 1;
 	}
 
-	public static class Debug
+	internal static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
 	}
@@ -141,8 +141,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1;
 		public bool loop;
-		public bool isPlaying;
-		public void Play() { isPlaying = clip != null; }
+		public void Play() {}
 	}
 
 	// the legacy particle emitter: emits nothing, keeps its sizes

@@ -8,7 +8,6 @@ namespace UnityEngine
 {
 	public class HideInInspector : Attribute {}
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum Space { World, Self }
 
 	public class Object
 	{
@@ -29,7 +28,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Clone(original, position, rotation); }
-		public static Object Instantiate(Object original) { return Engine.Clone(original, null, null); }
 
 		// Destroy takes effect at the end of the frame
 		public static void Destroy(Object o) { if (alive(o)) Engine.destroy_queue.Add(o); }
@@ -60,7 +58,6 @@ namespace UnityEngine
 		internal bool prefab;
 		public Transform transform;
 
-		public GameObject() : this("New Game Object") {}
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -209,7 +206,6 @@ namespace UnityEngine
 			get { return parent_transform == null ? local_rotation : parent_transform.rotation * local_rotation; }
 			set { local_rotation = parent_transform == null ? value : Quaternion.Inverse(parent_transform.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		Vector3 point_to_world(Vector3 p) { return position + rotation * Vector3.Scale(lossy_scale, p); }
 		Vector3 point_to_local(Vector3 p)
@@ -241,9 +237,7 @@ namespace UnityEngine
 			}
 		}
 		public void Rotate(float x, float y, float z) { local_rotation = local_rotation * Quaternion.Euler(x, y, z); }
-		public void Rotate(Vector3 angles) { Rotate(angles.x, angles.y, angles.z); }
 		public void Translate(Vector3 v) { position = position + rotation * v; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		internal override Component copy()
 		{
 			Transform t = new Transform();
