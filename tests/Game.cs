@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +14,13 @@ public class Game
 	public readonly string prefs = Path.GetTempFileName();
 	public StringWriter output = new StringWriter();
 	public bool running = true;
+
+	// a campaign's save, with the given key=value lines changed
+	public static string[] Save(params string[] changes)
+	{
+		string[] campaign = { "music_value=1", "sound_value=1", "sens_value=0.5", "diff_level=2", "power_level=1", "weapon_level=1", "life_level=3", "attack_level=2", "energy_level=1", "money=1000", "to_level=1", "last_completed=0", "level_clear=0" };
+		return campaign.Concat(Enumerable.Range(0, 21).Select(i => "star_level" + i + "=0")).Where(l => !changes.Any(c => c.Split('=')[0] == l.Split('=')[0])).Concat(changes).ToArray();
+	}
 
 	public Game(params string[] saved)
 	{
@@ -37,9 +45,6 @@ public class Game
 		Assert.DoesNotContain("error in ", output.ToString());
 		return output.ToString();
 	}
-
-	// the scene loaded once the commands ran
-	public static string Scene(string output) { return Application.loadedLevelName; }
 
 	public string Pref(string key) { return PlayerPrefs.GetString(key); }
 

@@ -7,8 +7,7 @@ public class LevelTests
 {
 	public static string[] save(params string[] changes)
 	{
-		string[] campaign = { "music_value=1", "sound_value=1", "sens_value=0.5", "diff_level=2", "power_level=1", "weapon_level=2", "life_level=3", "attack_level=2", "energy_level=1", "money=1000", "to_level=0", "last_completed=0", "level_clear=6" };
-		return campaign.Concat(Enumerable.Range(0, 21).Select(i => "star_level" + i + "=0")).Where(l => !changes.Any(c => c.Split('=')[0] == l.Split('=')[0])).Concat(changes).ToArray();
+		return Game.Save(new[] { "weapon_level=2", "level_clear=6", "to_level=0" }.Concat(changes).ToArray());
 	}
 
 	public static gg_s Plane() { return Game.Find<gg_s>("gg"); }

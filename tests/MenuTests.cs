@@ -5,12 +5,6 @@ using Xunit;
 // The menus, run as a player runs them: typed taps, drags and keys through the player's scenes.
 public class MenuTests
 {
-	static readonly string[] campaign = { "music_value=1", "sound_value=1", "sens_value=0.5", "diff_level=2", "power_level=1", "weapon_level=1", "life_level=3", "attack_level=2", "energy_level=1", "money=1000", "to_level=1", "last_completed=0", "level_clear=0" };
-	static string[] save(params string[] changes)
-	{
-		return campaign.Concat(Enumerable.Range(0, 21).Select(i => "star_level" + i + "=0")).Where(l => !changes.Any(c => c.Split('=')[0] == l.Split('=')[0])).Concat(changes).ToArray();
-	}
-
 	[Fact]
 	public void First_start_sets_the_defaults()
 	{
@@ -25,20 +19,24 @@ public class MenuTests
 	[Fact]
 	public void Play_goes_to_difficulty_on_a_new_save_and_to_the_missions_after()
 	{
-		Assert.Equal("difficult_select", Game.Scene(new Game().Start("base_menu").Run("frames 5", "tap 405 314", "frames 1")));
-		Assert.Equal("menu_mission", Game.Scene(new Game(save()).Start("base_menu").Run("frames 5", "tap 405 314", "frames 1")));
+		new Game().Start("base_menu").Run("frames 5", "tap 405 314", "frames 1");
+		Assert.Equal("difficult_select", Application.loadedLevelName);
+		new Game(Game.Save()).Start("base_menu").Run("frames 5", "tap 405 314", "frames 1");
+		Assert.Equal("menu_mission", Application.loadedLevelName);
 	}
 
 	[Fact]
 	public void New_game_goes_to_difficulty()
 	{
-		Assert.Equal("difficult_select", Game.Scene(new Game(save()).Start("base_menu").Run("frames 5", "tap 404 450", "frames 1")));
+		new Game(Game.Save()).Start("base_menu").Run("frames 5", "tap 404 450", "frames 1");
+		Assert.Equal("difficult_select", Application.loadedLevelName);
 	}
 
 	[Fact]
 	public void Options_opens_the_options()
 	{
-		Assert.Equal("options_scene", Game.Scene(new Game().Start("base_menu").Run("frames 5", "tap 762 43", "frames 1")));
+		new Game().Start("base_menu").Run("frames 5", "tap 762 43", "frames 1");
+		Assert.Equal("options_scene", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -63,7 +61,7 @@ public class MenuTests
 	[Fact]
 	public void F12_wipes_the_save()
 	{
-		Game g = new Game(save("level_clear=3")).Start("base_menu");
+		Game g = new Game(Game.Save("level_clear=3")).Start("base_menu");
 		g.Run("frames 5", "key f12");
 		Assert.Equal("", g.Pref("level_clear"));
 		Assert.Equal("", g.Pref("money"));
@@ -72,14 +70,16 @@ public class MenuTests
 	[Fact]
 	public void Difficulty_starts_a_fresh_campaign()
 	{
-		Game g = new Game(save("money=5000", "level_clear=4", "star_level2=3")).Start("difficult_select");
-		Assert.Equal("menu_mission", Game.Scene(g.Run("frames 5", "tap 585 200", "frames 1")));
+		Game g = new Game(Game.Save("money=5000", "level_clear=4", "star_level2=3")).Start("difficult_select");
+		g.Run("frames 5", "tap 585 200", "frames 1");
+		Assert.Equal("menu_mission", Application.loadedLevelName);
 		Assert.Equal("3", g.Pref("diff_level"));
 		Assert.Equal("1000", g.Pref("money"));
 		Assert.Equal("0", g.Pref("level_clear"));
 		Assert.Equal("0", g.Pref("star_level2"));
 		Assert.Equal("3", g.Pref("life_level"));
-		Assert.Equal("base_menu", Game.Scene(new Game(save()).Start("difficult_select").Run("frames 5", "tap 93 407", "frames 1")));
+		new Game(Game.Save()).Start("difficult_select").Run("frames 5", "tap 93 407", "frames 1");
+		Assert.Equal("base_menu", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -88,7 +88,8 @@ public class MenuTests
 		Game g = new Game().Start("base_menu");
 		g.Run("frames 5", "tap 762 43", "frames 5", "drag 300 110 240 110", "drag 450 205 560 205", "drag 300 300 480 300");
 		Assert.Equal(0f, GameObject.Find("menu_music").GetComponent<AudioSource>().volume);
-		Assert.Equal("base_menu", Game.Scene(g.Run("tap 93 407", "frames 1")));
+		g.Run("tap 93 407", "frames 1");
+		Assert.Equal("base_menu", Application.loadedLevelName);
 		Assert.Equal("0", g.Pref("music_value"));
 		Assert.Equal("1", g.Pref("sound_value"));
 		Assert.Equal("0.79", g.Pref("sens_value"));
@@ -97,7 +98,7 @@ public class MenuTests
 	[Fact]
 	public void Missions_move_with_keys_and_swipes()
 	{
-		Game g = new Game(save("level_clear=5", "last_completed=2")).Start("menu_mission");
+		Game g = new Game(Game.Save("level_clear=5", "last_completed=2")).Start("menu_mission");
 		g.Run("frames 2");
 		mission_selecter_s selecter = Game.Find<mission_selecter_s>("mission_selecter");
 		Assert.Equal(2, selecter.current_mission);
@@ -114,18 +115,20 @@ public class MenuTests
 	[Fact]
 	public void The_shop_opens_for_an_unlocked_mission_only()
 	{
-		Game g = new Game(save("level_clear=1")).Start("menu_mission");
+		Game g = new Game(Game.Save("level_clear=1")).Start("menu_mission");
 		g.Run("frames 5", "key d", "key d", "tap 403 387", "frames 2");
 		Assert.Equal("menu_mission", Application.loadedLevelName);
-		Assert.Equal("shop", Game.Scene(g.Run("key a", "tap 403 387", "frames 1")));
+		g.Run("key a", "tap 403 387", "frames 1");
+		Assert.Equal("shop", Application.loadedLevelName);
 		Assert.Equal("1", g.Pref("to_level"));
-		Assert.Equal("base_menu", Game.Scene(new Game(save()).Start("menu_mission").Run("frames 5", "tap 93 407", "frames 1")));
+		new Game(Game.Save()).Start("menu_mission").Run("frames 5", "tap 93 407", "frames 1");
+		Assert.Equal("base_menu", Application.loadedLevelName);
 	}
 
 	[Fact]
 	public void Buying_takes_the_price_and_raises_the_indicator()
 	{
-		Game g = new Game(save("money=5000")).Start("shop");
+		Game g = new Game(Game.Save("money=5000")).Start("shop");
 		g.Run("frames 5", "tap 651 95", "tap 153 98", "tap 408 94", "tap 653 228", "tap 655 360");
 		Assert.Equal(5000 - 1000 - 1200 - 1200 - 1000 - 500, Game.Find<shop_money_s>("money").money);
 		Assert.Equal(4f, Game.Find<indicator_life_s>("indicator_life").level);
@@ -139,7 +142,7 @@ public class MenuTests
 	[Fact]
 	public void A_buy_is_refused_when_money_is_short_or_the_level_is_at_its_maximum()
 	{
-		Game g = new Game(save("money=1100", "attack_level=4")).Start("shop");
+		Game g = new Game(Game.Save("money=1100", "attack_level=4")).Start("shop");
 		g.Run("frames 5", "tap 153 98", "tap 655 360");
 		Assert.Equal(1100, Game.Find<shop_money_s>("money").money);
 		Assert.Equal(1f, Game.Find<indicator_power_s>("indicator_power").level);
@@ -152,7 +155,7 @@ public class MenuTests
 	[Fact]
 	public void Start_saves_the_upgrades_and_loads_the_level()
 	{
-		Game g = new Game(save("money=2000", "to_level=2")).Start("shop");
+		Game g = new Game(Game.Save("money=2000", "to_level=2")).Start("shop");
 		string output = g.Run("frames 5", "tap 651 95", "tap 371 410", "frames 1");
 		Assert.Contains("scene level2 is not in this build", output);
 		Assert.Equal("1000", g.Pref("money"));
@@ -162,8 +165,9 @@ public class MenuTests
 	[Fact]
 	public void Return_drops_the_purchases()
 	{
-		Game g = new Game(save()).Start("shop");
-		Assert.Equal("menu_mission", Game.Scene(g.Run("frames 5", "tap 651 95", "tap 93 407", "frames 1")));
+		Game g = new Game(Game.Save()).Start("shop");
+		g.Run("frames 5", "tap 651 95", "tap 93 407", "frames 1");
+		Assert.Equal("menu_mission", Application.loadedLevelName);
 		Assert.Equal("1000", g.Pref("money"));
 		Assert.Equal("3", g.Pref("life_level"));
 	}
@@ -171,10 +175,11 @@ public class MenuTests
 	[Fact]
 	public void Rate_me_opens_the_store_and_later_goes_to_the_missions()
 	{
-		Game g = new Game(save()).Start("rateme_scene");
+		Game g = new Game(Game.Save()).Start("rateme_scene");
 		Assert.Contains("url market://details?id=com.sylazo.airwar\n", g.Run("frames 5", "tap 379 242", "frames 1"));
 		Assert.Equal("rateme_scene", Application.loadedLevelName);
-		Assert.Equal("menu_mission", Game.Scene(g.Run("tap 376 387", "frames 1")));
+		g.Run("tap 376 387", "frames 1");
+		Assert.Equal("menu_mission", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -184,6 +189,7 @@ public class MenuTests
 		g.Run("frames 5", "tap 170 200", "frames 1");
 		g.Start("base_menu");
 		Assert.Equal("1", g.Pref("diff_level"));
-		Assert.Equal("menu_mission", Game.Scene(g.Run("frames 5", "tap 405 314", "frames 1")));
+		g.Run("frames 5", "tap 405 314", "frames 1");
+		Assert.Equal("menu_mission", Application.loadedLevelName);
 	}
 }
