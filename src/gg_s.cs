@@ -115,7 +115,7 @@ public class gg_s : MonoBehaviour
 	}
 
 	// a drag moves the plane, scaled by the sensitivity, inside the camera's window
-	public virtual void move()
+	void move()
 	{
 		for (i = 0; i < Input.touchCount; i++)
 		{
@@ -138,7 +138,7 @@ public class gg_s : MonoBehaviour
 			pos_y = camera_pos.y + 70;
 	}
 
-	public virtual void shoot()
+	void shoot()
 	{
 		fire_rel++;
 		if (weapon_type == 3 && my_laser_bullet_s == null)
@@ -158,7 +158,7 @@ public class gg_s : MonoBehaviour
 	}
 
 	// a special weapon drains its energy; at 0, or at the level end's -1, the cannon comes back
-	public virtual void weapons()
+	void weapons()
 	{
 		if (weapon_type != 0 && energy > 0)
 		{
@@ -177,7 +177,7 @@ public class gg_s : MonoBehaviour
 		}
 	}
 
-	public virtual void remove_laser()
+	void remove_laser()
 	{
 		if (my_laser_bullet_s != null)
 		{
