@@ -73,8 +73,8 @@ public static partial class Scenes
 		pause_controller.pause_black = prefab(thing("pause_black", "pause_elements", typeof(pause_black_s)));
 
 		GameObject superattack = thing("superattack", null, typeof(superattack_s));
-		set(superattack.GetComponent<superattack_s>(), "plane1", part(superattack, "plane1"));
-		set(superattack.GetComponent<superattack_s>(), "plane2", part(superattack, "plane2"));
+		superattack.GetComponent<superattack_s>().plane1 = part(superattack, "plane1");
+		superattack.GetComponent<superattack_s>().plane2 = part(superattack, "plane2");
 		obj("button_superattack", typeof(button_superattack_s)).GetComponent<button_superattack_s>().superattack = prefab(superattack);
 
 		moga();

@@ -24,11 +24,6 @@ public static class Player
 		return new Touch { position = new Vector2(x, Screen.height - y), phase = phase };
 	}
 
-	public static void Frames(int n)
-	{
-		for (int i = 0; i < n; i++) Engine.Frame();
-	}
-
 	// one command a line; false once the run ends
 	public static bool Command(string line)
 	{
@@ -54,7 +49,7 @@ public static class Player
 					Input.SetTouches(touch(n[3], n[4], TouchPhase.Ended)); Engine.Frame();
 					break;
 				case "key": Input.PressKey(w[1]); Engine.Frame(); break;
-				case "frames": Frames((int)n[1]); break;
+				case "frames": for (int i = 0; i < (int)n[1]; i++) Engine.Frame(); break;
 				case "prefs": foreach (var p in PlayerPrefs.Entries()) Console.WriteLine(p.Key + "=" + p.Value); break;
 				case "objects": Scenes.PrintObjects(); break;
 				case "quit": return false;

@@ -19,14 +19,13 @@ namespace UnityEngine
 		internal static List<GameObject> Live()
 		{
 			List<GameObject> live = new List<GameObject>();
-			foreach (GameObject g in objects) if (!g.destroyed && !g.prefab) live.Add(g);
+			foreach (GameObject g in objects) if (!g.destroyed) live.Add(g);
 			return live;
 		}
 
 		// the player builds prefabs outside the scene: Find, tags and the frame do not see them
 		public static GameObject Prefab(GameObject g)
 		{
-			g.prefab = true;
 			objects.Remove(g);
 			foreach (Transform t in g.transform.children) Prefab(t.gameObject);
 			return g;
@@ -66,7 +65,6 @@ namespace UnityEngine
 			map[source] = copy;
 			foreach (Component c in source.components)
 			{
-				if (c.destroyed) continue;
 				Component n = c.copy();
 				n.gameObject = copy;
 				copy.components.Add(n);
@@ -74,7 +72,7 @@ namespace UnityEngine
 				if (n is Transform t) copy.transform = t;
 			}
 			if (parent != null) copy.transform.attach(parent);
-			foreach (Transform child in source.transform.children.ToArray()) if (!child.destroyed) clone_tree(child.gameObject, copy.transform, map);
+			foreach (Transform child in source.transform.children.ToArray()) clone_tree(child.gameObject, copy.transform, map);
 			return copy;
 		}
 
@@ -90,9 +88,11 @@ namespace UnityEngine
 			return value;
 		}
 
+		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static void call(Component c, string method)
 		{
-			MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			if (!methods.TryGetValue((c.GetType(), method), out MethodInfo m))
+				methods[(c.GetType(), method)] = m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			if (m == null) return;
 			// as in Unity, a script's exception is logged and the frame goes on
 			try { m.Invoke(c, null); }
@@ -106,7 +106,7 @@ namespace UnityEngine
 		static List<MonoBehaviour> scripts()
 		{
 			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject g in Live()) foreach (Component c in g.components) if (c is MonoBehaviour b && !b.destroyed) list.Add(b);
+			foreach (GameObject g in Live()) foreach (Component c in g.components) if (c is MonoBehaviour b) list.Add(b);
 			return list;
 		}
 
@@ -115,9 +115,9 @@ namespace UnityEngine
 		{
 			List<MonoBehaviour> list = scripts();
 			foreach (MonoBehaviour b in list)
-				if (b.enabled && !b.started && !b.gameObject.destroyed) { b.started = true; call(b, "Start"); }
+				if (b.enabled && !b.started) { b.started = true; call(b, "Start"); }
 			foreach (MonoBehaviour b in list)
-				if (b.enabled && b.started && !b.destroyed && !b.gameObject.destroyed) call(b, "Update");
+				if (b.enabled && b.started) call(b, "Update");
 			foreach (MonoBehaviour b in scripts())
 				if (b.enabled && b.started) call(b, "OnGUI");
 			end_of_frame();
@@ -178,7 +178,7 @@ namespace UnityEngine
 			level_to_load = null;
 			frame_count = 0;
 			Time.timeScale = 1;
-			Input.Clear();
+			Input.next_frame();
 		}
 	}
 }

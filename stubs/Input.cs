@@ -16,8 +16,8 @@ namespace UnityEngine
 	public static class Input
 	{
 		static Touch[] current = new Touch[0];
+		// a key is down for one frame, so held and pressed are the same keys
 		static HashSet<string> keys = new HashSet<string>();
-		static HashSet<string> keys_down = new HashSet<string>();
 		// no mouse here: it stays at the corner, never pressed
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
 
@@ -26,20 +26,18 @@ namespace UnityEngine
 		public static Touch GetTouch(int i) { return current[i]; }
 		public static bool GetKey(string name) { return keys.Contains(name); }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key.ToString()); }
-		public static bool GetKeyDown(string name) { return keys_down.Contains(name); }
+		public static bool GetKeyDown(string name) { return keys.Contains(name); }
 		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
 		public static bool GetMouseButtonUp(int button) { return false; }
 
 		// host side: what the next frame sees
 		public static void SetTouches(params Touch[] list) { current = list; }
-		public static void PressKey(string name) { keys.Add(name); keys_down.Add(name); }
+		public static void PressKey(string name) { keys.Add(name); }
 		internal static void next_frame()
 		{
 			current = new Touch[0];
 			keys.Clear();
-			keys_down.Clear();
 		}
-		public static void Clear() { next_frame(); }
 	}
 }

@@ -55,7 +55,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		internal List<Component> components = new List<Component>();
 		internal bool keep_on_load;
-		internal bool prefab;
 		public Transform transform;
 
 		public GameObject(string name)
