@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 // The level scenes (only the levels that have a level controller in the source) and their prefabs.
@@ -25,16 +27,19 @@ public static partial class Scenes
 
 	static void set(Component c, string field, object value) { c.GetType().GetField(field).SetValue(c, value); }
 
-	static void level(Type controller, string sky)
+	// the prefabs that the spawned scripts share: the explosion, the enemies' bullet, the drop
+	static GameObject explosion, enemy_bullet, drop;
+
+	static void level(Type controller, string sky, int boss_level)
 	{
-		GameObject explosion = thing("exp", null, typeof(exp_coord_s), typeof(exp_simple_s));
+		explosion = thing("exp", null, typeof(exp_coord_s), typeof(exp_simple_s));
 		explosion.AddComponent<ParticleEmitter>();
 		add<sound_s>(explosion).destroy_time = 60;
 		prefab(explosion);
-		GameObject enemy_bullet = thing("bullet", null, typeof(enemy_bullet_s));
+		enemy_bullet = thing("bullet", null, typeof(enemy_bullet_s));
 		enemy_bullet.GetComponent<enemy_bullet_s>().size = 5;
 		prefab(enemy_bullet);
-		GameObject drop = prefab(bonus());
+		drop = prefab(bonus());
 
 		GameObject camera = new GameObject("camera");
 		camera.transform.position = new Vector3(150, 20, 0);
@@ -43,11 +48,9 @@ public static partial class Scenes
 		Component level_controller = fill(camera.AddComponent(controller));
 		set(level_controller, "bonus", prefab(bonus()));
 		set(level_controller, "end_gui", prefab(stat_gui()));
-		for (int n = 1; n <= 6; n++)
-		{
-			Component e = prefab(enemy(n, enemy_bullet, explosion, drop)).GetComponent("enemy" + n + "_s");
-			if (controller.GetField("enemy" + n) != null) set(level_controller, "enemy" + n, e.gameObject);
-		}
+		// the enemies, mini-bosses and bosses that the controller names
+		foreach (FieldInfo f in controller.GetFields())
+			if (Regex.IsMatch(f.Name, @"^(enemy|mini_boss|boss)\d+$")) f.SetValue(level_controller, prefab(make(f.Name)));
 
 		GameObject gg = thing("gg", null, typeof(gg_s));
 		gg.transform.position = new Vector3(0, 20, -60);
@@ -62,10 +65,12 @@ public static partial class Scenes
 		gameplay_gui_s gui = obj("gui_drawer", typeof(gameplay_gui_s)).GetComponent<gameplay_gui_s>();
 		gui.number_drawer = prefab(obj("number_drawer", typeof(number_drawer_script)));
 		gui.lines = prefab(obj("lines", typeof(lines_ef_s)));
+		gui.show_boss_hp = 0;
 
 		GameObject pause = obj("pause_controller");
 		pause.AddComponent<AudioSource>();
 		pause_controller_s pause_controller = add<pause_controller_s>(pause);
+		pause_controller.boss_level = boss_level;
 		pause_controller.pause_button = prefab(obj("pause_button", typeof(pause_button_s)));
 		pause_controller.pause_continue = prefab(thing("pause_continue", "pause_elements", typeof(pause_continue_s)));
 		pause_controller.pause_menu = prefab(thing("pause_menu", "pause_elements", typeof(pause_menu_s)));
@@ -82,17 +87,53 @@ public static partial class Scenes
 		part(null, sky).transform.position = new Vector3(-50, 20, 0);
 	}
 
-	static GameObject enemy(int n, GameObject bullet, GameObject explosion, GameObject drop)
+	// the prefab that a script's field names, where it is not a part of the owner's own
+	static string sub(string owner, string field)
 	{
-		GameObject e = thing("enemy" + n, "enemy", Type.GetType("enemy" + n + "_s, Assembly-CSharp"));
-		Component script = e.GetComponent("enemy" + n + "_s");
-		foreach (string field in new[] { "bullet", "exp", "bonus", "blade", "cannon", "bullet_point", "body" })
+		switch (field)
 		{
-			var f = script.GetType().GetField(field);
-			if (f == null) continue;
-			f.SetValue(script, field == "bullet" ? bullet : field == "exp" ? explosion : field == "bonus" ? drop : part(e, field));
+			case "rocket": return owner == "enemy16" ? "enemy14_rocket" : owner == "boss6" || owner == "boss7" || owner == "skull" ? "boss5_rocket" : owner + "_rocket";
+			case "laser": return owner == "boss6" || owner == "boss7" ? "boss4_laser_red" : owner + "_laser";
+			case "bomb": case "end": return owner + "_" + field;
+			case "laser2": return "boss4_laser_blue";
+			case "top_separate": return "boss4_top";
+			case "electro_ball": return "boss7_electro_ball";
+			case "flare": return "flare_ef";
+			case "part_ef": return "boss7_fire_ef";
+			case "boss4_laser_red": case "boss4_laser_blue": case "enemy11": case "enemy18": case "exp_extend": case "skull": case "eye_ef": return field;
 		}
-		return e;
+		return null;
+	}
+
+	// the parts that a boss looks up by name
+	static readonly string[] named_parts = { "boss4_gun1_ef", "boss4_gun2_ef", "boss4_part2", "boss4_part3", "cannon_down_end", "cannon_rocket_end", "cannon_middle_end", "cannon_middle_body", "cannon_up_end" };
+
+	// a prefab named after its script (an end without a script of its own is a mini_boss_end), tagged
+	// "enemy" or "boss" where it is one: the shared prefabs, those that sub names, and parts of its own
+	// for its other GameObject fields; effects ("..._ef", ef4, ef5) emit particles
+	static GameObject make(string name)
+	{
+		Type script = Type.GetType(name + "_s, Assembly-CSharp") ?? Type.GetType(name + ", Assembly-CSharp") ?? (name.EndsWith("_end") ? typeof(mini_boss_end) : null);
+		string tag = Regex.IsMatch(name, @"^enemy\d+$") ? "enemy" : Regex.IsMatch(name, @"^(mini_boss\d|boss\d|skull)$") ? "boss" : null;
+		GameObject g = script == null ? thing(name, tag) : thing(name, tag, script);
+		effect(g);
+		if (Regex.IsMatch(name, @"^(mini_boss\d|boss\d)$")) g.AddComponent<AudioSource>();
+		foreach (string n in named_parts) if (n.StartsWith(name + "_") || name == "boss7" && n.StartsWith("cannon_")) effect(part(g, n));
+		if (script == null) return g;
+		Component c = g.GetComponent(script);
+		foreach (FieldInfo f in script.GetFields())
+		{
+			if (f.FieldType != typeof(GameObject) || f.GetValue(c) != null || f.Name == "my_camera" || f.Name == "electro_net") continue;
+			string s = sub(name, f.Name);
+			f.SetValue(c, f.Name == "bullet" ? enemy_bullet : f.Name == "exp" ? explosion : f.Name == "bonus" ? drop : s != null ? prefab(make(s)) : effect(part(g, f.Name)));
+		}
+		return g;
+	}
+
+	static GameObject effect(GameObject g)
+	{
+		if (Regex.IsMatch(g.name, @"_ef$|^ef[45]$")) g.AddComponent<ParticleEmitter>();
+		return g;
 	}
 
 	// the bonus spawner and its pickups, each tagged "bonus"

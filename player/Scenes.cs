@@ -16,10 +16,19 @@ public static partial class Scenes
 		{ "menu_mission", menu_mission },
 		{ "shop", shop },
 		{ "rateme_scene", rateme_scene },
-		{ "level0", () => level(typeof(level_controller0_s), "plane4") },
-		{ "level3", () => level(typeof(level_controller3_s), "plane1") },
-		{ "level6", () => level(typeof(level_controller6_s), "plane1") },
 	};
+
+	// a level for each level controller; every third mission is a boss level
+	static Scenes()
+	{
+		for (int n = 0; n <= 20; n++)
+		{
+			Type controller = Type.GetType("level_controller" + n + "_s, Assembly-CSharp");
+			string sky = n == 0 ? "plane4" : "plane1";
+			int boss_level = n % 3 == 2 ? 1 : 0;
+			if (controller != null) scenes["level" + n] = () => level(controller, sky, boss_level);
+		}
+	}
 
 	public static bool InBuild(string name) { return scenes.ContainsKey(name); }
 

@@ -121,7 +121,7 @@ public class enemy10_s : MonoBehaviour {
 				bullet_rel=(int)(-Mathf.Ceil(Random.value*30));
 		}
 		
-		if (transform.position.z>=my_camera.transform.position.z-130){
+		if (!(transform.position.z>=my_camera.transform.position.z-130)){
 			my_gg_s.enemy_miss=my_gg_s.enemy_miss+1;
 			Destroy(gameObject);	
 		}

@@ -83,7 +83,7 @@ public class enemy11_s : MonoBehaviour {
 		pos.z=transform.position.z-speed;
 		transform.position=pos;
 		
-		if (transform.position.z>=my_camera.transform.position.z-130){
+		if (!(transform.position.z>=my_camera.transform.position.z-130)){
 			Destroy(gameObject);	
 		}
 		
