@@ -100,6 +100,7 @@ public static partial class Scenes
 			case "electro_ball": return "boss7_electro_ball";
 			case "flare": return "flare_ef";
 			case "part_ef": return "boss7_fire_ef";
+			case "bullet": return owner == "boss5_laser" ? "boss5_laser_bullet" : null;
 			case "boss4_laser_red": case "boss4_laser_blue": case "enemy11": case "enemy18": case "exp_extend": case "skull": case "eye_ef": return field;
 		}
 		return null;
@@ -125,8 +126,12 @@ public static partial class Scenes
 		{
 			if (f.FieldType != typeof(GameObject) || f.GetValue(c) != null || f.Name == "my_camera" || f.Name == "electro_net") continue;
 			string s = sub(name, f.Name);
-			f.SetValue(c, f.Name == "bullet" ? enemy_bullet : f.Name == "exp" ? explosion : f.Name == "bonus" ? drop : s != null ? prefab(make(s)) : effect(part(g, f.Name)));
+			f.SetValue(c, s != null ? prefab(make(s)) : f.Name == "bullet" ? enemy_bullet : f.Name.StartsWith("exp") ? explosion : f.Name == "bonus" ? drop : effect(part(g, f.Name)));
 		}
+		// the values set on the prefabs: a boss's hp is a fraction, the rockets fly, the lasers hit
+		if (tag == "boss") set(c, "hp", 1f);
+		if (name == "enemy14_rocket") set(c, "speed", 2f);
+		if (name == "boss4_laser_blue" || name == "boss5_laser_bullet") set(c, "size", 10f);
 		return g;
 	}
 

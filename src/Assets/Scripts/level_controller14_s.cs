@@ -1,0 +1,90 @@
+using UnityEngine;
+using System;
+using Random = UnityEngine.Random;
+
+[Serializable]
+public class level_controller14_s : MonoBehaviour {
+
+	public GameObject enemy13;
+
+	public GameObject boss5;
+
+	private GameObject my_camera;
+	private float y;
+	private gg_s my_gg_s;
+	private int step;
+	private enemy13_s enemy13_s;
+
+	private GameObject boss;
+	private int boss_create;
+
+	private int[] rel = new int[5];
+
+	public GameObject bonus;
+	private bonus_base_s bonus_s;
+
+	private int next_level = 15;
+
+	public  GameObject end_gui;
+	int one_finish=0;
+
+	// Use this for initialization
+	public void  Start (){
+		my_camera=GameObject.Find("camera");
+		my_gg_s=GameObject.Find("gg").GetComponent("gg_s") as gg_s;
+		rel[0]=200;
+	}
+
+	// Update is called once per frame
+
+	public void  Update (){
+		step++;
+
+		if(my_gg_s.dead>0)
+			step=0;
+
+		if(step>100 && step<700){
+			rel[0]++;
+			if(rel[0]>150){
+				rel[0]=0;
+				enemy13_s=(Instantiate(enemy13,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy13_s") as enemy13_s;
+				enemy13_s.my_gg_s=my_gg_s;enemy13_s.my_camera=my_camera;
+			}
+		}
+
+		if(step==800){bonus_s=(Instantiate(bonus,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+150),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("bonus_base_s") as bonus_base_s;bonus_s.index=1;}
+
+		if(step>800 && step<1300){
+			rel[1]++;
+			if(rel[1]>120){
+				rel[1]=0;
+				enemy13_s=(Instantiate(enemy13,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy13_s") as enemy13_s;
+				enemy13_s.my_gg_s=my_gg_s;enemy13_s.my_camera=my_camera;
+			}
+		}
+
+		if(step==1450){
+			boss=Instantiate(boss5,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+180),Quaternion.Euler(0,0,0)) as GameObject;
+			boss_create=1;
+		}
+
+		if(step==1600){bonus_s=(Instantiate(bonus,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+150),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("bonus_base_s") as bonus_base_s;bonus_s.index=2;}
+
+		if(boss_create==1 && boss==null && my_gg_s.dead==0 && one_finish==0){
+			one_finish=1;
+			var a= Instantiate(end_gui,transform.position,Quaternion.Euler(0,0,0)) as GameObject;
+			a.GetComponent<stat_gui_s>().next_level=next_level;
+			my_gg_s.to_side=1;
+		}
+	}
+
+	public  void pause (){
+		enabled=false;
+	}
+	public void play(){
+		enabled=true;
+	}
+	public void load_time(){
+		step=0;
+	}
+}

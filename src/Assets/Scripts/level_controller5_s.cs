@@ -1,0 +1,97 @@
+using UnityEngine;
+using System;
+using Random = UnityEngine.Random;
+
+[Serializable]
+public class level_controller5_s : MonoBehaviour {
+
+	public GameObject enemy4;
+	public GameObject enemy5;
+
+	public GameObject boss2;
+
+	private GameObject my_camera;
+	private float y;
+	private gg_s my_gg_s;
+	private int step;
+	private enemy4_s enemy4_s;
+	private enemy5_s enemy5_s;
+
+	private GameObject boss;
+	private int boss_create;
+
+	private int[] rel = new int[5];
+
+	public GameObject bonus;
+	private bonus_base_s bonus_s;
+
+	private int next_level = 6;
+
+	public  GameObject end_gui;
+	int one_finish=0;
+
+	// Use this for initialization
+	public void  Start (){
+		my_camera=GameObject.Find("camera");
+		my_gg_s=GameObject.Find("gg").GetComponent("gg_s") as gg_s;
+		rel[0]=200;
+	}
+
+	// Update is called once per frame
+
+	public void  Update (){
+		step++;
+
+		if(my_gg_s.dead>0)
+			step=0;
+
+		if(step>100 && step<700){
+			rel[0]++;
+			if(rel[0]>150){
+				rel[0]=0;
+				y=2;y=-30+10*y;
+				enemy4_s=(Instantiate(enemy4,new Vector3(0,y,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy4_s") as enemy4_s;
+				enemy4_s.my_gg_s=my_gg_s;enemy4_s.my_camera=my_camera;enemy4_s.speed_y=10+Random.value*10;enemy4_s.to_z=60;enemy4_s.hp=50;
+			}
+		}
+
+		if(step==800){bonus_s=(Instantiate(bonus,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+150),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("bonus_base_s") as bonus_base_s;bonus_s.index=1;}
+
+		if(step>800 && step<1300){
+			rel[1]++;
+			if(rel[1]>120){
+				rel[1]=0;
+				enemy5_s=(Instantiate(enemy5,new Vector3(0,my_camera.transform.position.y+80,my_camera.transform.position.z-40),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy5_s") as enemy5_s;
+				enemy5_s.my_gg_s=my_gg_s;enemy5_s.my_camera=my_camera;
+				enemy5_s.y=1;
+				enemy5_s=(Instantiate(enemy5,new Vector3(0,my_camera.transform.position.y-80,my_camera.transform.position.z-40),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy5_s") as enemy5_s;
+				enemy5_s.my_gg_s=my_gg_s;enemy5_s.my_camera=my_camera;
+				enemy5_s.y=2;
+			}
+		}
+
+		if(step==1450){
+			boss=Instantiate(boss2,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+180),Quaternion.Euler(0,0,0)) as GameObject;
+			boss_create=1;
+		}
+
+		if(step==1600){bonus_s=(Instantiate(bonus,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+150),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("bonus_base_s") as bonus_base_s;bonus_s.index=2;}
+
+		if(boss_create==1 && boss==null && my_gg_s.dead==0 && one_finish==0){
+			one_finish=1;
+			var a= Instantiate(end_gui,transform.position,Quaternion.Euler(0,0,0)) as GameObject;
+			a.GetComponent<stat_gui_s>().next_level=next_level;
+			my_gg_s.to_side=1;
+		}
+	}
+
+	public  void pause (){
+		enabled=false;
+	}
+	public void play(){
+		enabled=true;
+	}
+	public void load_time(){
+		step=0;
+	}
+}
