@@ -156,8 +156,8 @@ public class MenuTests
 	public void Start_saves_the_upgrades_and_loads_the_level()
 	{
 		Game g = new Game(Game.Save("money=2000", "to_level=2")).Start("shop");
-		string output = g.Run("frames 5", "tap 651 95", "tap 371 410", "frames 1");
-		Assert.Contains("scene level2 is not in this build", output);
+		g.Run("frames 5", "tap 651 95", "tap 371 410", "frames 1");
+		Assert.Equal("level2", Application.loadedLevelName);
 		Assert.Equal("1000", g.Pref("money"));
 		Assert.Equal("4", g.Pref("life_level"));
 	}
