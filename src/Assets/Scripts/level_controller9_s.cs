@@ -57,8 +57,10 @@ public class level_controller9_s : MonoBehaviour {
 			rel[1]++;
 			if(rel[1]>120){
 				rel[1]=0;
-				enemy8_s=(Instantiate(enemy8,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy8_s") as enemy8_s;
+				enemy8_s=(Instantiate(enemy8,new Vector3(0,my_camera.transform.position.y-40,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy8_s") as enemy8_s;
 				enemy8_s.my_gg_s=my_gg_s;enemy8_s.my_camera=my_camera;enemy8_s.screen_part=1;
+				enemy8_s=(Instantiate(enemy8,new Vector3(0,my_camera.transform.position.y+40,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy8_s") as enemy8_s;
+				enemy8_s.my_gg_s=my_gg_s;enemy8_s.my_camera=my_camera;enemy8_s.screen_part=2;
 			}
 		}
 
@@ -79,8 +81,10 @@ public class level_controller9_s : MonoBehaviour {
 			rel[1]++;
 			if(rel[1]>200){
 				rel[1]=0;
-				enemy8_s=(Instantiate(enemy8,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy8_s") as enemy8_s;
+				enemy8_s=(Instantiate(enemy8,new Vector3(0,my_camera.transform.position.y-40,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy8_s") as enemy8_s;
 				enemy8_s.my_gg_s=my_gg_s;enemy8_s.my_camera=my_camera;enemy8_s.screen_part=1;
+				enemy8_s=(Instantiate(enemy8,new Vector3(0,my_camera.transform.position.y+40,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy8_s") as enemy8_s;
+				enemy8_s.my_gg_s=my_gg_s;enemy8_s.my_camera=my_camera;enemy8_s.screen_part=2;
 			}
 		}
 
