@@ -1,9 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
-// The level scenes (only the levels that have a level controller in the source) and their prefabs.
+// The level scenes, one for each level controller, and their prefabs.
 // Gameplay is in the y-z plane at x = 0: the camera looks at it from +x; enemies come along -z.
 public static partial class Scenes
 {
@@ -107,7 +108,11 @@ public static partial class Scenes
 	}
 
 	// the parts that a boss looks up by name
-	static readonly string[] named_parts = { "boss4_gun1_ef", "boss4_gun2_ef", "boss4_part2", "boss4_part3", "cannon_down_end", "cannon_rocket_end", "cannon_middle_end", "cannon_middle_body", "cannon_up_end" };
+	static readonly Dictionary<string, string[]> named_parts = new Dictionary<string, string[]>
+	{
+		{ "boss4", new[] { "boss4_gun1_ef", "boss4_gun2_ef", "boss4_part2", "boss4_part3" } },
+		{ "boss7", new[] { "cannon_down_end", "cannon_rocket_end", "cannon_middle_end", "cannon_middle_body", "cannon_up_end" } },
+	};
 
 	// a prefab named after its script (an end without a script of its own is a mini_boss_end), tagged
 	// "enemy" or "boss" where it is one: the shared prefabs, those that sub names, and parts of its own
@@ -119,7 +124,7 @@ public static partial class Scenes
 		GameObject g = script == null ? thing(name, tag) : thing(name, tag, script);
 		effect(g);
 		if (Regex.IsMatch(name, @"^(mini_boss\d|boss\d)$")) g.AddComponent<AudioSource>();
-		foreach (string n in named_parts) if (n.StartsWith(name + "_") || name == "boss7" && n.StartsWith("cannon_")) effect(part(g, n));
+		if (named_parts.ContainsKey(name)) foreach (string n in named_parts[name]) effect(part(g, n));
 		if (script == null) return g;
 		Component c = g.GetComponent(script);
 		foreach (FieldInfo f in script.GetFields())
