@@ -58,7 +58,7 @@ public class level_controller13_s : MonoBehaviour {
 			if(rel[1]>120){
 				rel[1]=0;
 				enemy13_s=(Instantiate(enemy13,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy13_s") as enemy13_s;
-				enemy13_s.my_gg_s=my_gg_s;enemy13_s.my_camera=my_camera;
+				enemy13_s.my_gg_s=my_gg_s;enemy13_s.my_camera=my_camera; enemy13_s.hp=60;
 			}
 		}
 
@@ -80,7 +80,7 @@ public class level_controller13_s : MonoBehaviour {
 			if(rel[1]>200){
 				rel[1]=0;
 				enemy13_s=(Instantiate(enemy13,new Vector3(0,my_camera.transform.position.y,my_camera.transform.position.z+140),Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy13_s") as enemy13_s;
-				enemy13_s.my_gg_s=my_gg_s;enemy13_s.my_camera=my_camera;
+				enemy13_s.my_gg_s=my_gg_s;enemy13_s.my_camera=my_camera; enemy13_s.hp=60;
 			}
 		}
 
