@@ -44,8 +44,11 @@ public class CampaignTests
 		g.Run("frames 2");
 	}
 
-	static GameObject boss() { return GameObject.FindGameObjectsWithTag("boss").FirstOrDefault(); }
-	static float boss_hp(GameObject b) { return (float)b.GetComponent(b.name.Replace("(Clone)", "_s")).GetType().GetField("hp").GetValue(b.GetComponent(b.name.Replace("(Clone)", "_s"))); }
+	static float boss_hp(GameObject b)
+	{
+		Component script = b.GetComponent(b.name.Replace("(Clone)", "_s"));
+		return (float)script.GetType().GetField("hp").GetValue(script);
+	}
 
 	[Fact]
 	public void The_campaign_goes_on_to_mission_1_and_every_new_normal_level_reaches_its_statistics()
@@ -136,7 +139,7 @@ public class CampaignTests
 		{
 			Game g = Play("level" + level, "life_level=4");
 			g.Run("frames 1452");
-			GameObject b = boss();
+			GameObject b = GameObject.FindGameObjectsWithTag("boss").Single();
 			Assert.Equal("boss" + (level + 1) / 3 + "(Clone)", b.name);
 			// the superattack clears the last wave; what is shot from then on is the boss's
 			Plane().attack_level = 1;
