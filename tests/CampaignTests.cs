@@ -15,10 +15,7 @@ public class CampaignTests
 		GameObject[] before = { };
 		for (int frame = 0; GameObject.Find("stat_gui(Clone)") == null && frame < 15000; frame += 10)
 		{
-			g.Run("frames 10");
-			GameObject[] now = GameObject.FindGameObjectsWithTag("enemy");
-			foreach (GameObject e in now.Intersect(before)) seen.Add(e.name.Replace("(Clone)", ""));
-			before = now;
+			look(g, () => GameObject.FindGameObjectsWithTag("enemy"), seen, ref before);
 			if (frame > waves && Enemies() > 0)
 			{
 				Plane().attack_level = 1;
@@ -27,6 +24,15 @@ public class CampaignTests
 		}
 		Assert.NotNull(GameObject.Find("stat_gui(Clone)"));
 		return seen;
+	}
+
+	// 10 frames on, the names of the objects that were there at the last look too
+	static void look(Game g, System.Func<GameObject[]> objects, HashSet<string> seen, ref GameObject[] before)
+	{
+		g.Run("frames 10");
+		GameObject[] now = objects();
+		foreach (GameObject o in now.Intersect(before)) seen.Add(o.name.Replace("(Clone)", ""));
+		before = now;
 	}
 
 	// the statistics' tap, once they have counted
@@ -148,17 +154,10 @@ public class CampaignTests
 			// what the boss fires or brings, seen in two looks 10 frames apart
 			HashSet<string> shots = new HashSet<string>();
 			GameObject[] before = { };
-			for (int i = 0; i < 110; i++)
-			{
-				g.Run("frames 10");
-				GameObject[] now = (GameObject[])Object.FindObjectsOfType(typeof(GameObject));
-				foreach (GameObject o in now.Intersect(before))
-					if (o.name == "bullet(Clone)" || o.name.StartsWith("boss") || o.name.StartsWith("enemy")) shots.Add(o.name);
-				before = now;
-			}
+			for (int i = 0; i < 110; i++) look(g, () => (GameObject[])Object.FindObjectsOfType(typeof(GameObject)), shots, ref before);
 			Assert.True(b != null);
-			Assert.True(shots.Count > 1, string.Join(" ", shots));
-			if (level == 14) Assert.Contains("enemy11(Clone)", shots);
+			Assert.True(shots.Count(n => n == "bullet" || n.StartsWith("boss") || n.StartsWith("enemy")) > 1, string.Join(" ", shots));
+			if (level == 14) Assert.Contains("enemy11", shots);
 		}
 	}
 
