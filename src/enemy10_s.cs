@@ -194,7 +194,7 @@ public class enemy10_s : MonoBehaviour {
 		if (my_gg_s.weapon_type==3){
 			curr_dist_y=Mathf.Abs(my_gg_s.transform.position.y-transform.position.y);
 			if (curr_dist_y<size*1.5f){
-				if (transform.position.z<=my_gg_s.transform.position.z){
+				if (transform.position.z>my_gg_s.transform.position.z){
 					if (Random.value<0.5)
 						hp=hp-(7+my_gg_s.power_level);		
 				}

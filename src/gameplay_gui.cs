@@ -175,7 +175,7 @@ public class gameplay_gui_s : MonoBehaviour
 		scale_border_x = Screen.width*0.132f;
 		scale_border_y = energy_scale_y-scale_border_height/2.2f;
 
-		sound_value = float.Parse(PlayerPrefs.GetString("sound_value"));
+		sound_value = UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value"));
 
 		pause_controller_s = GameObject.Find("pause_controller").GetComponent("pause_controller_s") as pause_controller_s;
 		sound_gg_damage = pause_controller_s.sound_gg_damage;

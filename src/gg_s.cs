@@ -114,12 +114,12 @@ public class gg_s : MonoBehaviour
 		}
 	}
 
-	// a drag moves the plane, scaled by the sensitivity, inside the camera's window
+	// a drag of the first finger moves the plane, scaled by the sensitivity, inside the camera's window
 	void move()
 	{
-		for (i = 0; i < Input.touchCount; i++)
+		if (Input.touchCount > 0)
 		{
-			Touch touch = Input.GetTouch(i);
+			Touch touch = Input.GetTouch(0);
 			if (touch.phase == TouchPhase.Moved)
 			{
 				pos_z += (touch.position.x - touch_x) * 260 / Screen.width * (sens + 0.5f);

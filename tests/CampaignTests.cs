@@ -42,10 +42,10 @@ public class CampaignTests
 		for (int i = 0; i < 30 && Application.loadedLevelName == level; i++) g.Run("frames 50", "tap 400 300", "frames 1");
 	}
 
-	// a shot of the plane's where the target is: its own bullets_verefy takes it
-	static void shoot(Game g, GameObject target)
+	// a shot of the plane's (its cannon's unless named) where the target is: its own bullets_verefy takes it
+	static void shoot(Game g, GameObject target, GameObject kind = null)
 	{
-		GameObject shot = (GameObject)Object.Instantiate(Plane().bullet, target.transform.position, Quaternion.identity);
+		GameObject shot = (GameObject)Object.Instantiate(kind ?? Plane().bullet, target.transform.position, Quaternion.identity);
 		shot.GetComponent<simple_bullet_s>().my_camera = GameObject.Find("camera");
 		g.Run("frames 2");
 	}
@@ -159,6 +159,23 @@ public class CampaignTests
 			Assert.True(shots.Count(n => n == "bullet" || n.StartsWith("boss") || n.StartsWith("enemy")) > 1, string.Join(" ", shots));
 			if (level == 14) Assert.Contains("enemy11", shots);
 		}
+	}
+
+	[Fact]
+	public void Boss4_without_its_top_is_hit_by_fire_at_its_body()
+	{
+		Game g = Play("level11", "life_level=4");
+		g.Run("frames 1452");
+		boss4_s boss4 = Game.Find<boss4_s>("boss4(Clone)");
+		// the plane holds its fire; a fire shot is put at the boss's body
+		Plane().enabled = false;
+		boss4.hp = 0.85f;
+		g.Run("frames 100");
+		boss4.hp = 0.35f;
+		g.Run("frames 2");
+		Assert.True(GameObject.Find("boss4_part3") == null);
+		shoot(g, boss4.gameObject, Plane().fire);
+		Assert.True(boss4.hp < 0.35f);
 	}
 
 	[Fact]

@@ -108,6 +108,28 @@ public class InLevelTests
 	}
 
 	[Fact]
+	public void The_line_hurts_the_enemies_in_front_of_the_plane()
+	{
+		Game g = Play("level3", "life_level=4");
+		gg_s plane = Plane();
+		level_controller3_s level = Game.Find<level_controller3_s>("camera");
+		plane.weapon_type = 3;
+		plane.energy = 1;
+		g.Run("frames 60");
+		Vector3 ahead = plane.transform.position + new Vector3(0, 0, 60);
+		enemy10_s e10 = ((GameObject)Object.Instantiate(level.enemy10, ahead, Quaternion.identity)).GetComponent<enemy10_s>();
+		enemy11_s e11 = ((GameObject)Object.Instantiate(level.enemy11, ahead, Quaternion.identity)).GetComponent<enemy11_s>();
+		e10.my_gg_s = e11.my_gg_s = plane;
+		e10.my_camera = e11.my_camera = GameObject.Find("camera");
+		e10.hp = e11.hp = 1000;
+		g.Run("frames 1");
+		float hp10 = e10.hp, hp11 = e11.hp;
+		g.Run("frames 20");
+		Assert.True(e10.hp < hp10);
+		Assert.True(e11.hp < hp11);
+	}
+
+	[Fact]
 	public void A_special_weapon_runs_out_and_the_cannon_comes_back()
 	{
 		Game g = Play("level0", "energy_level=1");

@@ -48,6 +48,14 @@ public class LevelTests
 		Assert.Equal(start.z + 32.5f, plane.transform.position.z, 2);
 		Assert.Equal(start.y + 16.25f, plane.transform.position.y, 2);
 		Assert.NotEmpty(GameObject.FindGameObjectsWithTag("simple_bullet"));
+		// a second finger resting elsewhere leaves the drag as it is
+		Vector3 at = plane.transform.position;
+		Touch rest = new Touch { position = new Vector2(100, 100), phase = TouchPhase.Stationary };
+		Input.SetTouches(new Touch { position = new Vector2(400, 200), phase = TouchPhase.Began }, rest);
+		g.Run("frames 1");
+		Input.SetTouches(new Touch { position = new Vector2(410, 200), phase = TouchPhase.Moved }, rest);
+		g.Run("frames 1");
+		Assert.Equal(at.z + 3.25f, plane.transform.position.z, 2);
 		g.Run("drag 500 250 500 400", "frames 2000");
 		Assert.True(plane.enemy_created > plane.enemy_miss + Enemies());
 		Assert.True(plane.enemy_miss > 0);

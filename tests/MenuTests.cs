@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -93,6 +94,31 @@ public class MenuTests
 		Assert.Equal("0", g.Pref("music_value"));
 		Assert.Equal("1", g.Pref("sound_value"));
 		Assert.Equal("0.79", g.Pref("sens_value"));
+	}
+
+	[Fact]
+	public void The_sliders_keep_their_values_on_a_save_without_them_and_on_a_comma_locale()
+	{
+		// the save wiped, the options set their defaults
+		new Game(Game.Save()).Start("base_menu").Run("frames 5", "key f12", "tap 762 43", "frames 5", "drag 450 205 420 205");
+		Assert.Equal("options_scene", Application.loadedLevelName);
+
+		Game g = new Game(Game.Save()).Start("base_menu");
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			g.Run("frames 5", "tap 762 43", "frames 5", "drag 450 205 420 205");
+			sound_slider_s slider = Game.Find<sound_slider_s>("sound_slider");
+			float x = slider.x, volume = slider.value;
+			Assert.InRange(volume, 0.1f, 0.9f);
+			g.Run("tap 93 407", "frames 5", "tap 762 43", "frames 5");
+			Assert.InRange(Game.Find<sound_slider_s>("sound_slider").x, x - 2, x + 2);
+			new Game(Game.Save("money=5000", "sound_value=" + g.Pref("sound_value"))).Start("shop");
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			g.Run("frames 5", "tap 651 95");
+			Assert.Equal(volume, GameObject.Find("sound_buy(Clone)").GetComponent<AudioSource>().volume);
+		}
+		finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
 	}
 
 	[Fact]

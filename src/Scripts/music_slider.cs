@@ -85,6 +85,10 @@ public class music_slider_s : MonoBehaviour
 			float num = mask_height - height;
 			mask_y -= num / 2f;
 		}
+		if (PlayerPrefs.GetString("music_value") == string.Empty)
+		{
+			PlayerPrefs.SetString("music_value", "1");
+		}
 		x = min_x + (max_x - width - min_x) * UnityBuiltins.parseFloat(PlayerPrefs.GetString("music_value"));
 		my_music = GameObject.Find("menu_music");
 		moga_s = (moga_s)((GameObject)GameObject.Find("moga")).GetComponent("moga_s");
@@ -155,7 +159,7 @@ public class music_slider_s : MonoBehaviour
 				me_enabled = 0;
 			}
 		}
-		string text = ((x - min_x) / (max_x - width - min_x)).ToString("#.##");
+		string text = ((x - min_x) / (max_x - width - min_x)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
 		if (text == string.Empty)
 		{
 			text = "0";

@@ -171,9 +171,9 @@ public class options_return_s : MonoBehaviour
 		music_slider_s = (music_slider_s)((GameObject)GameObject.Find("music_slider")).GetComponent("music_slider_s");
 		sound_slider_s = (sound_slider_s)((GameObject)GameObject.Find("sound_slider")).GetComponent("sound_slider_s");
 		sens_slider_s = (sens_slider_s)((GameObject)GameObject.Find("sens_slider")).GetComponent("sens_slider_s");
-		PlayerPrefs.SetString("music_value", music_slider_s.value.ToString());
-		PlayerPrefs.SetString("sound_value", sound_slider_s.value.ToString());
-		PlayerPrefs.SetString("sens_value", sens_slider_s.value.ToString());
+		PlayerPrefs.SetString("music_value", music_slider_s.value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString("sound_value", sound_slider_s.value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString("sens_value", sens_slider_s.value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		((GameObject)Object.Instantiate((Object)sound_play, (Vector3)transform.position, Quaternion.Euler(0f, 0f, 0f))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
 		Application.LoadLevel("base_menu");
 	}

@@ -82,9 +82,9 @@ public class sens_slider_s : MonoBehaviour
 			float num = mask_height - height;
 			mask_y -= num / 2f;
 		}
-		if (PlayerPrefs.GetString("mouse") == string.Empty)
+		if (PlayerPrefs.GetString("sens_value") == string.Empty)
 		{
-			PlayerPrefs.SetString("mouse", "0.5");
+			PlayerPrefs.SetString("sens_value", "0.5");
 		}
 		x = min_x + (max_x - width - min_x) * UnityBuiltins.parseFloat(PlayerPrefs.GetString("sens_value"));
 		moga_s = (moga_s)((GameObject)GameObject.Find("moga")).GetComponent("moga_s");
@@ -155,7 +155,7 @@ public class sens_slider_s : MonoBehaviour
 				me_enabled = 0;
 			}
 		}
-		string text = ((x - min_x) / (max_x - width - min_x)).ToString("#.##");
+		string text = ((x - min_x) / (max_x - width - min_x)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
 		if (text == string.Empty)
 		{
 			text = "0";

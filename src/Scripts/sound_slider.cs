@@ -84,9 +84,9 @@ public class sound_slider_s : MonoBehaviour
 			float num = mask_height - height;
 			mask_y -= num / 2f;
 		}
-		if (PlayerPrefs.GetString("mouse") == string.Empty)
+		if (PlayerPrefs.GetString("sound_value") == string.Empty)
 		{
-			PlayerPrefs.SetString("mouse", "0.5");
+			PlayerPrefs.SetString("sound_value", "0.5");
 		}
 		x = min_x + (max_x - width - min_x) * UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value"));
 		moga_s = (moga_s)((GameObject)GameObject.Find("moga")).GetComponent("moga_s");
@@ -175,7 +175,7 @@ public class sound_slider_s : MonoBehaviour
 				me_enabled = 0;
 			}
 		}
-		string text = ((x - min_x) / (max_x - width - min_x)).ToString("#.##");
+		string text = ((x - min_x) / (max_x - width - min_x)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
 		if (text == string.Empty)
 		{
 			text = "0";

@@ -436,8 +436,8 @@ public class boss4_s : MonoBehaviour {
 		if(size_x==170) cannon_pos = 0;if(size_x==100) cannon_pos = -(35);if(size_x==50) cannon_pos = -(80);
 		all_fire = GameObject.FindGameObjectsWithTag("fire");
 		i=0;while(i<all_fire.Length) {
-			size_y1 = Mathf.Abs(transform.position.z-all_fire[i].transform.position.z);
-			size_x1 = Mathf.Abs(transform.position.y-all_fire[i].transform.position.y+cannon_pos);
+			size_y1 = Mathf.Abs(transform.position.z-all_fire[i].transform.position.z-cannon_pos);
+			size_x1 = Mathf.Abs(transform.position.y-all_fire[i].transform.position.y);
 			if(size_x1<size_y&&size_y1<size_x) {
 				hp-=(38+my_gg_s.power_level*6)/koeff;
 				all_fire[i].SendMessage("enemy_collision");

@@ -154,7 +154,7 @@ public class stat_gui_s : MonoBehaviour {
 	{
 		
 		if (step2 == 130)
-			((GameObject)Instantiate (sound1, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (float.Parse(PlayerPrefs.GetString("sound_value"))));
+			((GameObject)Instantiate (sound1, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value"))));
 		
 		
 		step2++;
@@ -165,25 +165,25 @@ public class stat_gui_s : MonoBehaviour {
 			back_scale += (1 - back_scale) / 5;
 			
 			if (step == 30)
-				((GameObject)Instantiate (sound2, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (float.Parse(PlayerPrefs.GetString("sound_value"))));
+				((GameObject)Instantiate (sound2, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value"))));
 			
 			if (step > 30)
 				completed_scale += (1 - completed_scale) / 5;
 				
 			if (step == 50)
-				((GameObject)Instantiate (sound2, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (float.Parse(PlayerPrefs.GetString("sound_value"))));
+				((GameObject)Instantiate (sound2, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value"))));
 			
 			if (step > 50)
 				accuracy_scale += (1 - accuracy_scale) / 5;
 				
 			if (step == 60)
-				((GameObject)Instantiate (sound2, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (float.Parse(PlayerPrefs.GetString("sound_value"))));
+				((GameObject)Instantiate (sound2, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value"))));
 			
 			if (step > 60)
 				damage_scale += (1 - damage_scale) / 5;
 				
 			if (step == 70)
-				((GameObject)Instantiate (sound2, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (float.Parse(PlayerPrefs.GetString("sound_value"))));
+				((GameObject)Instantiate (sound2, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value"))));
 			
 			if (step > 70)
 				money_scale += (1 - money_scale) / 5;
@@ -236,7 +236,7 @@ public class stat_gui_s : MonoBehaviour {
 						
 						if (one_money_end == 0) {
 							one_money_end = 1;
-							((GameObject)Instantiate (sound_money_end, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (float.Parse(PlayerPrefs.GetString("sound_value"))));
+							((GameObject)Instantiate (sound_money_end, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value"))));
 						}
 						
 						star_step++;

@@ -129,7 +129,7 @@ public class shop_button_life_s : MonoBehaviour {
 		
 		
 		
-		if(Application.platform==RuntimePlatform.Android||Application.platform==RuntimePlatform.WindowsEditor)
+		if(Application.platform==RuntimePlatform.WindowsPlayer||Application.platform==RuntimePlatform.WindowsEditor)
 		{
 		if(Screen.height-Input.mousePosition.y>y)
 		if(Screen.height-Input.mousePosition.y<y+height)
@@ -191,7 +191,7 @@ public class shop_button_life_s : MonoBehaviour {
 	{
 		
 		GameObject sound_handle=(GameObject)Instantiate(sound_buy, transform.position, Quaternion.Euler(0, 0, 0));
-		sound_handle.SendMessage("set_volume", float.Parse(PlayerPrefs.GetString("sound_value")));
+		sound_handle.SendMessage("set_volume", UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
 		
 		money_script.money-=1000;
 		

@@ -179,7 +179,7 @@ public class shop_button_return_s : MonoBehaviour {
 	{
 		
 		GameObject sound_handle=(GameObject)Instantiate(sound_play, transform.position, Quaternion.Euler(0, 0, 0));
-		sound_handle.SendMessage("set_volume", float.Parse(PlayerPrefs.GetString("sound_value")));
+		sound_handle.SendMessage("set_volume", UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
 		
 		
 		

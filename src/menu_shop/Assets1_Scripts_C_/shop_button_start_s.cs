@@ -229,7 +229,7 @@ public class shop_button_start_s : MonoBehaviour {
         now_loading=1;
 		
 		GameObject sound_handle=(GameObject)Instantiate(sound_play, transform.position, Quaternion.Euler(0, 0, 0));
-		sound_handle.SendMessage("set_volume", float.Parse(PlayerPrefs.GetString("sound_value")));
+		sound_handle.SendMessage("set_volume", UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
 		
 		
 	shop_button_cannon_s button_cannon=GameObject.Find("button_cannon").GetComponent("shop_button_cannon_s") as shop_button_cannon_s;

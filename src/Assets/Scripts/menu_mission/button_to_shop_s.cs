@@ -175,7 +175,7 @@ public class button_to_shop_s : MonoBehaviour {
 	
 	public void press ()
 	{
-		((GameObject)Instantiate (sound_play, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (float.Parse(PlayerPrefs.GetString("sound_value"))));
+		((GameObject)Instantiate (sound_play, this.transform.position, Quaternion.Euler(0,0,0))).SendMessage("set_volume", (UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value"))));
 		
 		mission_selecter_s mission_selecter_s = GameObject.Find ("mission_selecter").GetComponent("mission_selecter_s") as mission_selecter_s;
 		
