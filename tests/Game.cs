@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -45,6 +46,9 @@ public class Game
 		Assert.DoesNotContain("error in ", output.ToString());
 		return output.ToString();
 	}
+
+	// the device's locale writes a decimal comma (Start puts the player's invariant one back)
+	public Game Comma() { CultureInfo.CurrentCulture = new CultureInfo("de-DE"); return this; }
 
 	public string Pref(string key) { return PlayerPrefs.GetString(key); }
 

@@ -68,7 +68,7 @@ public class LevelTests
 	[Fact]
 	public void A_completed_level_gives_its_statistics_and_unlocks_the_next_mission()
 	{
-		Game g = Play("level0", "level_clear=0", "money=300");
+		Game g = Play("level0", "level_clear=0", "money=300", "energy_level=1.5").Comma();
 		g.Run("frames 3800");
 		while (Enemies() > 0 && Engine.frame_count < 10000) g.Run("frames 10");
 		g.Run("frames 5");
@@ -84,6 +84,7 @@ public class LevelTests
 		Assert.Contains(g.Pref("star_level0"), new[] { "1", "2", "3" });
 		Assert.Equal(plane.money.ToString(), g.Pref("money"));
 		Assert.Equal(plane.life_level.ToString(), g.Pref("life_level"));
+		Assert.Equal("1.5", g.Pref("energy_level"));
 		g.Run("frames 5", "tap 403 387", "frames 1");
 		Assert.Equal("shop", Application.loadedLevelName);
 	}

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -103,22 +102,15 @@ public class MenuTests
 		new Game(Game.Save()).Start("base_menu").Run("frames 5", "key f12", "tap 762 43", "frames 5", "drag 450 205 420 205");
 		Assert.Equal("options_scene", Application.loadedLevelName);
 
-		Game g = new Game(Game.Save()).Start("base_menu");
-		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-		try
-		{
-			g.Run("frames 5", "tap 762 43", "frames 5", "drag 450 205 420 205");
-			sound_slider_s slider = Game.Find<sound_slider_s>("sound_slider");
-			float x = slider.x, volume = slider.value;
-			Assert.InRange(volume, 0.1f, 0.9f);
-			g.Run("tap 93 407", "frames 5", "tap 762 43", "frames 5");
-			Assert.InRange(Game.Find<sound_slider_s>("sound_slider").x, x - 2, x + 2);
-			new Game(Game.Save("money=5000", "sound_value=" + g.Pref("sound_value"))).Start("shop");
-			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-			g.Run("frames 5", "tap 651 95");
-			Assert.Equal(volume, GameObject.Find("sound_buy(Clone)").GetComponent<AudioSource>().volume);
-		}
-		finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
+		Game g = new Game(Game.Save()).Start("base_menu").Comma();
+		g.Run("frames 5", "tap 762 43", "frames 5", "drag 450 205 420 205");
+		sound_slider_s slider = Game.Find<sound_slider_s>("sound_slider");
+		float x = slider.x, volume = slider.value;
+		Assert.InRange(volume, 0.1f, 0.9f);
+		g.Run("tap 93 407", "frames 5", "tap 762 43", "frames 5");
+		Assert.InRange(Game.Find<sound_slider_s>("sound_slider").x, x - 2, x + 2);
+		new Game(Game.Save("money=5000", "sound_value=" + g.Pref("sound_value"))).Start("shop").Comma().Run("frames 5", "tap 651 95");
+		Assert.Equal(volume, GameObject.Find("sound_buy(Clone)").GetComponent<AudioSource>().volume);
 	}
 
 	[Fact]
@@ -186,6 +178,13 @@ public class MenuTests
 		Assert.Equal("level2", Application.loadedLevelName);
 		Assert.Equal("1000", g.Pref("money"));
 		Assert.Equal("4", g.Pref("life_level"));
+
+		// on a comma locale half a step of energy reaches the level and the next shop as bought
+		g = new Game(Game.Save("money=2000", "to_level=0")).Start("shop").Comma();
+		g.Run("frames 5", "tap 653 228", "tap 371 410", "frames 301", "tap 400 400");
+		Assert.Equal(1.5f, LevelTests.Plane().energy_level);
+		new Game(Game.Save("energy_level=" + g.Pref("energy_level"))).Start("shop").Comma().Run("frames 5");
+		Assert.Equal(1.5f, Game.Find<shop_button_energy_s>("button_energy").curr_energy);
 	}
 
 	[Fact]

@@ -318,7 +318,7 @@ public class stat_gui_s : MonoBehaviour {
 						
 					PlayerPrefs.SetString("weapon_level", my_gg_s.weapon_level.ToString());
 					PlayerPrefs.SetString("power_level", my_gg_s.power_level.ToString());
-					PlayerPrefs.SetString("energy_level", my_gg_s.energy_level.ToString());
+					PlayerPrefs.SetString("energy_level", my_gg_s.energy_level.ToString(System.Globalization.CultureInfo.InvariantCulture));
 					PlayerPrefs.SetString("attack_level", my_gg_s.attack_level.ToString());
 					PlayerPrefs.SetString("life_level", my_gg_s.life_level.ToString());
 					PlayerPrefs.SetString("money", my_gg_s.money.ToString());

@@ -72,7 +72,7 @@ public class shop_button_energy_s : MonoBehaviour {
 					}
 		
 		
-		curr_energy= float.Parse(PlayerPrefs.GetString("energy_level"));
+		curr_energy= UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("energy_level"));
 	}
 	
 	// Update is called once per frame

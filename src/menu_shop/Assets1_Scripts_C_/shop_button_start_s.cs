@@ -241,7 +241,7 @@ public class shop_button_start_s : MonoBehaviour {
 	
 	PlayerPrefs.SetString("weapon_level", button_cannon.curr_weapon.ToString());
 	PlayerPrefs.SetString("power_level", button_power.curr_power.ToString());
-	PlayerPrefs.SetString("energy_level", button_energy.curr_energy.ToString());
+	PlayerPrefs.SetString("energy_level", button_energy.curr_energy.ToString(System.Globalization.CultureInfo.InvariantCulture));
 	PlayerPrefs.SetString("life_level", button_life.curr_life.ToString());
 	PlayerPrefs.SetString("attack_level", button_superattack.curr_attack.ToString());
 	PlayerPrefs.SetString("money", money.money.ToString());
