@@ -72,10 +72,10 @@ public class diff_hard_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = (float)Screen.width * 0.6239991f;
-		y = (float)Screen.height * 0.198f;
-		width = (float)Screen.width * 0.2140001f;
-		height = (float)Screen.height * 0.4420005f;
+		x = Screen.width * 0.6239991f;
+		y = Screen.height * 0.198f;
+		width = Screen.width * 0.2140001f;
+		height = Screen.height * 0.4420005f;
 		mask_width = width;
 		mask_height = height;
 		mask_x = x;
@@ -101,7 +101,7 @@ public class diff_hard_s : MonoBehaviour
 		if (time == 5)
 		{
 			mouse_x = Input.mousePosition.x;
-			mouse_y = (float)Screen.height - Input.mousePosition.y;
+			mouse_y = Screen.height - Input.mousePosition.y;
 			if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 				activate = 1;
@@ -111,7 +111,7 @@ public class diff_hard_s : MonoBehaviour
 				for (i = 0; i < Input.touchCount; i++)
 				{
 					touch_x = Input.GetTouch(i).position.x;
-					touch_y = (float)Screen.height - Input.GetTouch(i).position.y;
+					touch_y = Screen.height - Input.GetTouch(i).position.y;
 					if (!(touch_x <= mask_x) && !(touch_x >= mask_x + mask_width) && !(touch_y <= mask_y) && !(touch_y >= mask_y + mask_height))
 					{
 						scale = 1.1f;
@@ -125,7 +125,7 @@ public class diff_hard_s : MonoBehaviour
 			}
 			if (Application.platform == RuntimePlatform.OSXWebPlayer || Application.platform == RuntimePlatform.WindowsWebPlayer)
 			{
-				if (!((float)Screen.height - Input.mousePosition.y <= y) && !((float)Screen.height - Input.mousePosition.y >= y + height) && !(Input.mousePosition.x <= x) && !(Input.mousePosition.x >= x + width))
+				if (!(Screen.height - Input.mousePosition.y <= y) && !(Screen.height - Input.mousePosition.y >= y + height) && !(Input.mousePosition.x <= x) && !(Input.mousePosition.x >= x + width))
 				{
 					scale = 1.05f;
 					if (Input.GetMouseButton(0))

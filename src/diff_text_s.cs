@@ -63,10 +63,10 @@ public class diff_text_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = (float)Screen.width * 0.2960002f;
-		y = (float)Screen.height * 0.026f;
-		width = (float)Screen.width * 0.3760004f;
-		height = (float)Screen.height * 0.1139999f;
+		x = Screen.width * 0.2960002f;
+		y = Screen.height * 0.026f;
+		width = Screen.width * 0.3760004f;
+		height = Screen.height * 0.1139999f;
 		mask_width = width;
 		mask_height = height;
 		mask_x = x;

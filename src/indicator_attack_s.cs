@@ -38,10 +38,10 @@ public class indicator_attack_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = (float)Screen.width * 0.785997f;
-		y = (float)Screen.height * 0.5979994f;
-		width = (float)Screen.width * 0.1399999f;
-		height = (float)Screen.height * 0.09399995f;
+		x = Screen.width * 0.785997f;
+		y = Screen.height * 0.5979994f;
+		width = Screen.width * 0.1399999f;
+		height = Screen.height * 0.09399995f;
 		level = UnityBuiltins.parseFloat(PlayerPrefs.GetString("attack_level"));
 	}
 

@@ -38,10 +38,10 @@ public class indicator_cannon_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = (float)Screen.width * 0.5100005f;
-		y = (float)Screen.height * 0.054f;
-		width = (float)Screen.width * 0.1439999f;
-		height = (float)Screen.height * 0.08999996f;
+		x = Screen.width * 0.5100005f;
+		y = Screen.height * 0.054f;
+		width = Screen.width * 0.1439999f;
+		height = Screen.height * 0.08999996f;
 		level = UnityBuiltins.parseFloat(PlayerPrefs.GetString("weapon_level"));
 	}
 

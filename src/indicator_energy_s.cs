@@ -38,10 +38,10 @@ public class indicator_energy_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = (float)Screen.width * 0.7879969f;
-		y = (float)Screen.height * 0.3200003f;
-		width = (float)Screen.width * 0.1379999f;
-		height = (float)Screen.height * 0.09399995f;
+		x = Screen.width * 0.7879969f;
+		y = Screen.height * 0.3200003f;
+		width = Screen.width * 0.1379999f;
+		height = Screen.height * 0.09399995f;
 		level = UnityBuiltins.parseFloat(PlayerPrefs.GetString("energy_level"));
 	}
 
@@ -54,38 +54,23 @@ public class indicator_energy_s : MonoBehaviour
 	{
 		if (level == 1)
 		{
-			GUI
-				.DrawTexture(
-					new Rect(x, y, width, height),
-					images[0]);
+			GUI.DrawTexture(new Rect(x, y, width, height), images[0]);
 		}
 		if (level == 1.5f)
 		{
-			GUI
-				.DrawTexture(
-					new Rect(x, y, width, height),
-					images[1]);
+			GUI.DrawTexture(new Rect(x, y, width, height), images[1]);
 		}
 		if (level == 2)
 		{
-			GUI
-				.DrawTexture(
-					new Rect(x, y, width, height),
-					images[2]);
+			GUI.DrawTexture(new Rect(x, y, width, height), images[2]);
 		}
 		if (level == 2.5f)
 		{
-			GUI
-				.DrawTexture(
-					new Rect(x, y, width, height),
-					images[3]);
+			GUI.DrawTexture(new Rect(x, y, width, height), images[3]);
 		}
 		if (level == 3)
 		{
-			GUI
-				.DrawTexture(
-					new Rect(x, y, width, height),
-					images[4]);
+			GUI.DrawTexture(new Rect(x, y, width, height), images[4]);
 		}
 	}
 }

@@ -38,10 +38,10 @@ public class indicator_life_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = (float)Screen.width * 0.785997f;
-		y = (float)Screen.height * 0.052f;
-		width = (float)Screen.width * 0.1439999f;
-		height = (float)Screen.height * 0.08999996f;
+		x = Screen.width * 0.785997f;
+		y = Screen.height * 0.052f;
+		width = Screen.width * 0.1439999f;
+		height = Screen.height * 0.08999996f;
 		level = UnityBuiltins.parseFloat(PlayerPrefs.GetString("life_level"));
 	}
 

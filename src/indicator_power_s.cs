@@ -38,10 +38,10 @@ public class indicator_power_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = (float)Screen.width * 0.198f;
-		y = (float)Screen.height * 0.05200001f;
-		width = (float)Screen.width * 0.1339999f;
-		height = (float)Screen.height * 0.08799996f;
+		x = Screen.width * 0.198f;
+		y = Screen.height * 0.05200001f;
+		width = Screen.width * 0.1339999f;
+		height = Screen.height * 0.08799996f;
 		level = UnityBuiltins.parseFloat(PlayerPrefs.GetString("power_level"));
 	}
 

@@ -27,7 +27,7 @@ public class shop_background_s : MonoBehaviour
 	{
 		GUI.depth = 4;
 		GUI.DrawTexture(
-			new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height),
+			new Rect(0, 0, Screen.width, Screen.height),
 			background);
 	}
 }

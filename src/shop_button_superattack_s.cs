@@ -67,16 +67,16 @@ public class shop_button_superattack_s : MonoBehaviour
 
 	public shop_button_superattack_s()
 	{
-		scale = (float)1;
-		force_scale = (float)1;
+		scale = 1;
+		force_scale = 1;
 	}
 
 	public virtual void Start()
 	{
-		x = (float)Screen.width * 0.6819983f;
-		y = (float)Screen.height * 0.6599986f;
-		width = (float)Screen.width * 0.2740002f;
-		height = (float)Screen.height * 0.182f;
+		x = Screen.width * 0.6819983f;
+		y = Screen.height * 0.6599986f;
+		width = Screen.width * 0.2740002f;
+		height = Screen.height * 0.182f;
 		mask_width = width;
 		mask_height = height;
 		mask_x = x;
@@ -84,12 +84,12 @@ public class shop_button_superattack_s : MonoBehaviour
 		if (mask_width != width)
 		{
 			float num = mask_width - width;
-			mask_x -= num / (float)2;
+			mask_x -= num / 2;
 		}
 		if (mask_height != height)
 		{
 			float num2 = mask_height - height;
-			mask_y -= num2 / (float)2;
+			mask_y -= num2 / 2;
 		}
 		curr_attack = UnityBuiltins.parseFloat(PlayerPrefs.GetString("attack_level"));
 	}
@@ -97,7 +97,7 @@ public class shop_button_superattack_s : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update()
 	{
-		scale = (float)1;
+		scale = 1;
 		if (time < 5)
 		{
 			time++;
@@ -105,7 +105,7 @@ public class shop_button_superattack_s : MonoBehaviour
 		if (time == 5)
 		{
 			mouse_x = Input.mousePosition.x;
-			mouse_y = (float)Screen.height - Input.mousePosition.y;
+			mouse_y = Screen.height - Input.mousePosition.y;
 			if (Input.touchCount > 0)
 			{
 				if (Input.GetTouch(0).phase == TouchPhase.Began)
@@ -119,7 +119,7 @@ public class shop_button_superattack_s : MonoBehaviour
 				while (i < Input.touchCount)
 				{
 					touch_x = Input.GetTouch(i).position.x;
-					touch_y = (float)Screen.height - Input.GetTouch(i).position.y;
+					touch_y = Screen.height - Input.GetTouch(i).position.y;
 					if (!(touch_x <= mask_x)
 						&& !(touch_x >= mask_x + mask_width)
 						&& !(touch_y <= mask_y)
@@ -138,8 +138,8 @@ public class shop_button_superattack_s : MonoBehaviour
 			if (Application.platform == RuntimePlatform.WindowsPlayer
 				|| Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				if (!((float)Screen.height - Input.mousePosition.y <= y)
-					&& !((float)Screen.height - Input.mousePosition.y >= y + height)
+				if (!(Screen.height - Input.mousePosition.y <= y)
+					&& !(Screen.height - Input.mousePosition.y >= y + height)
 					&& !(Input.mousePosition.x <= x)
 					&& !(Input.mousePosition.x >= x + width))
 				{
@@ -155,7 +155,7 @@ public class shop_button_superattack_s : MonoBehaviour
 				}
 				else
 				{
-					scale = (float)1;
+					scale = 1;
 				}
 			}
 		}
@@ -163,17 +163,17 @@ public class shop_button_superattack_s : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (!(force_scale <= (float)1))
+		if (!(force_scale <= 1))
 		{
 			GUIUtility.ScaleAroundPivot(
 				new Vector2(force_scale, force_scale),
-				new Vector2(x + width / (float)2, y + height / (float)2));
+				new Vector2(x + width / 2, y + height / 2));
 		}
 		else
 		{
 			GUIUtility.ScaleAroundPivot(
 				new Vector2(scale, scale),
-				new Vector2(x + width / (float)2, y + height / (float)2));
+				new Vector2(x + width / 2, y + height / 2));
 		}
 		GUI.DrawTexture(
 			new Rect(x, y, width, height),
@@ -182,25 +182,14 @@ public class shop_button_superattack_s : MonoBehaviour
 
 	public virtual void press()
 	{
-		shop_money_s money_script = GameObject
-			.Find("money")
-			.GetComponent("shop_money_s") as shop_money_s;
-		if (!(curr_attack >= (float)4) && !(money_script.money < (float)500))
+		shop_money_s money_script = GameObject.Find("money").GetComponent("shop_money_s") as shop_money_s;
+		if (!(curr_attack >= 4) && !(money_script.money < 500))
 		{
-			((GameObject)UnityEngine.Object
-				.Instantiate(
-					sound_buy,
-					transform.position,
-					Quaternion.Euler((float)0, (float)0, (float)0)))
-				.SendMessage(
-					"set_volume",
-					UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
-			money_script.money = money_script.money - (float)500;
-			curr_attack += (float)1;
-			indicator_attack_s indicator = GameObject
-				.Find("indicator_attack")
-				.GetComponent("indicator_attack_s") as indicator_attack_s;
-			indicator.level = indicator.level + (float)1;
+			((GameObject)UnityEngine.Object.Instantiate(sound_buy, transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
+			money_script.money = money_script.money - 500;
+			curr_attack += 1;
+			indicator_attack_s indicator = GameObject.Find("indicator_attack").GetComponent("indicator_attack_s") as indicator_attack_s;
+			indicator.level = indicator.level + 1;
 		}
 	}
 }

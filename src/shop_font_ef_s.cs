@@ -51,28 +51,28 @@ public class shop_font_ef_s : MonoBehaviour
 
 	public shop_font_ef_s()
 	{
-		scale = (float)1;
+		scale = 1;
 	}
 
 	public virtual void Start()
 	{
-		x = (float)Screen.width * 0.1039999f;
-		y = (float)Screen.height * 0.3000003f;
-		width = (float)Screen.width * 0.5979994f;
-		height = (float)Screen.height * 0.1299999f;
-		mask_width = width + (float)100;
-		mask_height = height + (float)100;
+		x = Screen.width * 0.1039999f;
+		y = Screen.height * 0.3000003f;
+		width = Screen.width * 0.5979994f;
+		height = Screen.height * 0.1299999f;
+		mask_width = width + 100;
+		mask_height = height + 100;
 		mask_x = x;
 		mask_y = y;
 		if (mask_width != width)
 		{
 			float num = mask_width - width;
-			mask_x -= num / (float)2;
+			mask_x -= num / 2;
 		}
 		if (mask_height != height)
 		{
 			float num2 = mask_height - height;
-			mask_y -= num2 / (float)2;
+			mask_y -= num2 / 2;
 		}
 	}
 
@@ -86,7 +86,7 @@ public class shop_font_ef_s : MonoBehaviour
 		GUI.depth = 3;
 		GUIUtility.ScaleAroundPivot(
 			new Vector2(scale, scale),
-			new Vector2(x + width / (float)2, y + height / (float)2));
+			new Vector2(x + width / 2, y + height / 2));
 		GUI.DrawTexture(
 			new Rect(x, y, width, height),
 			button_image);

@@ -51,10 +51,10 @@ public class shop_gun_image_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = (float)Screen.width * 0.09199996f;
-		y = (float)Screen.height * 0.2540002f;
-		width = (float)Screen.width * 0.4180005f;
-		height = (float)Screen.height * 0.5000007f;
+		x = Screen.width * 0.09199996f;
+		y = Screen.height * 0.2540002f;
+		width = Screen.width * 0.4180005f;
+		height = Screen.height * 0.5000007f;
 		curr_power = UnityBuiltins.parseFloat(PlayerPrefs.GetString("power_level"));
 		curr_weapon = UnityBuiltins.parseFloat(PlayerPrefs.GetString("weapon_level"));
 		curr_life = UnityBuiltins.parseFloat(PlayerPrefs.GetString("life_level"));
@@ -70,13 +70,7 @@ public class shop_gun_image_s : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.DrawTexture(
-			new Rect(x, y, width, height),
-			lower_image[
-				(int)(curr_power - (float)1)]);
-		GUI.DrawTexture(
-			new Rect(x, y, width, height),
-			upper_image[
-				(int)(curr_weapon - (float)1)]);
+		GUI.DrawTexture(new Rect(x, y, width, height), lower_image[(int)(curr_power - 1)]);
+		GUI.DrawTexture(new Rect(x, y, width, height), upper_image[(int)(curr_weapon - 1)]);
 	}
 }

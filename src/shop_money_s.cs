@@ -29,23 +29,7 @@ public class shop_money_s : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI
-			.Label(
-				new Rect(
-					(float)10,
-					(float)Screen.height - (float)Screen.height * 0.7f,
-					(float)Screen.width,
-					(float)Screen.height),
-				RuntimeServices.op_Addition(money.ToString(), " $"),
-				font_shadow);
-		GUI
-			.Label(
-				new Rect(
-					(float)5,
-					(float)Screen.height - (float)Screen.height * 0.695f,
-					(float)Screen.width,
-					(float)Screen.height),
-				RuntimeServices.op_Addition(money.ToString(), " $"),
-				font);
+		GUI.Label(new Rect(10, Screen.height - Screen.height * 0.7f, Screen.width, Screen.height), RuntimeServices.op_Addition(money.ToString(), " $"), font_shadow);
+		GUI.Label(new Rect(5, Screen.height - Screen.height * 0.695f, Screen.width, Screen.height), RuntimeServices.op_Addition(money.ToString(), " $"), font);
 	}
 }

@@ -63,13 +63,13 @@ public class test_s : MonoBehaviour
 
 	public test_s()
 	{
-		scale = (float)1;
+		scale = 1;
 	}
 
 	public virtual void Start()
 	{
-		x = Screen.width / 2 - width / (float)2;
-		y = Screen.height / 2 - height / (float)2;
+		x = Screen.width / 2 - width / 2;
+		y = Screen.height / 2 - height / 2;
 		width = Screen.width / 5;
 		height = Screen.height / 8;
 		mask_width = width;
@@ -79,12 +79,12 @@ public class test_s : MonoBehaviour
 		if (mask_width != width)
 		{
 			float num = mask_width - width;
-			mask_x -= num / (float)2;
+			mask_x -= num / 2;
 		}
 		if (mask_height != height)
 		{
 			float num2 = mask_height - height;
-			mask_y -= num2 / (float)2;
+			mask_y -= num2 / 2;
 		}
 	}
 
@@ -98,7 +98,7 @@ public class test_s : MonoBehaviour
 		if (time == 5)
 		{
 			mouse_x = Input.mousePosition.x;
-			mouse_y = (float)Screen.height - Input.mousePosition.y;
+			mouse_y = Screen.height - Input.mousePosition.y;
 			if (Input.touchCount > 0)
 			{
 				if (Input.GetTouch(0).phase == TouchPhase.Began)
@@ -112,7 +112,7 @@ public class test_s : MonoBehaviour
 				while (i < Input.touchCount)
 				{
 					touch_x = Input.GetTouch(i).position.x;
-					touch_y = (float)Screen.height - Input.GetTouch(i).position.y;
+					touch_y = Screen.height - Input.GetTouch(i).position.y;
 					if (!(touch_x <= mask_x)
 						&& !(touch_x >= mask_x + mask_width)
 						&& !(touch_y <= mask_y)
@@ -131,8 +131,8 @@ public class test_s : MonoBehaviour
 			if (Application.platform == RuntimePlatform.WindowsPlayer
 				|| Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				if (!((float)Screen.height - Input.mousePosition.y <= y)
-					&& !((float)Screen.height - Input.mousePosition.y >= y + height)
+				if (!(Screen.height - Input.mousePosition.y <= y)
+					&& !(Screen.height - Input.mousePosition.y >= y + height)
 					&& !(Input.mousePosition.x <= x)
 					&& !(Input.mousePosition.x >= x + width))
 				{
@@ -148,7 +148,7 @@ public class test_s : MonoBehaviour
 				}
 				else
 				{
-					scale = (float)1;
+					scale = 1;
 				}
 			}
 			if (Input.GetKey(KeyCode.LeftShift))
@@ -192,46 +192,10 @@ public class test_s : MonoBehaviour
 			if (Input.GetKeyDown("space"))
 			{
 				string text = null;
-				text = RuntimeServices
-					.op_Addition(
-						text,
-						RuntimeServices
-							.op_Addition(
-								RuntimeServices
-									.op_Addition(
-										"x=Screen.width*",
-										test_x.ToString()),
-								";\n"));
-				text = RuntimeServices
-					.op_Addition(
-						text,
-						RuntimeServices
-							.op_Addition(
-								RuntimeServices
-									.op_Addition(
-										"y=Screen.height*",
-										test_y.ToString()),
-								";\n"));
-				text = RuntimeServices
-					.op_Addition(
-						text,
-						RuntimeServices
-							.op_Addition(
-								RuntimeServices
-									.op_Addition(
-										"width=Screen.width*",
-										test_width.ToString()),
-								";\n"));
-				text = RuntimeServices
-					.op_Addition(
-						text,
-						RuntimeServices
-							.op_Addition(
-								RuntimeServices
-									.op_Addition(
-										"height=Screen.height*",
-										test_height.ToString()),
-								";\n"));
+				text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(RuntimeServices.op_Addition("x=Screen.width*", test_x.ToString()), ";\n"));
+				text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(RuntimeServices.op_Addition("y=Screen.height*", test_y.ToString()), ";\n"));
+				text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(RuntimeServices.op_Addition("width=Screen.width*", test_width.ToString()), ";\n"));
+				text = RuntimeServices.op_Addition(text, RuntimeServices.op_Addition(RuntimeServices.op_Addition("height=Screen.height*", test_height.ToString()), ";\n"));
 				print(text);
 			}
 		}
@@ -239,19 +203,8 @@ public class test_s : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI
-			.DrawTexture(
-				new Rect(
-					(float)0,
-					(float)0,
-					(float)
-						Screen
-							.width,
-					(float)
-						Screen
-							.height),
-				button_image2);
-		GUI.DrawTexture(new Rect((float)Screen.width * test_x, (float)Screen.height * test_y, (float)Screen.width * test_width, (float)Screen.height * test_height), button_image);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), button_image2);
+		GUI.DrawTexture(new Rect(Screen.width * test_x, Screen.height * test_y, Screen.width * test_width, Screen.height * test_height), button_image);
 	}
 
 	public virtual void press()

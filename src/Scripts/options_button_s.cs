@@ -66,10 +66,10 @@ public class options_button_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = ((float)Screen.width) * 0.9019955f;
-		y = ((float)Screen.height) * 0.008f;
-		width = ((float)Screen.width) * 0.09999994f;
-		height = ((float)Screen.height) * 0.162f;
+		x = Screen.width * 0.9019955f;
+		y = Screen.height * 0.008f;
+		width = Screen.width * 0.09999994f;
+		height = Screen.height * 0.162f;
 		mask_width = width;
 		mask_height = height;
 		mask_x = x;
@@ -95,7 +95,7 @@ public class options_button_s : MonoBehaviour
 		if (time == 5)
 		{
 			mouse_x = Input.mousePosition.x;
-			mouse_y = (float)Screen.height - Input.mousePosition.y;
+			mouse_y = Screen.height - Input.mousePosition.y;
 			if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 				activate = 1;
@@ -105,11 +105,11 @@ public class options_button_s : MonoBehaviour
 				for (i = 0; i < Input.touchCount; i++)
 				{
 					touch_x = Input.GetTouch(i).position.x;
-					touch_y = (float)Screen.height - Input.GetTouch(i).position.y;
+					touch_y = Screen.height - Input.GetTouch(i).position.y;
 					if (!(touch_x <= mask_x) && !(touch_x >= mask_x + mask_width) && !(touch_y <= mask_y) && !(touch_y >= mask_y + mask_height))
 					{
 						scale = 1.1f;
-						print((object)"pressed");
+						print("pressed");
 						if (Input.GetTouch(i).phase == TouchPhase.Began)
 						{
 							press();
@@ -119,7 +119,7 @@ public class options_button_s : MonoBehaviour
 			}
 			if (Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				if (!((float)Screen.height - Input.mousePosition.y <= y) && !((float)Screen.height - Input.mousePosition.y >= y + height) && !(Input.mousePosition.x <= x) && !(Input.mousePosition.x >= x + width))
+				if (!(Screen.height - Input.mousePosition.y <= y) && !(Screen.height - Input.mousePosition.y >= y + height) && !(Input.mousePosition.x <= x) && !(Input.mousePosition.x >= x + width))
 				{
 					scale = 1.05f;
 					if (Input.GetMouseButton(0))
@@ -147,7 +147,7 @@ public class options_button_s : MonoBehaviour
 		{
 			GUIUtility.ScaleAroundPivot(new Vector2(scale, scale), new Vector2(x + width / 2f, y + height / 2f));
 		}
-		GUI.DrawTexture(new Rect(x, y, width, height), (Texture)button_image);
+		GUI.DrawTexture(new Rect(x, y, width, height), button_image);
 	}
 
 	public virtual void press()

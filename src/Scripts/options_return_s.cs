@@ -82,10 +82,10 @@ public class options_return_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		x = ((float)Screen.width) * 0.004000001f;
-		y = ((float)Screen.height) * 0.7539974f;
-		width = ((float)Screen.width) * 0.2260001f;
-		height = ((float)Screen.height) * 0.19f;
+		x = Screen.width * 0.004000001f;
+		y = Screen.height * 0.7539974f;
+		width = Screen.width * 0.2260001f;
+		height = Screen.height * 0.19f;
 		mask_width = width;
 		mask_height = height;
 		mask_x = x;
@@ -111,7 +111,7 @@ public class options_return_s : MonoBehaviour
 		if (time == 5)
 		{
 			mouse_x = Input.mousePosition.x;
-			mouse_y = (float)Screen.height - Input.mousePosition.y;
+			mouse_y = Screen.height - Input.mousePosition.y;
 			if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 				activate = 1;
@@ -121,11 +121,11 @@ public class options_return_s : MonoBehaviour
 				for (i = 0; i < Input.touchCount; i++)
 				{
 					touch_x = Input.GetTouch(i).position.x;
-					touch_y = (float)Screen.height - Input.GetTouch(i).position.y;
+					touch_y = Screen.height - Input.GetTouch(i).position.y;
 					if (!(touch_x <= mask_x) && !(touch_x >= mask_x + mask_width) && !(touch_y <= mask_y) && !(touch_y >= mask_y + mask_height))
 					{
 						scale = 1.1f;
-						print((object)"pressed");
+						print("pressed");
 						if (Input.GetTouch(i).phase == TouchPhase.Began)
 						{
 							press();
@@ -135,7 +135,7 @@ public class options_return_s : MonoBehaviour
 			}
 			if (Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				if (!((float)Screen.height - Input.mousePosition.y <= y) && !((float)Screen.height - Input.mousePosition.y >= y + height) && !(Input.mousePosition.x <= x) && !(Input.mousePosition.x >= x + width))
+				if (!(Screen.height - Input.mousePosition.y <= y) && !(Screen.height - Input.mousePosition.y >= y + height) && !(Input.mousePosition.x <= x) && !(Input.mousePosition.x >= x + width))
 				{
 					scale = 1.05f;
 					if (Input.GetMouseButton(0))
@@ -163,18 +163,18 @@ public class options_return_s : MonoBehaviour
 		{
 			GUIUtility.ScaleAroundPivot(new Vector2(scale, scale), new Vector2(x + width / 2f, y + height / 2f));
 		}
-		GUI.DrawTexture(new Rect(x, y, width, height), (Texture)button_image);
+		GUI.DrawTexture(new Rect(x, y, width, height), button_image);
 	}
 
 	public virtual void press()
 	{
-		music_slider_s = (music_slider_s)((GameObject)GameObject.Find("music_slider")).GetComponent("music_slider_s");
-		sound_slider_s = (sound_slider_s)((GameObject)GameObject.Find("sound_slider")).GetComponent("sound_slider_s");
-		sens_slider_s = (sens_slider_s)((GameObject)GameObject.Find("sens_slider")).GetComponent("sens_slider_s");
+		music_slider_s = (music_slider_s)GameObject.Find("music_slider").GetComponent("music_slider_s");
+		sound_slider_s = (sound_slider_s)GameObject.Find("sound_slider").GetComponent("sound_slider_s");
+		sens_slider_s = (sens_slider_s)GameObject.Find("sens_slider").GetComponent("sens_slider_s");
 		PlayerPrefs.SetString("music_value", music_slider_s.value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		PlayerPrefs.SetString("sound_value", sound_slider_s.value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		PlayerPrefs.SetString("sens_value", sens_slider_s.value.ToString(System.Globalization.CultureInfo.InvariantCulture));
-		((GameObject)Object.Instantiate((Object)sound_play, (Vector3)transform.position, Quaternion.Euler(0f, 0f, 0f))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
+		((GameObject)Object.Instantiate(sound_play, transform.position, Quaternion.Euler(0f, 0f, 0f))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
 		Application.LoadLevel("base_menu");
 	}
 }

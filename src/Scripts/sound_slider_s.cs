@@ -64,12 +64,12 @@ public class sound_slider_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		width = ((float)Screen.width) * 0.05f;
-		height = ((float)Screen.height) * 0.08f;
-		min_x = Screen.width / 2 - ((float)Screen.width) * 0.2f;
-		max_x = Screen.width / 2 + ((float)Screen.width) * 0.2f;
+		width = Screen.width * 0.05f;
+		height = Screen.height * 0.08f;
+		min_x = Screen.width / 2 - Screen.width * 0.2f;
+		max_x = Screen.width / 2 + Screen.width * 0.2f;
 		x = Mathf.Ceil(min_x + (max_x - min_x) / 2f);
-		y = ((float)Screen.height) * 0.4f;
+		y = Screen.height * 0.4f;
 		mask_width = width;
 		mask_height = height;
 		mask_x = x;
@@ -89,7 +89,7 @@ public class sound_slider_s : MonoBehaviour
 			PlayerPrefs.SetString("sound_value", "0.5");
 		}
 		x = min_x + (max_x - width - min_x) * UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value"));
-		moga_s = (moga_s)((GameObject)GameObject.Find("moga")).GetComponent("moga_s");
+		moga_s = (moga_s)GameObject.Find("moga").GetComponent("moga_s");
 	}
 
 	public virtual void Update()
@@ -97,7 +97,7 @@ public class sound_slider_s : MonoBehaviour
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			touch_x = Input.GetTouch(i).position.x;
-			touch_y = (float)Screen.height - Input.GetTouch(i).position.y;
+			touch_y = Screen.height - Input.GetTouch(i).position.y;
 			if (!(touch_x <= min_x) && !(touch_x >= max_x + width) && !(touch_y <= mask_y) && !(touch_y >= mask_y + mask_height) && Input.GetTouch(i).phase == TouchPhase.Began)
 			{
 				me_enabled = 1;
@@ -148,7 +148,7 @@ public class sound_slider_s : MonoBehaviour
 		}
 		if (Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.WindowsPlayer)
 		{
-			if (!(Input.mousePosition.x <= min_x) && !(Input.mousePosition.x >= max_x + width) && !((float)Screen.height - Input.mousePosition.y <= y) && !((float)Screen.height - Input.mousePosition.y >= y + height) && Input.GetMouseButtonDown(0))
+			if (!(Input.mousePosition.x <= min_x) && !(Input.mousePosition.x >= max_x + width) && !(Screen.height - Input.mousePosition.y <= y) && !(Screen.height - Input.mousePosition.y >= y + height) && Input.GetMouseButtonDown(0))
 			{
 				me_enabled = 1;
 			}
@@ -186,8 +186,8 @@ public class sound_slider_s : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.DrawTexture(new Rect(min_x, y + height / 4f, max_x - min_x, 30f), (Texture)slider_back_image);
-		GUI.DrawTexture(new Rect(x, y + height * 0.2f, width, height), (Texture)slider_image);
+		GUI.DrawTexture(new Rect(min_x, y + height / 4f, max_x - min_x, 30f), slider_back_image);
+		GUI.DrawTexture(new Rect(x, y + height * 0.2f, width, height), slider_image);
 		GUI.Label(new Rect(min_x + 1f, y - height / 2.1f, max_x - min_x, 50f), RuntimeServices.op_Addition("SOUND VOLUME: ", Mathf.Ceil(value * 10f)), font_shadow);
 		GUI.Label(new Rect(min_x, y - height / 2f, max_x - min_x, 50f), RuntimeServices.op_Addition("SOUND VOLUME: ", Mathf.Ceil(value * 10f)), font);
 	}
