@@ -82,13 +82,13 @@ public class diff_easy_s : MonoBehaviour
 		mask_y = y;
 		if (mask_width != width)
 		{
-			float num = mask_width - width;
-			mask_x -= num / 2f;
+			float mask_difference_x = mask_width - width;
+			mask_x -= mask_difference_x / 2f;
 		}
 		if (mask_height != height)
 		{
-			float num2 = mask_height - height;
-			mask_y -= num2 / 2f;
+			float mask_difference_y = mask_height - height;
+			mask_y -= mask_difference_y / 2f;
 		}
 	}
 

@@ -61,14 +61,14 @@ public class shop_button_energy_s : MonoBehaviour {
 		
 		if(mask_width!=width)
 					{
-					float znach=mask_width-width;
-					mask_x=mask_x-znach/2;
+					float mask_difference_x=mask_width-width;
+					mask_x=mask_x-mask_difference_x/2;
 					}
 			
 		if(mask_height!=height)					
 					{
-					float znach=mask_height-height;
-					mask_y=mask_y-znach/2;
+					float mask_difference_y=mask_height-height;
+					mask_y=mask_y-mask_difference_y/2;
 					}
 		
 		
@@ -200,9 +200,9 @@ public class shop_button_energy_s : MonoBehaviour {
 		
 		///energy 
 		
-		indicator_energy_s level=GameObject.Find("indicator_energy").GetComponent("indicator_energy_s") as indicator_energy_s;
+		indicator_energy_s indicator=GameObject.Find("indicator_energy").GetComponent("indicator_energy_s") as indicator_energy_s;
 			
-		level.level+=0.5f;
+		indicator.level+=0.5f;
 		
 	}
 		

@@ -83,13 +83,13 @@ public class shop_button_superattack_s : MonoBehaviour
 		mask_y = y;
 		if (mask_width != width)
 		{
-			float num = mask_width - width;
-			mask_x -= num / 2;
+			float mask_difference_x = mask_width - width;
+			mask_x -= mask_difference_x / 2;
 		}
 		if (mask_height != height)
 		{
-			float num2 = mask_height - height;
-			mask_y -= num2 / 2;
+			float mask_difference_y = mask_height - height;
+			mask_y -= mask_difference_y / 2;
 		}
 		curr_attack = UnityBuiltins.parseFloat(PlayerPrefs.GetString("attack_level"));
 	}

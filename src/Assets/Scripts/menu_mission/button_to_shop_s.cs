@@ -68,15 +68,15 @@ public class button_to_shop_s : MonoBehaviour {
 		mask_y = y;
 		
 		if (mask_width != width) {
-			float test = mask_width - width;
+			float mask_difference_x = mask_width - width;
 			
-			mask_x -= test / 2;
+			mask_x -= mask_difference_x / 2;
 		}
 		
 		if (mask_height != height) {
-			float test = mask_height - height;
+			float mask_difference_y = mask_height - height;
 			
-			mask_y -= test / 2;
+			mask_y -= mask_difference_y / 2;
 		}
 		
 		level_clear = (float.Parse(PlayerPrefs.GetString("level_clear")));
