@@ -15,13 +15,13 @@ public class bonus_attack_s : MonoBehaviour
     {
         if (collision(this.gameObject, my_gg_s.gameObject, 13))
         {
-            ((GameObject)(GameObject)Object.Instantiate(sound_bonus, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
+            ((GameObject)Object.Instantiate(sound_bonus, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
             my_gg_s.attack_level = my_gg_s.attack_level + 1;
             if (my_gg_s.attack_level > 4)
             {
                 my_gg_s.attack_level = 4;
             }
-            (GameObject.Find("button_superattack")).SendMessage("attack_alpha");
+            GameObject.Find("button_superattack").SendMessage("attack_alpha");
             Object.Destroy(this.gameObject);
         }
         var a = Mathf.Atan2(my_gg_s.transform.position.z - this.transform.position.z, my_gg_s.transform.position.y - this.transform.position.y);

@@ -15,7 +15,7 @@ public class bonus_hp_s : MonoBehaviour
     {
         if (collision(this.gameObject, my_gg_s.gameObject, 13))
         {
-            ((GameObject)(GameObject)Object.Instantiate(sound_bonus, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
+            ((GameObject)Object.Instantiate(sound_bonus, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
             my_gg_s.hp = my_gg_s.hp + 30;
             if (my_gg_s.hp > 100)
             {

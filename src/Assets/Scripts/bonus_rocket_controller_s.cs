@@ -21,7 +21,7 @@ public class bonus_rocket_controller_s : MonoBehaviour
         if (step == 50)
         {
             pos = new Vector3(0, my_camera.transform.position.y + 80, my_camera.transform.position.z - 100);
-            my_rocket = ((GameObject)(GameObject)Object.Instantiate(rocket, pos, Quaternion.Euler(-45, 0, 0)));
+            my_rocket = ((GameObject)Object.Instantiate(rocket, pos, Quaternion.Euler(-45, 0, 0)));
         }
         if (step > 50 && exp_step == 0)
         {

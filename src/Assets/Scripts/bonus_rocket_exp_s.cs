@@ -30,7 +30,7 @@ public class bonus_rocket_exp_s : MonoBehaviour
         _tmp5.x = _tmp4;
         this.transform.position = _tmp5;
         my_gg_s = (GameObject.Find("gg").GetComponent("gg_s")) as gg_s;
-        ((GameObject)(GameObject)Object.Instantiate(sound_exp, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", my_gg_s.sound_value * 1.2f);
+        ((GameObject)Object.Instantiate(sound_exp, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", my_gg_s.sound_value * 1.2f);
     }
 
     public virtual void Update()
@@ -62,7 +62,7 @@ public class bonus_rocket_exp_s : MonoBehaviour
             var bds = GameObject.FindGameObjectsWithTag("boss");
             for (i = 0;i < bds.Length;i++)
             {
-                if (((Object)bds[i]).name == "boss4(Clone)")
+                if (bds[i].name == "boss4(Clone)")
                 {
                     bds[i].SendMessage("hp_down", 0.07f);
                 }

@@ -16,7 +16,7 @@ public class bonus_rocket_s : MonoBehaviour
     {
         if (collision(this.gameObject, my_gg_s.gameObject, 13))
         {
-            ((GameObject)(GameObject)Object.Instantiate(sound_bonus, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
+            ((GameObject)Object.Instantiate(sound_bonus, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
             Object.Instantiate(bonus_rocket_controller, this.transform.position, this.transform.rotation);
             Object.Destroy(this.gameObject);
         }

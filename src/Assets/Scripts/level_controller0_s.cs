@@ -68,17 +68,17 @@ public class level_controller0_s : UnityEngine.MonoBehaviour
 	private float sky_alpha = 1;
 	public virtual void Start()
 	{
-		my_camera = UnityEngine.GameObject.Find( "camera" ) as UnityEngine.GameObject;
-		my_gg_s = (UnityEngine.GameObject.Find( "gg" ) as UnityEngine.GameObject).GetComponent( "gg_s" ) as gg_s;
+		my_camera = UnityEngine.GameObject.Find( "camera" );
+		my_gg_s = UnityEngine.GameObject.Find( "gg" ).GetComponent( "gg_s" ) as gg_s;
 		rel[0] = 200;
-		sky = UnityEngine.GameObject.Find( "plane4" ) as UnityEngine.GameObject;
+		sky = UnityEngine.GameObject.Find( "plane4" );
 	}
 	public virtual void Update()
 	{
-		sky.renderer.material.SetColor( "_Color", new UnityEngine.Color( (float)1, (float)1, (float)1, sky_alpha ) );
+		sky.renderer.material.SetColor( "_Color", new UnityEngine.Color( 1, 1, 1, sky_alpha ) );
 		if ( start_in_step == 0 )
 		{
-			back_controller = UnityEngine.GameObject.Find( "back_controller" ) as UnityEngine.GameObject;
+			back_controller = UnityEngine.GameObject.Find( "back_controller" );
 			start_in_step = 1;
 		}
 		step++;
@@ -92,36 +92,36 @@ public class level_controller0_s : UnityEngine.MonoBehaviour
 			if ( rel[0] > 250 )
 			{
 				rel[0] = 0;
-				y = (float)3;
-				y = (float)-30 + (float)10 * y;
-				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)180 ), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)-40 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
+				y = 3;
+				y = -30 + 10 * y;
+				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 180 ), UnityEngine.Quaternion.Euler( 0, 0, -40 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
 				enemy1_s.my_gg_s = my_gg_s;
 				enemy1_s.my_camera = my_camera;
 				enemy1_s.speed = 0.6f;
 				enemy1_s.dir_y = -0.065f;
-				y = (float)4;
-				y = (float)-30 + (float)10 * y;
-				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)160), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)-25 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
+				y = 4;
+				y = -30 + 10 * y;
+				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 160), UnityEngine.Quaternion.Euler( 0, 0, -25 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
 				enemy1_s.my_gg_s = my_gg_s;
 				enemy1_s.my_camera = my_camera;
 				enemy1_s.speed = 0.7f;
 				enemy1_s.dir_y = -0.06f;
-				y = (float)5;
-				y = (float)-30 + (float)10 * y;
-				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)140 ), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
+				y = 5;
+				y = -30 + 10 * y;
+				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 140 ), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
 				enemy1_s.my_gg_s = my_gg_s;
 				enemy1_s.my_camera = my_camera;
 				enemy1_s.speed = 0.8f;
-				y = (float)6;
-				y = (float)-30 + (float)10 * y;
-				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)160), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)25 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
+				y = 6;
+				y = -30 + 10 * y;
+				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 160), UnityEngine.Quaternion.Euler( 0, 0, 25 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
 				enemy1_s.my_gg_s = my_gg_s;
 				enemy1_s.my_camera = my_camera;
 				enemy1_s.speed = 0.7f;
 				enemy1_s.dir_y = 0.06f;
-				y = (float)7;
-				y = (float)-30 + (float)10 * y;
-				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)180 ), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)40 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
+				y = 7;
+				y = -30 + 10 * y;
+				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 180 ), UnityEngine.Quaternion.Euler( 0, 0, 40 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
 				enemy1_s.my_gg_s = my_gg_s;
 				enemy1_s.my_camera = my_camera;
 				enemy1_s.speed = 0.6f;
@@ -134,44 +134,44 @@ public class level_controller0_s : UnityEngine.MonoBehaviour
 			if ( rel[0] > 100 )
 			{
 				rel[0] = 0;
-				y = (float)3;
-				y = (float)-30 + (float)10 * y;
-				enemy2_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy2, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)170 ), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy2_s" ) as enemy2_s;
+				y = 3;
+				y = -30 + 10 * y;
+				enemy2_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy2, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 170 ), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy2_s" ) as enemy2_s;
 				enemy2_s.my_gg_s = my_gg_s;
 				enemy2_s.my_camera = my_camera;
 				enemy2_s.amplitude = 30;
-				y = (float)6;
-				y = (float)-30 + (float)10 * y;
-				enemy2_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy2, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)160), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy2_s" ) as enemy2_s;
+				y = 6;
+				y = -30 + 10 * y;
+				enemy2_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy2, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 160), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy2_s" ) as enemy2_s;
 				enemy2_s.my_gg_s = my_gg_s;
 				enemy2_s.my_camera = my_camera;
 				enemy2_s.amplitude = 30;
-				y = (float)9;
-				y = (float)-30 + (float)10 * y;
-				enemy2_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy2, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)150 ), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy2_s" ) as enemy2_s;
+				y = 9;
+				y = -30 + 10 * y;
+				enemy2_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy2, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 150 ), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy2_s" ) as enemy2_s;
 				enemy2_s.my_gg_s = my_gg_s;
 				enemy2_s.my_camera = my_camera;
 				enemy2_s.amplitude = 30;
 			}
 		}
 		// step = 1200
-		if ( step == (float)1200 )
+		if ( step == 1200 )
 		{
-			bonus_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( bonus, new UnityEngine.Vector3( (float)0, my_camera.transform.position.y, my_camera.transform.position.z + (float)150 ), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "bonus_base_s" ) as bonus_base_s;
+			bonus_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( bonus, new UnityEngine.Vector3( 0, my_camera.transform.position.y, my_camera.transform.position.z + 150 ), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "bonus_base_s" ) as bonus_base_s;
 			bonus_s.index = 1;
 		}
-		if ( step == (float)1300 )
+		if ( step == 1300 )
 		{
-			y = (float)5;
-			y = (float)-30 + (float)10 * y;
-			enemy3_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy3, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)140), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy3_s" ) as enemy3_s;
+			y = 5;
+			y = -30 + 10 * y;
+			enemy3_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy3, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 140), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy3_s" ) as enemy3_s;
 			enemy3_s.my_gg_s = my_gg_s;
 			enemy3_s.my_camera = my_camera;
 			enemy3_s.hp = 100;
 		}
 		if ( ( step > 1450 )&&( step < 2000 ) )
 		{
-			my_camera.camera.backgroundColor = new UnityEngine.Color( (float)0, (float)1, 0.89f );
+			my_camera.camera.backgroundColor = new UnityEngine.Color( 0, 1, 0.89f );
 			if ( sky_alpha > 0.6f )
 			{
 				sky_alpha -= 0.01f;
@@ -187,45 +187,45 @@ public class level_controller0_s : UnityEngine.MonoBehaviour
 			if ( rel[0] > 50 )
 			{
 				rel[0] = 0;
-				y = (float)2;
-				y = (float)-30 + (float)10 * y;
-				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)170), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
+				y = 2;
+				y = -30 + 10 * y;
+				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 170), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
 				enemy1_s.my_gg_s = my_gg_s;
 				enemy1_s.my_camera = my_camera;
-				enemy1_s.speed = (float)2;
+				enemy1_s.speed = 2;
 				enemy1_s.dir_y = 0.3f;
 				enemy1_s.hp = 3;
-				enemy1_s.transform.localScale = new UnityEngine.Vector3( (float)1, (float)1, (float)( -1 ) );
-				y = (float)8;
-				y = (float)-30 + (float)10 * y;
-				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)140), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
+				enemy1_s.transform.localScale = new UnityEngine.Vector3( 1, 1, -1 );
+				y = 8;
+				y = -30 + 10 * y;
+				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 140), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
 				enemy1_s.my_gg_s = my_gg_s;
 				enemy1_s.my_camera = my_camera;
-				enemy1_s.speed = (float)2;
+				enemy1_s.speed = 2;
 				enemy1_s.dir_y = -0.3f;
 				enemy1_s.hp = 3;
-				enemy1_s.transform.localScale = new UnityEngine.Vector3( (float)1, (float)1, (float)( -1 ) );
+				enemy1_s.transform.localScale = new UnityEngine.Vector3( 1, 1, -1 );
 			}
 		}
 		// step = 2000
-		if ( step == (float)2000 )
+		if ( step == 2000 )
 		{
-			bonus_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( bonus, new UnityEngine.Vector3( (float)0, my_camera.transform.position.y, my_camera.transform.position.z + (float)150 ), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "bonus_base_s" ) as bonus_base_s;
+			bonus_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( bonus, new UnityEngine.Vector3( 0, my_camera.transform.position.y, my_camera.transform.position.z + 150 ), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "bonus_base_s" ) as bonus_base_s;
 			bonus_s.index = 2;
 		}
 		if ( ( step > 2050 )&&( step < 2100 ) )
 		{
-			my_camera.camera.backgroundColor = new UnityEngine.Color( (float)0, 0.61f, (float)1 );
+			my_camera.camera.backgroundColor = new UnityEngine.Color( 0, 0.61f, 1 );
 			if ( sky_alpha > 0.6f )
 			{
 				sky_alpha -= 0.05f;
 			}
 		}
-		if ( step == (float)2050 )
+		if ( step == 2050 )
 		{
-			y = (float)5;
-			y = (float)-30 + (float)10 * y;
-			enemy3_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy3, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)140), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy3_s" ) as enemy3_s;
+			y = 5;
+			y = -30 + 10 * y;
+			enemy3_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy3, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 140), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy3_s" ) as enemy3_s;
 			enemy3_s.my_gg_s = my_gg_s;
 			enemy3_s.my_camera = my_camera;
 			enemy3_s.hp = 100;
@@ -240,15 +240,15 @@ public class level_controller0_s : UnityEngine.MonoBehaviour
 			if ( rel[0] > 60 )
 			{
 				rel[0] = 0;
-				y = (float)4;
-				y = (float)-30 + (float)10 * y;
-				enemy2_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy2, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)130 ), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy2_s" ) as enemy2_s;
+				y = 4;
+				y = -30 + 10 * y;
+				enemy2_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy2, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 130 ), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy2_s" ) as enemy2_s;
 				enemy2_s.my_gg_s = my_gg_s;
 				enemy2_s.my_camera = my_camera;
 				enemy2_s.amplitude = 20;
-				y = (float)7;
-				y = (float)-30 + (float)10 * y;
-				enemy2_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy2, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)130), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy2_s" ) as enemy2_s;
+				y = 7;
+				y = -30 + 10 * y;
+				enemy2_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy2, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 130), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy2_s" ) as enemy2_s;
 				enemy2_s.my_gg_s = my_gg_s;
 				enemy2_s.my_camera = my_camera;
 				enemy2_s.amplitude = 20;
@@ -260,15 +260,15 @@ public class level_controller0_s : UnityEngine.MonoBehaviour
 			if ( rel[0] > 30 )
 			{
 				rel[0] = 0;
-				y = (float)8;
-				y = (float)-30 + (float)10 * y;
-				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)170), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
+				y = 8;
+				y = -30 + 10 * y;
+				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 170), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
 				enemy1_s.my_gg_s = my_gg_s;
 				enemy1_s.my_camera = my_camera;
-				enemy1_s.speed = (float)2;
+				enemy1_s.speed = 2;
 				enemy1_s.dir_y = -0.3f;
 				enemy1_s.hp = 3;
-				enemy1_s.transform.localScale = new UnityEngine.Vector3( (float)1, (float)1, (float)( -1 ) );
+				enemy1_s.transform.localScale = new UnityEngine.Vector3( 1, 1, -1 );
 			}
 		}
 		if ( ( step > 3100 )&&( step < 3300 ) )
@@ -277,30 +277,30 @@ public class level_controller0_s : UnityEngine.MonoBehaviour
 			if ( rel[0] > 30 )
 			{
 				rel[0] = 0;
-				y = (float)2;
-				y = (float)-30 + (float)10 * y;
-				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)170 ), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
+				y = 2;
+				y = -30 + 10 * y;
+				enemy1_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy1, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 170 ), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy1_s" ) as enemy1_s;
 				enemy1_s.my_gg_s = my_gg_s;
 				enemy1_s.my_camera = my_camera;
-				enemy1_s.speed = (float)2;
+				enemy1_s.speed = 2;
 				enemy1_s.dir_y = 0.3f;
 				enemy1_s.hp = 3;
-				enemy1_s.transform.localScale = new UnityEngine.Vector3( (float)1, (float)1, (float)( -1 ) );
+				enemy1_s.transform.localScale = new UnityEngine.Vector3( 1, 1, -1 );
 			}
 		}
 		if ( step > 3400 )
 		{
-			my_camera.camera.backgroundColor = new UnityEngine.Color( (float)0, 0.61f, (float)1 );
+			my_camera.camera.backgroundColor = new UnityEngine.Color( 0, 0.61f, 1 );
 			if ( sky_alpha > 0.6f )
 			{
 				sky_alpha -= 0.05f;
 			}
 		}
-		if ( step == (float)3400 )
+		if ( step == 3400 )
 		{
-			y = (float)5;
-			y = (float)-30 + (float)10 * y;
-			enemy3_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy3, new UnityEngine.Vector3( (float)0, y, my_camera.transform.position.z + (float)140), UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "enemy3_s" ) as enemy3_s;
+			y = 5;
+			y = -30 + 10 * y;
+			enemy3_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( enemy3, new UnityEngine.Vector3( 0, y, my_camera.transform.position.z + 140), UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "enemy3_s" ) as enemy3_s;
 			enemy3_s.my_gg_s = my_gg_s;
 			enemy3_s.my_camera = my_camera;
 			enemy3_s.hp = 65;
@@ -314,7 +314,7 @@ public class level_controller0_s : UnityEngine.MonoBehaviour
 			if ( UnityScript.Lang.Extensions.get_length( UnityEngine.GameObject.FindGameObjectsWithTag( "enemy" ) ) == 0 && my_gg_s.dead == 0 && one_finish == 0 )
 			{
 				one_finish = 1;
-				stat_gui_s end_stat_gui_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( end_gui, this.transform.position, UnityEngine.Quaternion.Euler( (float)0, (float)0, (float)0 ) ) ).GetComponent( "stat_gui_s" ) as stat_gui_s;
+				stat_gui_s end_stat_gui_s = ( ( UnityEngine.GameObject )UnityEngine.Object.Instantiate( end_gui, this.transform.position, UnityEngine.Quaternion.Euler( 0, 0, 0 ) ) ).GetComponent( "stat_gui_s" ) as stat_gui_s;
 				end_stat_gui_s.next_level = next_level;
 				my_gg_s.to_side = 1;
 			}

@@ -8,7 +8,7 @@ public class rocket_rotate_s : MonoBehaviour
     public GameObject sound_rocket;
     public virtual void Start()
     {
-        ((GameObject)(GameObject)Object.Instantiate(sound_rocket, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
+        ((GameObject)Object.Instantiate(sound_rocket, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
     }
 
     public virtual void Update()

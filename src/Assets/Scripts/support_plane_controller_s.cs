@@ -40,7 +40,7 @@ public class support_plane_controller_s : MonoBehaviour
         {
             float _tmp0 = 0;
             _tmp1 = new Vector3(_tmp0, my_camera.transform.position.y + 80, my_camera.transform.position.z - 120);
-            my_plane = ((GameObject)(GameObject)Object.Instantiate(plane_mesh, _tmp1, Quaternion.Euler(0, 0, 0)));
+            my_plane = ((GameObject)Object.Instantiate(plane_mesh, _tmp1, Quaternion.Euler(0, 0, 0)));
         }
         if (step >= 30)
         {
@@ -66,7 +66,7 @@ public class support_plane_controller_s : MonoBehaviour
             if (step < 185 && rel > 5)
             {
                 rel = 0;
-                _tmp2 = ((GameObject)(GameObject)Object.Instantiate(bullet, my_plane.transform.position, Quaternion.Euler(bullet_angle, 0, 0))).GetComponent("simple_bullet_s") as simple_bullet_s;
+                _tmp2 = ((GameObject)Object.Instantiate(bullet, my_plane.transform.position, Quaternion.Euler(bullet_angle, 0, 0))).GetComponent("simple_bullet_s") as simple_bullet_s;
                 _tmp2.my_camera = my_camera;
                 _tmp2.transform.localScale = _tmp2.transform.localScale + new Vector3(1, 0, 0);
                 _tmp2.gg_s = this.gg_s;
