@@ -14,15 +14,13 @@ public class bonus_electro_s : MonoBehaviour{
 		}
 		float angle = Mathf.Atan2(my_gg_s.transform.position.z - this.transform.position.z, my_gg_s.transform.position.y - this.transform.position.y); 
 		float sp = Vector2.Distance(new Vector2(my_gg_s.transform.position.z,my_gg_s.transform.position.y), new Vector2(this.transform.position.z,this.transform.position.y)) / 30;
-		float newZ = this.transform.position.z + Mathf.Sin(angle) * sp;
-		Vector3 newPos = this.transform.position;
-		newPos.z = newZ;
-		this.transform.position = newPos;
+		Vector3 position = this.transform.position;
+		position.z = this.transform.position.z + Mathf.Sin(angle) * sp;
+		this.transform.position = position;
 		
-		float newY = this.transform.position.y + Mathf.Cos(angle) * sp;
-		Vector3 newPosY = this.transform.position;
-		newPosY.y = newY;
-		this.transform.position = newPosY;
+		position = this.transform.position;
+		position.y = this.transform.position.y + Mathf.Cos(angle) * sp;
+		this.transform.position = position;
 	}
 	public void pause(){this.enabled = false;}
 	public void play(){this.enabled = true;}

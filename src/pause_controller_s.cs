@@ -234,13 +234,10 @@ public class pause_controller_s : MonoBehaviour
             moga_s.cursor_x = Screen.width / 2;
             moga_s.cursor_y = Screen.height / 2;
             all_obj = (GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
-            int i = 0;
-            GameObject[] objects = all_obj;
-            int count = objects.Length;
-            for (; i < count; i++)
+            foreach (GameObject obj in all_obj)
             {
-                if (objects[i].name != "pause_controller")
-                    objects[i].SendMessage("pause", SendMessageOptions.DontRequireReceiver);
+                if (obj.name != "pause_controller")
+                    obj.SendMessage("pause", SendMessageOptions.DontRequireReceiver);
             }
 
             UnityEngine.Object.Instantiate(pause_continue, transform.position, transform.rotation);

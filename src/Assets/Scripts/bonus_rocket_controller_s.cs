@@ -25,14 +25,12 @@ public class bonus_rocket_controller_s : MonoBehaviour
         }
         if (step > 50 && exp_step == 0)
         {
-            var _tmp0 = my_rocket.transform.position.z + 2.2f;
-            var _tmp1 = my_rocket.transform.position;
-            _tmp1.z = _tmp0;
-            my_rocket.transform.position = _tmp1;
-            var _tmp2 = my_rocket.transform.position.y - 2;
-            var _tmp3 = my_rocket.transform.position;
-            _tmp3.y = _tmp2;
-            my_rocket.transform.position = _tmp3;
+            Vector3 position = my_rocket.transform.position;
+            position.z = my_rocket.transform.position.z + 2.2f;
+            my_rocket.transform.position = position;
+            position = my_rocket.transform.position;
+            position.y = my_rocket.transform.position.y - 2;
+            my_rocket.transform.position = position;
             if (my_rocket.transform.position.y < my_camera.transform.position.y - 100)
             {
                 Object.Destroy(my_rocket);

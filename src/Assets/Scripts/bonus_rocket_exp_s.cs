@@ -17,18 +17,15 @@ public class bonus_rocket_exp_s : MonoBehaviour
     public virtual void Start()
     {
         my_camera = GameObject.Find("camera");
-        var _tmp0 = my_camera.transform.position.y - 120;
-        var _tmp1 = this.transform.position;
-        _tmp1.y = _tmp0;
-        this.transform.position = _tmp1;
-        var _tmp2 = my_camera.transform.position.z + 50;
-        var _tmp3 = this.transform.position;
-        _tmp3.z = _tmp2;
-        this.transform.position = _tmp3;
-        var _tmp4 = 0;
-        var _tmp5 = this.transform.position;
-        _tmp5.x = _tmp4;
-        this.transform.position = _tmp5;
+        Vector3 position = this.transform.position;
+        position.y = my_camera.transform.position.y - 120;
+        this.transform.position = position;
+        position = this.transform.position;
+        position.z = my_camera.transform.position.z + 50;
+        this.transform.position = position;
+        position = this.transform.position;
+        position.x = 0;
+        this.transform.position = position;
         my_gg_s = (GameObject.Find("gg").GetComponent("gg_s")) as gg_s;
         ((GameObject)Object.Instantiate(sound_exp, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", my_gg_s.sound_value * 1.2f);
     }

@@ -24,14 +24,12 @@ public class bonus_rocket_s : MonoBehaviour
         var dist = Vector2.Distance(new Vector2(my_gg_s.transform.position.z, my_gg_s.transform.position.y), new Vector2(this.transform.position.z, this.transform.position.y)) / 30;
         if (!(my_gg_s.hp <= 0))
         {
-            var _tmp0 = this.transform.position.z + Mathf.Sin(a) * dist;
-            var _tmp1 = this.transform.position;
-            _tmp1.z = _tmp0;
-            this.transform.position = _tmp1;
-            var _tmp2 = this.transform.position.y + Mathf.Cos(a) * dist;
-            var _tmp3 = this.transform.position;
-            _tmp3.y = _tmp2;
-            this.transform.position = _tmp3;
+            Vector3 position = this.transform.position;
+            position.z = this.transform.position.z + Mathf.Sin(a) * dist;
+            this.transform.position = position;
+            position = this.transform.position;
+            position.y = this.transform.position.y + Mathf.Cos(a) * dist;
+            this.transform.position = position;
         }
     }
 
