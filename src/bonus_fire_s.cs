@@ -35,15 +35,15 @@ public class bonus_fire_s : MonoBehaviour{
 			Destroy(this.gameObject);
 		}
 		float angle = Mathf.Atan2(my_gg_s.transform.position.z - this.transform.position.z, my_gg_s.transform.position.y - this.transform.position.y); 
-		float sp = Vector2.Distance(new Vector2(my_gg_s.transform.position.z,my_gg_s.transform.position.y), new Vector2(this.transform.position.z,this.transform.position.y)) / 30;
+		float speed = Vector2.Distance(new Vector2(my_gg_s.transform.position.z,my_gg_s.transform.position.y), new Vector2(this.transform.position.z,this.transform.position.y)) / 30;
 		
 		if(my_gg_s.hp > 0){
 			Vector3 position = this.transform.position;
-			position.z = this.transform.position.z + Mathf.Sin(angle) * sp;
+			position.z = this.transform.position.z + Mathf.Sin(angle) * speed;
 			this.transform.position = position;
 			
 			position = this.transform.position;
-			position.y = this.transform.position.y + Mathf.Cos(angle) * sp;
+			position.y = this.transform.position.y + Mathf.Cos(angle) * speed;
 			this.transform.position = position;
 		}
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 public class gui_flare_s : MonoBehaviour
 {
 	public Texture2D flare;
-	float grave;
+	float gravity;
 	float up_power = 4;
 
 	public float y;
@@ -26,9 +26,9 @@ public class gui_flare_s : MonoBehaviour
 	
 	void  Update ()
 	{
-		grave += 0.4f;
+		gravity += 0.4f;
 
-		y += grave;
+		y += gravity;
 		y -= up_power;
 
 		x += side;

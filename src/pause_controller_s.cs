@@ -194,7 +194,7 @@ public class pause_controller_s : MonoBehaviour
                     moga_s.button_value_start = 0;
                     if (GameObject.Find("stat_gui(Clone)") == null)
                         if (my_gg_s.dead == 0)
-                            do_me();
+                            pause_game();
                 }
             }
         }
@@ -225,7 +225,7 @@ public class pause_controller_s : MonoBehaviour
         pause = value;
     }
 
-    public virtual void do_me()
+    public virtual void pause_game()
     {
         if (pause == 0)
         {

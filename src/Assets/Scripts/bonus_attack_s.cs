@@ -24,15 +24,15 @@ public class bonus_attack_s : MonoBehaviour
             GameObject.Find("button_superattack").SendMessage("attack_alpha");
             Object.Destroy(this.gameObject);
         }
-        var a = Mathf.Atan2(my_gg_s.transform.position.z - this.transform.position.z, my_gg_s.transform.position.y - this.transform.position.y);
+        var angle = Mathf.Atan2(my_gg_s.transform.position.z - this.transform.position.z, my_gg_s.transform.position.y - this.transform.position.y);
         var dist = Vector2.Distance(new Vector2(my_gg_s.transform.position.z, my_gg_s.transform.position.y), new Vector2(this.transform.position.z, this.transform.position.y)) / 35;
         if (!(my_gg_s.hp <= 0))
         {
             Vector3 position = this.transform.position;
-            position.z = this.transform.position.z + Mathf.Sin(a) * dist;
+            position.z = this.transform.position.z + Mathf.Sin(angle) * dist;
             this.transform.position = position;
             position = this.transform.position;
-            position.y = this.transform.position.y + Mathf.Cos(a) * dist;
+            position.y = this.transform.position.y + Mathf.Cos(angle) * dist;
             this.transform.position = position;
         }
     }

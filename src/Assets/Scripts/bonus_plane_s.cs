@@ -20,15 +20,15 @@ public class bonus_plane_s : MonoBehaviour
             Object.Instantiate(support_plane_controller, this.transform.position, Quaternion.Euler(0, 0, 0));
             Object.Destroy(this.gameObject);
         }
-        var a = Mathf.Atan2(my_gg_s.transform.position.z - this.transform.position.z, my_gg_s.transform.position.y - this.transform.position.y);
+        var angle = Mathf.Atan2(my_gg_s.transform.position.z - this.transform.position.z, my_gg_s.transform.position.y - this.transform.position.y);
         var dist = Vector2.Distance(new Vector2(my_gg_s.transform.position.z, my_gg_s.transform.position.y), new Vector2(this.transform.position.z, this.transform.position.y)) / 30;
         if (!(my_gg_s.hp <= 0))
         {
             Vector3 position = this.transform.position;
-            position.z = this.transform.position.z + Mathf.Sin(a) * dist;
+            position.z = this.transform.position.z + Mathf.Sin(angle) * dist;
             this.transform.position = position;
             position = this.transform.position;
-            position.y = this.transform.position.y + Mathf.Cos(a) * dist;
+            position.y = this.transform.position.y + Mathf.Cos(angle) * dist;
             this.transform.position = position;
         }
     }

@@ -51,21 +51,21 @@ public class bonus_rocket_exp_s : MonoBehaviour
         plane2.transform.Rotate(-15, -15, -15);
         if (step == 50)
         {
-            var ds = GameObject.FindGameObjectsWithTag("enemy");
-            for (i = 0;i < ds.Length;i++)
+            var enemies = GameObject.FindGameObjectsWithTag("enemy");
+            for (i = 0;i < enemies.Length;i++)
             {
-                Object.Destroy(ds[i]);
+                Object.Destroy(enemies[i]);
             }
-            var bds = GameObject.FindGameObjectsWithTag("boss");
-            for (i = 0;i < bds.Length;i++)
+            var bosses = GameObject.FindGameObjectsWithTag("boss");
+            for (i = 0;i < bosses.Length;i++)
             {
-                if (bds[i].name == "boss4(Clone)")
+                if (bosses[i].name == "boss4(Clone)")
                 {
-                    bds[i].SendMessage("hp_down", 0.07f);
+                    bosses[i].SendMessage("hp_down", 0.07f);
                 }
                 else
                 {
-                    bds[i].SendMessage("hp_down", 0.15f);
+                    bosses[i].SendMessage("hp_down", 0.15f);
                 }
             }
         }

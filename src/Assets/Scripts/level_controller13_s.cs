@@ -86,8 +86,8 @@ public class level_controller13_s : MonoBehaviour {
 
 		if(step>2300 && GameObject.FindGameObjectsWithTag("enemy").Length==0 && my_gg_s.dead==0 && one_finish==0){
 			one_finish=1;
-			var a= Instantiate(end_gui,transform.position,Quaternion.Euler(0,0,0)) as GameObject;
-			a.GetComponent<stat_gui_s>().next_level=next_level;
+			var stat_gui= Instantiate(end_gui,transform.position,Quaternion.Euler(0,0,0)) as GameObject;
+			stat_gui.GetComponent<stat_gui_s>().next_level=next_level;
 			my_gg_s.to_side=1;
 		}
 	}

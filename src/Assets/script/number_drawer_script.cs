@@ -18,9 +18,9 @@ public class number_drawer_script : MonoBehaviour
 	private int step;
 	private int curr_x;
 	private int curr_y;
-	private int[] ceche_x = new int[100];
-	private int[] ceche_y = new int[100];
-	private Texture2D[] ceche_img = new Texture2D[100];
+	private int[] cache_x = new int[100];
+	private int[] cache_y = new int[100];
+	private Texture2D[] cache_img = new Texture2D[100];
 
     public void Start()
     {
@@ -48,9 +48,9 @@ public class number_drawer_script : MonoBehaviour
                 {
                     if(text.Substring(i, 1) == all_eng_char_str[i2])
                     {
-                        ceche_x[step] = curr_x;
-                        ceche_y[step] = curr_y;
-                        ceche_img[step] = all_eng_char_img[i2];
+                        cache_x[step] = curr_x;
+                        cache_y[step] = curr_y;
+                        cache_img[step] = all_eng_char_img[i2];
                         step = step + 1;
                         curr_x = curr_x + char_space_w;
                         if(i2 == 18 || i2 == 1)
@@ -68,7 +68,7 @@ public class number_drawer_script : MonoBehaviour
         GUI.depth = -10;
         for (i = 0; i < step; i = i + 1)
         {
-            GUI.DrawTexture(new Rect(ceche_x[i], ceche_y[i], char_width, char_height), ceche_img[i]);
+            GUI.DrawTexture(new Rect(cache_x[i], cache_y[i], char_width, char_height), cache_img[i]);
         }
     }
     public void pause()

@@ -47,15 +47,15 @@ public class pause_back_s : MonoBehaviour
         mask_y = y;
         if(mask_width != width)
         {
-            float tmp;
-            tmp = (mask_width - width);
-            mask_x = mask_x - tmp/2;
+            float mask_difference_x;
+            mask_difference_x = (mask_width - width);
+            mask_x = mask_x - mask_difference_x/2;
         }
         if(mask_height != height)
         {
-            float tmp;
-            tmp = (mask_height - height);
-            mask_y = mask_y - tmp/2;
+            float mask_difference_y;
+            mask_difference_y = (mask_height - height);
+            mask_y = mask_y - mask_difference_y/2;
         }
     }
     public void OnGUI()

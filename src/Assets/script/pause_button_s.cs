@@ -48,15 +48,15 @@ public class pause_button_s : MonoBehaviour
         mask_y = y;
         if(mask_width != width)
         {
-            float tmp;
-            tmp = (mask_width - width);
-            mask_x = mask_x - tmp/2;
+            float mask_difference_x;
+            mask_difference_x = (mask_width - width);
+            mask_x = mask_x - mask_difference_x/2;
         }
         if(mask_height != height)
         {
-            float tmp;
-            tmp = (mask_height - height);
-            mask_y = mask_y - tmp/2;
+            float mask_difference_y;
+            mask_difference_y = (mask_height - height);
+            mask_y = mask_y - mask_difference_y/2;
         }
         gameObject.name = "pause_button";
         pause_controller_s = (pause_controller_s) GameObject.Find("pause_controller").GetComponent(typeof(pause_controller_s));
@@ -141,7 +141,7 @@ public class pause_button_s : MonoBehaviour
     {
         if(pause_controller_s.was_loaded == 1)
         {
-            GameObject.Find("pause_controller").SendMessage("do_me");
+            GameObject.Find("pause_controller").SendMessage("pause_game");
         }
     }
     public void pause()
