@@ -90,10 +90,10 @@ public class enemy10_s : MonoBehaviour {
 		else
 			angle-=2;
 		Vector3 pos=transform.position;
-		pos.z=(transform.position.z+Mathf.Cos(angle*0.017453292f)*dist);
+		pos.z=(transform.position.z+Mathf.Cos(angle*Mathf.Deg2Rad)*dist);
 		transform.position=pos;
 		pos=transform.position;
-		pos.y=(transform.position.y+Mathf.Sin(angle*0.017453292f)*dist);
+		pos.y=(transform.position.y+Mathf.Sin(angle*Mathf.Deg2Rad)*dist);
 		transform.position=pos;
 		
 		

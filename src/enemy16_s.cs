@@ -58,8 +58,8 @@ public class enemy16_s : MonoBehaviour {
         if (rocket_rel == 200) rocket_rel = 0;
         angle += 3;
         Vector3 position = pos;
-        position.z += Mathf.Cos(angle * 0.017453292f) * 15;
-        position.y += Mathf.Sin(angle * 0.017453292f) * 15;
+        position.z += Mathf.Cos(angle * Mathf.Deg2Rad) * 15;
+        position.y += Mathf.Sin(angle * Mathf.Deg2Rad) * 15;
         transform.position = position;
         pos += new Vector3(0, 0, -1);
         if (!(transform.position.z >= my_camera.transform.position.z - 130)) {

@@ -15,40 +15,41 @@ public class enemy17_s : MonoBehaviour
 	public GameObject	my_camera;
 	public GameObject	exp;
 	
-	private System.Int32	i;
+	private int	i;
 	private GameObject[]	all_bullets;
 	private GameObject[]	all_electro;
 	private GameObject[]	all_lasers;
 	private GameObject[]	all_simple_bullets;
 	private GameObject[]	all_fire;
-	private System.Int32	size = 15;
-	private System.Int32	under_electro;
+	private int	size = 15;
+	private int	under_electro;
 	private GameObject	my_net;
-	private System.Int32	verefy_rel;
+	private int	verefy_rel;
 	private Material	self_mat;
 	private Component[]	renderers;
 	private Renderer	curr_rend;
-	private System.Int32	flash;
+	private int	flash;
 	private float	pre_hp;
 	private enemy_bullet_s	bullet_s;
-	private System.Int32	bullet_rel = 70;
+	private int	bullet_rel = 70;
 	private Vector3	pos 	= new Vector3();
-	private System.Single	angle 	= 0;
-	private System.Int32	step;
+	private float	angle 	= 0;
+	private int	step;
 	
 	public	int y;
 	
 	public void Start()
 	{
 		pre_hp = hp;
-		renderers = ((MonoBehaviour)this).gameObject.GetComponentsInChildren(typeof(Renderer));
+		renderers = this.gameObject.GetComponentsInChildren(typeof(Renderer));
 		self_mat = ((Renderer)renderers[0]).material;
-		pos = ((MonoBehaviour)this).transform.position;
+		pos = this.transform.position;
 		my_gg_s.enemy_created = (my_gg_s.enemy_created + 1);
 	}
 	
 	public void Update()
 	{
+		Vector3 position;
 		if (step == 0)
 		{
 			if (my_gg_s.diff == 1)
@@ -69,76 +70,67 @@ public class enemy17_s : MonoBehaviour
 		{
 			if (y == 1)
 			{
-				if (my_camera.transform.position.y >= ((MonoBehaviour)this).transform.position.y)
+				if (my_camera.transform.position.y >= this.transform.position.y)
 				{
 					my_gg_s.enemy_miss = (my_gg_s.enemy_miss + 1);
-					Destroy(((MonoBehaviour)this).gameObject);
+					Destroy(this.gameObject);
 				}
 			}
 			else
 			{
-				if (((MonoBehaviour)this).transform.position.y >= (my_camera.transform.position.y - 60))
+				if (this.transform.position.y >= (my_camera.transform.position.y - 60))
 				{
 					my_gg_s.enemy_miss = (my_gg_s.enemy_miss + 1);
-					Destroy(((MonoBehaviour)this).gameObject);
+					Destroy(this.gameObject);
 				}
 			}
 		}
 		pos.z = (my_camera.transform.position.z + 20);
-		((MonoBehaviour)this).transform.position = pos;
+		this.transform.position = pos;
 		if (y == 1)
 		{
 			angle -= 2;
-			((MonoBehaviour)this).transform.position = pos;
-			float z = (((MonoBehaviour)this).transform.position.z + (Mathf.Cos((angle * 0.017453292f)) * 95));
-			Vector3 tmp0 = ((MonoBehaviour)this).transform.position;
-			float value0 = tmp0.z = z;
-			Vector3 value1 = tmp0;
-			((MonoBehaviour)this).transform.position = value1;
-			float y2 = (((MonoBehaviour)this).transform.position.y + (Mathf.Sin((angle * 0.017453292f)) * 95));
-			Vector3 tmp1 = ((MonoBehaviour)this).transform.position;
-			float value2 = tmp1.y = y2;
-			Vector3 value3 = tmp1;
-			((MonoBehaviour)this).transform.position = value3;
-			((MonoBehaviour)this).transform.Rotate(0, 0, 5);
+			this.transform.position = pos;
+			position = this.transform.position;
+			position.z = (this.transform.position.z + (Mathf.Cos((angle * Mathf.Deg2Rad)) * 95));
+			this.transform.position = position;
+			position = this.transform.position;
+			position.y = (this.transform.position.y + (Mathf.Sin((angle * Mathf.Deg2Rad)) * 95));
+			this.transform.position = position;
+			this.transform.Rotate(0, 0, 5);
 		}
 		else
 		{
 			angle += 2;
-			((MonoBehaviour)this).transform.position = pos;
-			float value21 = (((MonoBehaviour)this).transform.position.z + (Mathf.Cos((angle * 0.017453292f)) * 95));
-			Vector3 tmp2 = ((MonoBehaviour)this).transform.position;
-			float value7 = tmp2.z = value21;
-			Vector3 value8 = tmp2;
-			((MonoBehaviour)this).transform.position = value8;
-			float value22 = (((MonoBehaviour)this).transform.position.y + (Mathf.Sin((angle * 0.017453292f)) * 95));
-			Vector3 tmp3 = ((MonoBehaviour)this).transform.position;
-			float value9 = tmp3.y = value22;
-			Vector3 value10 = tmp3;
-			((MonoBehaviour)this).transform.position = value10;
-			((MonoBehaviour)this).transform.Rotate(0, 0, -5);
+			this.transform.position = pos;
+			position = this.transform.position;
+			position.z = (this.transform.position.z + (Mathf.Cos((angle * Mathf.Deg2Rad)) * 95));
+			this.transform.position = position;
+			position = this.transform.position;
+			position.y = (this.transform.position.y + (Mathf.Sin((angle * Mathf.Deg2Rad)) * 95));
+			this.transform.position = position;
+			this.transform.Rotate(0, 0, -5);
 		}
-		if (!(((MonoBehaviour)this).transform.position.y >= (my_camera.transform.position.y + 60)))
+		if (!(this.transform.position.y >= (my_camera.transform.position.y + 60)))
 		{
 			bullet_rel++;
 			if (bullet_rel > 35)
 			{
 				bullet_rel = 0;
-				bullet_s = (((GameObject)Instantiate(bullet, ((MonoBehaviour)this).transform.position, Quaternion.LookRotation((((MonoBehaviour)my_gg_s).transform.position - ((MonoBehaviour)this).transform.position)))).GetComponent("enemy_bullet_s") as enemy_bullet_s);
+				bullet_s = (((GameObject)Instantiate(bullet, this.transform.position, Quaternion.LookRotation((my_gg_s.transform.position - this.transform.position)))).GetComponent("enemy_bullet_s") as enemy_bullet_s);
 				bullet_s.my_camera = my_camera;
 				bullet_s.my_gg_s = my_gg_s;
 				bullet_s.speed = 3;
-				((MonoBehaviour)bullet_s).transform.localScale = (((MonoBehaviour)bullet_s).transform.localScale + new Vector3(0.3f, 0.3f, 0.3f));
+				bullet_s.transform.localScale = (bullet_s.transform.localScale + new Vector3(0.3f, 0.3f, 0.3f));
 			}
 		}
-		float z2 = (((MonoBehaviour)this).transform.position.z - 1);
-		Vector3 tmp4 = ((MonoBehaviour)this).transform.position;
-		float tmp5 = (tmp4.z = z2);
-		((MonoBehaviour)this).transform.position = tmp4;
-		if (!(((MonoBehaviour)this).transform.position.z >= (my_camera.transform.position.z - 130)))
+		position = this.transform.position;
+		position.z = (this.transform.position.z - 1);
+		this.transform.position = position;
+		if (!(this.transform.position.z >= (my_camera.transform.position.z - 130)))
 		{
 			my_gg_s.enemy_miss = (my_gg_s.enemy_miss + 1);
-			Destroy(((MonoBehaviour)this).gameObject);
+			Destroy(this.gameObject);
 		}
 		verefy_rel++;
 		if (verefy_rel == 2)
@@ -153,12 +145,12 @@ public class enemy17_s : MonoBehaviour
 		}
 		if (!(hp > 0))
 		{
-			((GameObject)Instantiate(exp, ((MonoBehaviour)this).transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_size", ((MonoBehaviour)this).transform.localScale.x);
+			((GameObject)Instantiate(exp, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_size", this.transform.localScale.x);
 			if (UnityEngine.Random.value <= 0.8f)
 			{
-				Instantiate(bonus, ((MonoBehaviour)this).transform.position, Quaternion.Euler(0, 0, 0));
+				Instantiate(bonus, this.transform.position, Quaternion.Euler(0, 0, 0));
 			}
-			Destroy(((MonoBehaviour)this).gameObject);
+			Destroy(this.gameObject);
 		}
 	}
 	
@@ -180,8 +172,8 @@ public class enemy17_s : MonoBehaviour
 		i = 0;
 		while (i < all_fire.Length)
 		{
-			v_x = Mathf.Abs((((MonoBehaviour)this).transform.position.z - all_fire[i].transform.position.z));
-			v_y = Mathf.Abs((((MonoBehaviour)this).transform.position.y - all_fire[i].transform.position.y));
+			v_x = Mathf.Abs((this.transform.position.z - all_fire[i].transform.position.z));
+			v_y = Mathf.Abs((this.transform.position.y - all_fire[i].transform.position.y));
 			if (!(v_y >= (size * 1.5f)) && !(v_x >= size))
 			{
 				hp -= (20 + (my_gg_s.power_level * 2));
@@ -191,10 +183,10 @@ public class enemy17_s : MonoBehaviour
 		}
 		if (my_gg_s.weapon_type == 3)
 		{
-			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
+			v_y = Mathf.Abs((my_gg_s.transform.position.y - this.transform.position.y));
 			if (!(v_y >= (size * 1.5f)))
 			{
-				if (!(((MonoBehaviour)this).transform.position.z <= ((MonoBehaviour)my_gg_s).transform.position.z))
+				if (!(this.transform.position.z <= my_gg_s.transform.position.z))
 				{
 					if (!(UnityEngine.Random.value <= 0.5f))
 					{
@@ -207,8 +199,8 @@ public class enemy17_s : MonoBehaviour
 		i = 0;
 		while (i < all_simple_bullets.Length)
 		{
-			v_x = Mathf.Abs((((MonoBehaviour)this).transform.position.z - all_simple_bullets[i].transform.position.z));
-			v_y = Mathf.Abs((((MonoBehaviour)this).transform.position.y - all_simple_bullets[i].transform.position.y));
+			v_x = Mathf.Abs((this.transform.position.z - all_simple_bullets[i].transform.position.z));
+			v_y = Mathf.Abs((this.transform.position.y - all_simple_bullets[i].transform.position.y));
 			if (!(v_y >= size) && !(v_x >= size))
 			{
 				if (!(all_simple_bullets[i].transform.localScale.x <= 1))
@@ -225,8 +217,8 @@ public class enemy17_s : MonoBehaviour
 		}
 		if (my_gg_s.weapon_type == 4)
 		{
-			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
-			v_x = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.z - ((MonoBehaviour)this).transform.position.z));
+			v_y = Mathf.Abs((my_gg_s.transform.position.y - this.transform.position.y));
+			v_x = Mathf.Abs((my_gg_s.transform.position.z - this.transform.position.z));
 			if (!(v_y >= (size * 2.5f)) && !(v_x >= (size * 2.5f)))
 			{
 				if (!(UnityEngine.Random.value <= 0.5f))
@@ -237,8 +229,8 @@ public class enemy17_s : MonoBehaviour
 		}
 		if (!(my_gg_s.hp <= 0) && my_gg_s.invisibility <= 0 && my_gg_s.kamikaze_aura == null)
 		{
-			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
-			v_x = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.z - ((MonoBehaviour)this).transform.position.z));
+			v_y = Mathf.Abs((my_gg_s.transform.position.y - this.transform.position.y));
+			v_x = Mathf.Abs((my_gg_s.transform.position.z - this.transform.position.z));
 			if (!(v_y >= size) && !(v_x >= size))
 			{
 				my_gg_s.hp = (my_gg_s.hp - 20);
@@ -260,11 +252,9 @@ public class enemy17_s : MonoBehaviour
 		{
 			if (flash == 3)
 			{
-				int i;
-                Component[] tmp6 = renderers;
-				for (i = 0; i < tmp6.Length; i++)
+				foreach (Component component in renderers)
 				{
-					((Renderer)tmp6[i]).material = white_mat;
+					((Renderer)component).material = white_mat;
 				}
 			}
 			--flash;
@@ -272,11 +262,9 @@ public class enemy17_s : MonoBehaviour
 		if (flash == 0)
 		{
 			flash = -1;
-			int ua;
-			Component[] tmp7 = renderers;
-			for (ua = 0; ua < tmp7.Length; ua++)
+			foreach (Component component in renderers)
 			{
-				((Renderer)tmp7[ua]).material = self_mat;
+				((Renderer)component).material = self_mat;
 			}
 		}
 	}

@@ -17,39 +17,40 @@ public class enemy18_s : MonoBehaviour
 	public GameObject	exp;
 	public GameObject	gate;
 	
-	private System.Int32	i;
+	private int	i;
 	private GameObject[]	all_bullets;
 	private GameObject[]	all_electro;
 	private GameObject[]	all_lasers;
 	private GameObject[]	all_simple_bullets;
 	private GameObject[]	all_fire;
-	private System.Int32	size = 13;
-	private System.Int32	under_electro;
+	private int	size = 13;
+	private int	under_electro;
 	private GameObject	my_net;
-	private System.Int32	verefy_rel;
+	private int	verefy_rel;
 	private Material	self_mat;
 	private Component[]	renderers;
 	private Renderer	curr_rend;
-	private System.Int32	flash;
+	private int	flash;
 	private float	pre_hp;
 	private enemy_bullet_s	bullet_s;
-	private System.Int32	bullet_rel = 70;
+	private int	bullet_rel = 70;
 	private float	target_y 	= 0;
-	private System.Int32	off_y 	= 0;
-	private System.Int32	step;
-	private System.Int32	random_shoot;
+	private int	off_y 	= 0;
+	private int	step;
+	private int	random_shoot;
 	private float	pre_y 	= 0;
 	
 	public void Start()
 	{
 		pre_hp = hp;
-		renderers = ((MonoBehaviour)this).gameObject.GetComponentsInChildren(typeof(Renderer));
+		renderers = this.gameObject.GetComponentsInChildren(typeof(Renderer));
 		self_mat = ((Renderer)renderers[0]).material;
 		random_shoot = (20 + (int) (UnityEngine.Random.value * 80));
 	}
 	
 	public void Update()
 	{
+		Vector3 position;
 		if (step == 0)
 		{
 			if (my_gg_s.diff == 1)
@@ -67,47 +68,41 @@ public class enemy18_s : MonoBehaviour
 		}
 		if (step > 30)
 		{
-			if (!(((MonoBehaviour)this).transform.position.z <= ((MonoBehaviour)my_gg_s).transform.position.z))
+			if (!(this.transform.position.z <= my_gg_s.transform.position.z))
 			{
 				if (off_y == 0)
 				{
-					target_y = ((MonoBehaviour)my_gg_s).transform.position.y;
+					target_y = my_gg_s.transform.position.y;
 				}
 			}
 			else
 			{
 				off_y = 1;
 			}
-			float y = (((MonoBehaviour)this).transform.position.y - ((((MonoBehaviour)this).transform.position.y - target_y) / 30));
-			Vector3 tmp0 = ((MonoBehaviour)this).transform.position;
-			float value0 = tmp0.y = y;
-			Vector3 value1 = tmp0;
-			((MonoBehaviour)this).transform.position = value1;
+			position = this.transform.position;
+			position.y = (this.transform.position.y - ((this.transform.position.y - target_y) / 30));
+			this.transform.position = position;
 		}
 		else
 		{
-			float y2 = (gate.transform.position.y + 30);
-			Vector3 tmp1 = ((MonoBehaviour)this).transform.position;
-			float value2 = tmp1.y = y2;
-			Vector3 value3 = tmp1;
-			((MonoBehaviour)this).transform.position = value3;
+			position = this.transform.position;
+			position.y = (gate.transform.position.y + 30);
+			this.transform.position = position;
 		}
 		step++;
 		if (step == random_shoot)
 		{
-			bullet_s = (((GameObject)Instantiate(bullet, ((MonoBehaviour)this).transform.position, Quaternion.LookRotation((((MonoBehaviour)my_gg_s).transform.position - ((MonoBehaviour)this).transform.position)))).GetComponent("enemy_bullet_s") as enemy_bullet_s);
+			bullet_s = (((GameObject)Instantiate(bullet, this.transform.position, Quaternion.LookRotation((my_gg_s.transform.position - this.transform.position)))).GetComponent("enemy_bullet_s") as enemy_bullet_s);
 			bullet_s.my_camera = my_camera;
 			bullet_s.my_gg_s = my_gg_s;
 			bullet_s.speed = 2;
 		}
-		float z = (((MonoBehaviour)this).transform.position.z - speed);
-		Vector3 tmp2 = ((MonoBehaviour)this).transform.position;
-		float value7 = tmp2.z = z;
-		Vector3 value8 = tmp2;
-		((MonoBehaviour)this).transform.position = value8;
-		if (!(((MonoBehaviour)this).transform.position.z >= (my_camera.transform.position.z - 130)))
+		position = this.transform.position;
+		position.z = (this.transform.position.z - speed);
+		this.transform.position = position;
+		if (!(this.transform.position.z >= (my_camera.transform.position.z - 130)))
 		{
-			Destroy(((MonoBehaviour)this).gameObject);
+			Destroy(this.gameObject);
 		}
 		verefy_rel++;
 		if (verefy_rel == 2)
@@ -122,22 +117,22 @@ public class enemy18_s : MonoBehaviour
 		}
 		if (!(hp > 0))
 		{
-			((GameObject)Instantiate(exp, ((MonoBehaviour)this).transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_size", ((MonoBehaviour)this).transform.localScale.x);
+			((GameObject)Instantiate(exp, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_size", this.transform.localScale.x);
 			if (UnityEngine.Random.value <= 0.8f)
 			{
-				Instantiate(bonus, ((MonoBehaviour)this).transform.position, Quaternion.Euler(0, 0, 0));
+				Instantiate(bonus, this.transform.position, Quaternion.Euler(0, 0, 0));
 			}
-			Destroy(((MonoBehaviour)this).gameObject);
+			Destroy(this.gameObject);
 		}
-		if (!(pre_y >= ((MonoBehaviour)this).transform.position.y))
+		if (!(pre_y >= this.transform.position.y))
 		{
-			((MonoBehaviour)this).transform.rotation = Quaternion.Slerp(((MonoBehaviour)this).transform.rotation, Quaternion.Euler(0, 0, 45), 0.1f);
+			this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.Euler(0, 0, 45), 0.1f);
 		}
 		else
 		{
-			((MonoBehaviour)this).transform.rotation = Quaternion.Slerp(((MonoBehaviour)this).transform.rotation, Quaternion.Euler(0, 0, -45), 0.1f);
+			this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.Euler(0, 0, -45), 0.1f);
 		}
-		pre_y = ((MonoBehaviour)this).transform.position.y;
+		pre_y = this.transform.position.y;
 	}
 	
 	public virtual void pause()
@@ -158,8 +153,8 @@ public class enemy18_s : MonoBehaviour
 		i = 0;
 		while (i < all_fire.Length)
 		{
-			v_x = Mathf.Abs((((MonoBehaviour)this).transform.position.z - all_fire[i].transform.position.z));
-			v_y = Mathf.Abs((((MonoBehaviour)this).transform.position.y - all_fire[i].transform.position.y));
+			v_x = Mathf.Abs((this.transform.position.z - all_fire[i].transform.position.z));
+			v_y = Mathf.Abs((this.transform.position.y - all_fire[i].transform.position.y));
 			if (!(v_y >= (size * 1.5f)) && !(v_x >= size))
 			{
 				hp -= (20 + (my_gg_s.power_level * 2));
@@ -169,10 +164,10 @@ public class enemy18_s : MonoBehaviour
 		}
 		if (my_gg_s.weapon_type == 3)
 		{
-			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
+			v_y = Mathf.Abs((my_gg_s.transform.position.y - this.transform.position.y));
 			if (!(v_y >= (size * 1.5f)))
 			{
-				if (!(((MonoBehaviour)this).transform.position.z <= ((MonoBehaviour)my_gg_s).transform.position.z))
+				if (!(this.transform.position.z <= my_gg_s.transform.position.z))
 				{
 					if (!(UnityEngine.Random.value <= 0.5f))
 					{
@@ -185,8 +180,8 @@ public class enemy18_s : MonoBehaviour
 		i = 0;
 		while (i < all_simple_bullets.Length)
 		{
-			v_x = Mathf.Abs((((MonoBehaviour)this).transform.position.z - all_simple_bullets[i].transform.position.z));
-			v_y = Mathf.Abs((((MonoBehaviour)this).transform.position.y - all_simple_bullets[i].transform.position.y));
+			v_x = Mathf.Abs((this.transform.position.z - all_simple_bullets[i].transform.position.z));
+			v_y = Mathf.Abs((this.transform.position.y - all_simple_bullets[i].transform.position.y));
 			if (!(v_y >= size) && !(v_x >= size))
 			{
 				if (!(all_simple_bullets[i].transform.localScale.x <= 1))
@@ -203,8 +198,8 @@ public class enemy18_s : MonoBehaviour
 		}
 		if (my_gg_s.weapon_type == 4)
 		{
-			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
-			v_x = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.z - ((MonoBehaviour)this).transform.position.z));
+			v_y = Mathf.Abs((my_gg_s.transform.position.y - this.transform.position.y));
+			v_x = Mathf.Abs((my_gg_s.transform.position.z - this.transform.position.z));
 			if (!(v_y >= (size * 2.5f)) && !(v_x >= (size * 2.5f)))
 			{
 				if (!(UnityEngine.Random.value <= 0.5f))
@@ -215,8 +210,8 @@ public class enemy18_s : MonoBehaviour
 		}
 		if (!(my_gg_s.hp <= 0) && my_gg_s.invisibility <= 0 && my_gg_s.kamikaze_aura == null)
 		{
-			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
-			v_x = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.z - ((MonoBehaviour)this).transform.position.z));
+			v_y = Mathf.Abs((my_gg_s.transform.position.y - this.transform.position.y));
+			v_x = Mathf.Abs((my_gg_s.transform.position.z - this.transform.position.z));
 			if (!(v_y >= size) && !(v_x >= size))
 			{
 				my_gg_s.hp = (my_gg_s.hp - 20);
@@ -238,11 +233,9 @@ public class enemy18_s : MonoBehaviour
 		{
 			if (flash == 3)
 			{
-				int i;
-                Component[] tmp3 = renderers;
-				for (i = 0; i < tmp3.Length; i++)
+				foreach (Component component in renderers)
 				{
-					((Renderer)tmp3[i]).material = white_mat;
+					((Renderer)component).material = white_mat;
 				}
 			}
 			--flash;
@@ -250,11 +243,9 @@ public class enemy18_s : MonoBehaviour
 		if (flash == 0)
 		{
 			flash = -1;
-			int ua;
-			Component[] tmp4 = renderers;
-			for (ua = 0; ua < tmp4.Length; ua++)
+			foreach (Component component in renderers)
 			{
-				((Renderer)tmp4[ua]).material = self_mat;
+				((Renderer)component).material = self_mat;
 			}
 		}
 	}

@@ -52,8 +52,8 @@ public class enemy1_s : UnityEngine.MonoBehaviour {
 		if (!(speed <= 0.2f)) {
 			speed -= 0.001f;
 		}
-		transform.Rotate(((float) 0), ((float) 0), dir_y * 30);
-		blade.transform.Rotate(((float) 0), ((float) 0), ((float) 25));
+		transform.Rotate(0, 0, dir_y * 30);
+		blade.transform.Rotate(0, 0, 25);
 		bullet_rel += 1;
 		if (bullet_rel > 200) {
 			bullet_rel = 0;
@@ -82,9 +82,9 @@ public class enemy1_s : UnityEngine.MonoBehaviour {
 			hp -= 0.3f;
 		}
 		if (!(hp > 0)) {
-			(UnityEngine.Object.Instantiate(exp, transform.position, UnityEngine.Quaternion.Euler(((float) 0), ((float) 0), ((float) 0))) as UnityEngine.GameObject).SendMessage("set_size", transform.localScale.x);
+			(UnityEngine.Object.Instantiate(exp, transform.position, UnityEngine.Quaternion.Euler(0, 0, 0)) as UnityEngine.GameObject).SendMessage("set_size", transform.localScale.x);
 			if (!(UnityEngine.Random.value <= 0.8f)) {
-				UnityEngine.Object.Instantiate(bonus, transform.position, UnityEngine.Quaternion.Euler(((float) 0), ((float) 0), ((float) 0)));
+				UnityEngine.Object.Instantiate(bonus, transform.position, UnityEngine.Quaternion.Euler(0, 0, 0));
 			}
 			UnityEngine.Object.Destroy(gameObject);
 		}

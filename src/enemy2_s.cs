@@ -15,34 +15,34 @@ public class enemy2_s : MonoBehaviour
 	public GameObject	blade;
 	public GameObject	exp;
 	
-	private System.Int32	i;
+	private int	i;
 	private GameObject[]	all_bullets;
 	private GameObject[]	all_electro;
 	private GameObject[]	all_lasers;
 	private GameObject[]	all_simple_bullets;
 	private GameObject[]	all_fire;
-	private System.Int32	size = 15;
-	private System.Int32	under_electro;
+	private int	size = 15;
+	private int	under_electro;
 	private GameObject	my_net;
-	private System.Int32	verefy_rel;
+	private int	verefy_rel;
 	private Material	self_mat;
 	private Component[]	renderers;
 	private Renderer	curr_rend;
-	private System.Int32	flash;
+	private int	flash;
 	private float	pre_hp;
 	private float	pre_y 	= 0;
-	private System.Single[]	smooth_move_vars 	= new Single[10];
+	private float[]	smooth_move_vars 	= new float[10];
 	private float	start_y;
-	private System.Int32	dir 	= 1;
+	private int	dir 	= 1;
 	public	float	amplitude 	= 50;
-	private System.Int32	step;
+	private int	step;
 	
 	public void Start()
 	{
 		pre_hp = hp;
-		renderers = ((MonoBehaviour)this).gameObject.GetComponentsInChildren(typeof(Renderer));
+		renderers = this.gameObject.GetComponentsInChildren(typeof(Renderer));
 		self_mat = ((Renderer)renderers[0]).material;
-		start_y = ((MonoBehaviour)this).transform.position.y;
+		start_y = this.transform.position.y;
 		my_gg_s.enemy_created = (my_gg_s.enemy_created + 1);
 	}
 	
@@ -65,11 +65,9 @@ public class enemy2_s : MonoBehaviour
 		}
 		step++;
 		blade.transform.Rotate(0, 0, 14);
-		float z = (((MonoBehaviour)this).transform.position.z - 0.5f);
-		Vector3 tmp0 = ((MonoBehaviour)this).transform.position;
-		float value0 = tmp0.z = z;
-		Vector3 value1 = tmp0;
-		((MonoBehaviour)this).transform.position = value1;
+		Vector3 position = this.transform.position;
+		position.z = (this.transform.position.z - 0.5f);
+		this.transform.position = position;
 		if (smooth_move_process())
 		{
 			if (dir == 1)
@@ -83,9 +81,9 @@ public class enemy2_s : MonoBehaviour
 				smooth_move_target(new Vector3(0, (start_y + amplitude), 0), 0.03f);
 			}
 		}
-		if (!(((MonoBehaviour)this).transform.position.z >= (my_camera.transform.position.z - 130)))
+		if (!(this.transform.position.z >= (my_camera.transform.position.z - 130)))
 		{
-			Destroy(((MonoBehaviour)this).gameObject);
+			Destroy(this.gameObject);
 			my_gg_s.enemy_miss = (my_gg_s.enemy_miss + 1);
 		}
 		verefy_rel++;
@@ -97,22 +95,22 @@ public class enemy2_s : MonoBehaviour
 		flashing();
 		if (!(hp > 0))
 		{
-			((GameObject)Instantiate(exp, ((MonoBehaviour)this).transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_size", ((MonoBehaviour)this).transform.localScale.x);
+			((GameObject)Instantiate(exp, this.transform.position, Quaternion.Euler(0, 0, 0))).SendMessage("set_size", this.transform.localScale.x);
 			if (UnityEngine.Random.value <= 0.8f)
 			{
-				Instantiate(bonus, ((MonoBehaviour)this).transform.position, Quaternion.Euler(0, 0, 0));
+				Instantiate(bonus, this.transform.position, Quaternion.Euler(0, 0, 0));
 			}
-			Destroy(((MonoBehaviour)this).gameObject);
+			Destroy(this.gameObject);
 		}
-		if (!(pre_y >= ((MonoBehaviour)this).transform.position.y))
+		if (!(pre_y >= this.transform.position.y))
 		{
-			((MonoBehaviour)this).transform.rotation = Quaternion.Slerp(((MonoBehaviour)this).transform.rotation, Quaternion.Euler(0, 0, 45), 0.03f);
+			this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.Euler(0, 0, 45), 0.03f);
 		}
 		else
 		{
-			((MonoBehaviour)this).transform.rotation = Quaternion.Slerp(((MonoBehaviour)this).transform.rotation, Quaternion.Euler(0, 0, -45), 0.03f);
+			this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.Euler(0, 0, -45), 0.03f);
 		}
-		pre_y = ((MonoBehaviour)this).transform.position.y;
+		pre_y = this.transform.position.y;
 	}
 	
 	public virtual void pause()
@@ -133,8 +131,8 @@ public class enemy2_s : MonoBehaviour
 		i = 0;
 		while (i < all_fire.Length)
 		{
-			v_x = Mathf.Abs((((MonoBehaviour)this).transform.position.z - all_fire[i].transform.position.z));
-			v_y = Mathf.Abs((((MonoBehaviour)this).transform.position.y - all_fire[i].transform.position.y));
+			v_x = Mathf.Abs((this.transform.position.z - all_fire[i].transform.position.z));
+			v_y = Mathf.Abs((this.transform.position.y - all_fire[i].transform.position.y));
 			if (!(v_y >= (size * 1.5f)) && !(v_x >= size))
 			{
 				hp -= (20 + (my_gg_s.power_level * 2));
@@ -144,10 +142,10 @@ public class enemy2_s : MonoBehaviour
 		}
 		if (my_gg_s.weapon_type == 3)
 		{
-			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
+			v_y = Mathf.Abs((my_gg_s.transform.position.y - this.transform.position.y));
 			if (!(v_y >= (size * 1.3f)))
 			{
-				if (!(((MonoBehaviour)this).transform.position.z <= ((MonoBehaviour)my_gg_s).transform.position.z))
+				if (!(this.transform.position.z <= my_gg_s.transform.position.z))
 				{
 					if (!(UnityEngine.Random.value <= 0.5f))
 					{
@@ -160,8 +158,8 @@ public class enemy2_s : MonoBehaviour
 		i = 0;
 		while (i < all_simple_bullets.Length)
 		{
-			v_x = Mathf.Abs((((MonoBehaviour)this).transform.position.z - all_simple_bullets[i].transform.position.z));
-			v_y = Mathf.Abs((((MonoBehaviour)this).transform.position.y - all_simple_bullets[i].transform.position.y));
+			v_x = Mathf.Abs((this.transform.position.z - all_simple_bullets[i].transform.position.z));
+			v_y = Mathf.Abs((this.transform.position.y - all_simple_bullets[i].transform.position.y));
 			if (!(v_y >= size) && !(v_x >= size))
 			{
 				if (!(all_simple_bullets[i].transform.localScale.x <= 1))
@@ -178,8 +176,8 @@ public class enemy2_s : MonoBehaviour
 		}
 		if (my_gg_s.weapon_type == 4)
 		{
-			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
-			v_x = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.z - ((MonoBehaviour)this).transform.position.z));
+			v_y = Mathf.Abs((my_gg_s.transform.position.y - this.transform.position.y));
+			v_x = Mathf.Abs((my_gg_s.transform.position.z - this.transform.position.z));
 			if (!(v_y >= (size * 2.5f)) && !(v_x >= (size * 2.5f)))
 			{
 				if (!(UnityEngine.Random.value <= 0.5f))
@@ -190,8 +188,8 @@ public class enemy2_s : MonoBehaviour
 		}
 		if (!(my_gg_s.hp <= 0) && my_gg_s.invisibility <= 0 && my_gg_s.kamikaze_aura == null)
 		{
-			v_y = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.y - ((MonoBehaviour)this).transform.position.y));
-			v_x = Mathf.Abs((((MonoBehaviour)my_gg_s).transform.position.z - ((MonoBehaviour)this).transform.position.z));
+			v_y = Mathf.Abs((my_gg_s.transform.position.y - this.transform.position.y));
+			v_x = Mathf.Abs((my_gg_s.transform.position.z - this.transform.position.z));
 			if (!(v_y >= size) && !(v_x >= size))
 			{
 				my_gg_s.hp = (my_gg_s.hp - 20);
@@ -213,11 +211,9 @@ public class enemy2_s : MonoBehaviour
 		{
 			if (flash == 3)
 			{
-				int i;
-                Component[] tmp1 = renderers;
-				for (i = 0; i < tmp1.Length; i++)
+				foreach (Component component in renderers)
 				{
-					((Renderer)tmp1[i]).material = white_mat;
+					((Renderer)component).material = white_mat;
 				}
 			}
 			--flash;
@@ -225,11 +221,9 @@ public class enemy2_s : MonoBehaviour
 		if (flash == 0)
 		{
 			flash = -1;
-			int ua;
-			Component[] tmp2 = renderers;
-			for (ua = 0; ua < tmp2.Length; ua++)
+			foreach (Component component in renderers)
 			{
-				((Renderer)tmp2[ua]).material = self_mat;
+				((Renderer)component).material = self_mat;
 			}
 		}
 	}
@@ -242,7 +236,7 @@ public class enemy2_s : MonoBehaviour
 	public virtual void smooth_move_target(Vector3 position, float speed)
 	{
 		smooth_move_vars[1] = position.y;
-		smooth_move_vars[3] = Mathf.Abs((((MonoBehaviour)this).transform.position.y - smooth_move_vars[1]));
+		smooth_move_vars[3] = Mathf.Abs((this.transform.position.y - smooth_move_vars[1]));
 		smooth_move_vars[6] = 0;
 		smooth_move_vars[5] = 0;
 		smooth_move_vars[7] = speed;
@@ -253,7 +247,7 @@ public class enemy2_s : MonoBehaviour
 		bool	result = false;
 		int	stop = 0;
 		float	v_v = 0;
-		v_v = Mathf.Abs((((MonoBehaviour)this).transform.position.y - smooth_move_vars[1]));
+		v_v = Mathf.Abs((this.transform.position.y - smooth_move_vars[1]));
 		if (!(v_v <= (smooth_move_vars[3] / 2)))
 		{
 			smooth_move_vars[5] += smooth_move_vars[7];
@@ -267,21 +261,17 @@ public class enemy2_s : MonoBehaviour
 				stop = 1;
 			}
 		}
-		if (!(((MonoBehaviour)this).transform.position.y >= smooth_move_vars[1]))
+		if (!(this.transform.position.y >= smooth_move_vars[1]))
 		{
-			float y = (((MonoBehaviour)this).transform.position.y + smooth_move_vars[5]);
-			Vector3 tmp0 = ((MonoBehaviour)this).transform.position;
-			float value0 = tmp0.y = y;
-			Vector3 value1 = tmp0;
-			((MonoBehaviour)this).transform.position = value1;
+			Vector3 position = this.transform.position;
+			position.y = (this.transform.position.y + smooth_move_vars[5]);
+			this.transform.position = position;
 		}
-		if (!(((MonoBehaviour)this).transform.position.y <= smooth_move_vars[1]))
+		if (!(this.transform.position.y <= smooth_move_vars[1]))
 		{
-			float y2 = (((MonoBehaviour)this).transform.position.y - smooth_move_vars[5]);
-			Vector3 tmp1 = ((MonoBehaviour)this).transform.position;
-			float value2 = tmp1.y = y2;
-			Vector3 value3 = tmp1;
-			((MonoBehaviour)this).transform.position = value3;
+			Vector3 position = this.transform.position;
+			position.y = (this.transform.position.y - smooth_move_vars[5]);
+			this.transform.position = position;
 		}
 		if (stop == 1)
 		{
@@ -298,7 +288,7 @@ public class enemy2_s : MonoBehaviour
 	{
 		size = 15;
 		hp = 10;
-		smooth_move_vars = new Single[10];
+		smooth_move_vars = new float[10];
 		dir = 1;
 		amplitude = 50;
 	}

@@ -94,18 +94,16 @@ public class enemy3_s : MonoBehaviour
 		cannon.transform.rotation = Quaternion.Euler(angle, 0, 0);
 		if (transform.position.z > my_camera.transform.position.z + 70)
 		{
-			float num2 = transform.position.z - (transform.position.z - my_camera.transform.position.z - 70) / 40;
-			Vector3 position4 = transform.position;
-			float z = position4.z = num2;
-			transform.position = position4;
+			Vector3 position = transform.position;
+			position.z = transform.position.z - (transform.position.z - my_camera.transform.position.z - 70) / 40;
+			transform.position = position;
 		}
 		step++;
 		if (step > 250)
 		{
-			float num5 = transform.position.z - 2;
-			Vector3 position8 = transform.position;
-			float z3 = position8.z = num5;
-			transform.position = position8;
+			Vector3 position = transform.position;
+			position.z = transform.position.z - 2;
+			transform.position = position;
 			if (transform.position.z < my_camera.transform.position.z - 130)
 			{
 				UnityEngine.Object.Destroy(gameObject);
@@ -166,38 +164,37 @@ public class enemy3_s : MonoBehaviour
 
 	public virtual void bullets_verefy()
 	{
-		float num = 0;
-		float num2 = 0;
+		float inp_x = 0;
+		float inp_y = 0;
 		all_fire = GameObject.FindGameObjectsWithTag("fire");
 		i = 0;
-		GameObject[] array;
-		for (i = 0; i < Extensions.get_length(array = all_fire); i++)
+		for (i = 0; i < Extensions.get_length(all_fire); i++)
 		{
-			num2 = Mathf.Abs(transform.position.z - array[i].transform.position.z);
-			num = Mathf.Abs(transform.position.y - array[i].transform.position.y);
-			if (num < (float)size * 1.5f && num2 < (float)size)
+			inp_y = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
+			inp_x = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
+			if (inp_x < size * 1.5f && inp_y < size)
 			{
 				hp -= 10 + my_gg_s.power_level * 2;
-				array[i].SendMessage("enemy_collision");
+				all_fire[i].SendMessage("enemy_collision");
 			}
 		}
 		if (my_gg_s.weapon_type == 3)
 		{
-			num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-			if (num < (float)size && transform.position.z > my_gg_s.transform.position.z && UnityEngine.Random.value > 0.5f)
+			inp_x = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			if (inp_x < size && transform.position.z > my_gg_s.transform.position.z && UnityEngine.Random.value > 0.5f)
 			{
 				hp -= 7 + my_gg_s.power_level;
 			}
 		}
 		all_simple_bullets = GameObject.FindGameObjectsWithTag("simple_bullet");
 		i = 0;
-		while (i < Extensions.get_length(array = all_simple_bullets))
+		while (i < Extensions.get_length(all_simple_bullets))
 		{
-			num2 = Mathf.Abs(transform.position.z - array[i].transform.position.z);
-			num = Mathf.Abs(transform.position.y - array[i].transform.position.y);
-			if (!(num >= (float)size) && !(num2 >= (float)size))
+			inp_y = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
+			inp_x = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
+			if (!(inp_x >= size) && !(inp_y >= size))
 			{
-				if (array[i].transform.localScale.x > 1)
+				if (all_simple_bullets[i].transform.localScale.x > 1)
 				{
 					hp -= 10;
 				}
@@ -205,24 +202,24 @@ public class enemy3_s : MonoBehaviour
 				{
 					hp -= my_gg_s.damage_calc();
 				}
-				array[i].SendMessage("enemy_collision");
+				all_simple_bullets[i].SendMessage("enemy_collision");
 			}
 			i++;
 		}
 		if (my_gg_s.weapon_type == 4)
 		{
-			num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-			num2 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-			if (num < (float)size && num2 < (float)size && UnityEngine.Random.value > 0.5f)
+			inp_x = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			inp_y = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+			if (inp_x < size && inp_y < size && UnityEngine.Random.value > 0.5f)
 			{
 				hp -= 20;
 			}
 		}
 		if (my_gg_s.hp > 0 && my_gg_s.invisibility <= 0 && my_gg_s.kamikaze_aura == null)
 		{
-			num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-			num2 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-			if (num < (float)size && num2 < (float)size)
+			inp_x = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			inp_y = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+			if (inp_x < size && inp_y < size)
 			{
 				my_gg_s.hp = my_gg_s.hp - 20;
 				my_gg_s.screen_x = my_gg_s.screen_x - 20;
@@ -243,11 +240,9 @@ public class enemy3_s : MonoBehaviour
 		{
 			if (flash == 3)
 			{
-				int num = 0;
-				Component[] array = renderers;
-				for (int length = array.Length; num < length; num++)
+				foreach (Component component in renderers)
 				{
-					array[num].renderer.material = white_mat;
+					component.renderer.material = white_mat;
 				}
 			}
 			flash--;
@@ -255,11 +250,9 @@ public class enemy3_s : MonoBehaviour
 		if (flash == 0)
 		{
 			flash = -1;
-			int num2 = 0;
-			Component[] array2 = renderers;
-			for (int length2 = array2.Length; num2 < length2; num2++)
+			foreach (Component component in renderers)
 			{
-				array2[num2].renderer.material = self_mat;
+				component.renderer.material = self_mat;
 			}
 		}
 	}

@@ -76,6 +76,7 @@ public class enemy4_s : MonoBehaviour
 
 	public virtual void Update()
 	{
+		Vector3 position;
 		if (step == 0)
 		{
 			if (my_gg_s.diff == 1)
@@ -98,10 +99,9 @@ public class enemy4_s : MonoBehaviour
 			bullet_s = ((GameObject)UnityEngine.Object.Instantiate(bullet, transform.position, Quaternion.Euler(180, 0, 0))).GetComponent("enemy_bullet_s") as enemy_bullet_s;
 			bullet_s.my_camera = my_camera;
 			bullet_s.my_gg_s = my_gg_s;
-			float num2 = bullet_s.transform.localScale.y + 0.5f;
-			Vector3 localScale = bullet_s.transform.localScale;
-			float y = localScale.y = num2;
-			bullet_s.transform.localScale = localScale;
+			Vector3 scale = bullet_s.transform.localScale;
+			scale.y = bullet_s.transform.localScale.y + 0.5f;
+			bullet_s.transform.localScale = scale;
 		}
 		if (bullet_rel == 80)
 		{
@@ -110,41 +110,36 @@ public class enemy4_s : MonoBehaviour
 		step++;
 		if (step < 300)
 		{
-			float num3 = transform.position.y + (my_gg_s.transform.position.y - transform.position.y) / speed_y;
-			Vector3 position4 = transform.position;
-			float y3 = position4.y = num3;
-			transform.position = position4;
+			position = transform.position;
+			position.y = transform.position.y + (my_gg_s.transform.position.y - transform.position.y) / speed_y;
+			transform.position = position;
 			if (transform.position.z > my_camera.transform.position.z + to_z)
 			{
-				float num4 = transform.position.z - (transform.position.z - my_camera.transform.position.z - to_z) / speed_y;
-				Vector3 position5 = transform.position;
-				float z = position5.z = num4;
-				transform.position = position5;
+				position = transform.position;
+				position.z = transform.position.z - (transform.position.z - my_camera.transform.position.z - to_z) / speed_y;
+				transform.position = position;
 			}
 		}
 		else
 		{
 			if (random_vertical > 0.5f)
 			{
-				float num5 = transform.position.y - 1;
-				Vector3 position6 = transform.position;
-				float y4 = position6.y = num5;
-				transform.position = position6;
+				position = transform.position;
+				position.y = transform.position.y - 1;
+				transform.position = position;
 				transform.Rotate(0, 0, speed);
 			}
 			else
 			{
-				float num6 = transform.position.y + 1;
-				Vector3 position8 = transform.position;
-				float y6 = position8.y = num6;
-				transform.position = position8;
+				position = transform.position;
+				position.y = transform.position.y + 1;
+				transform.position = position;
 				transform.Rotate(0, 0, 0 - speed);
 			}
 			speed += 0.15f;
-			float num7 = transform.position.z - speed;
-			Vector3 position10 = transform.position;
-			float z3 = position10.z = num7;
-			transform.position = position10;
+			position = transform.position;
+			position.z = transform.position.z - speed;
+			transform.position = position;
 		}
 		if (transform.position.z < my_camera.transform.position.z - 130)
 		{
@@ -185,38 +180,37 @@ public class enemy4_s : MonoBehaviour
 
 	public virtual void bullets_verefy()
 	{
-		float num = 0;
-		float num2 = 0;
+		float inp_x = 0;
+		float inp_y = 0;
 		all_fire = GameObject.FindGameObjectsWithTag("fire");
 		i = 0;
-		GameObject[] array;
-		for (i = 0; i < Extensions.get_length(array = all_fire); i++)
+		for (i = 0; i < Extensions.get_length(all_fire); i++)
 		{
-			num2 = Mathf.Abs(transform.position.z - array[i].transform.position.z);
-			num = Mathf.Abs(transform.position.y - array[i].transform.position.y);
-			if (num < (float)size * 1.5f && num2 < (float)size)
+			inp_y = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
+			inp_x = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
+			if (inp_x < size * 1.5f && inp_y < size)
 			{
 				hp -= 20 + my_gg_s.power_level * 2;
-				array[i].SendMessage("enemy_collision");
+				all_fire[i].SendMessage("enemy_collision");
 			}
 		}
 		if (my_gg_s.weapon_type == 3)
 		{
-			num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-			if (num < (float)size * 1.3f && transform.position.z > my_gg_s.transform.position.z && UnityEngine.Random.value > 0.5f)
+			inp_x = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			if (inp_x < size * 1.3f && transform.position.z > my_gg_s.transform.position.z && UnityEngine.Random.value > 0.5f)
 			{
 				hp -= 7 + my_gg_s.power_level;
 			}
 		}
 		all_simple_bullets = GameObject.FindGameObjectsWithTag("simple_bullet");
 		i = 0;
-		while (i < Extensions.get_length(array = all_simple_bullets))
+		while (i < Extensions.get_length(all_simple_bullets))
 		{
-			num2 = Mathf.Abs(transform.position.z - array[i].transform.position.z);
-			num = Mathf.Abs(transform.position.y - array[i].transform.position.y);
-			if (!(num >= (float)size) && !(num2 >= (float)size))
+			inp_y = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
+			inp_x = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
+			if (!(inp_x >= size) && !(inp_y >= size))
 			{
-				if (array[i].transform.localScale.x > 1)
+				if (all_simple_bullets[i].transform.localScale.x > 1)
 				{
 					hp -= 10;
 				}
@@ -224,24 +218,24 @@ public class enemy4_s : MonoBehaviour
 				{
 					hp -= my_gg_s.damage_calc();
 				}
-				array[i].SendMessage("enemy_collision");
+				all_simple_bullets[i].SendMessage("enemy_collision");
 			}
 			i++;
 		}
 		if (my_gg_s.weapon_type == 4)
 		{
-			num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-			num2 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-			if (num < (float)size * 2.5f && num2 < (float)size * 2.5f && UnityEngine.Random.value > 0.5f)
+			inp_x = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			inp_y = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+			if (inp_x < size * 2.5f && inp_y < size * 2.5f && UnityEngine.Random.value > 0.5f)
 			{
 				hp -= 20;
 			}
 		}
 		if (my_gg_s.hp > 0 && my_gg_s.invisibility <= 0 && my_gg_s.kamikaze_aura == null)
 		{
-			num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-			num2 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-			if (num < (float)size && num2 < (float)size)
+			inp_x = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			inp_y = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+			if (inp_x < size && inp_y < size)
 			{
 				my_gg_s.hp = my_gg_s.hp - 20;
 				my_gg_s.screen_x = my_gg_s.screen_x - 20;
@@ -262,11 +256,9 @@ public class enemy4_s : MonoBehaviour
 		{
 			if (flash == 3)
 			{
-				int num = 0;
-				Component[] array = renderers;
-				for (int length = array.Length; num < length; num++)
+				foreach (Component component in renderers)
 				{
-					array[num].renderer.material = white_mat;
+					component.renderer.material = white_mat;
 				}
 			}
 			flash -= 1;
@@ -274,11 +266,9 @@ public class enemy4_s : MonoBehaviour
 		if (flash == 0)
 		{
 			flash = -1;
-			int num2 = 0;
-			Component[] array2 = renderers;
-			for (int length2 = array2.Length; num2 < length2; num2++)
+			foreach (Component component in renderers)
 			{
-				array2[num2].renderer.material = self_mat;
+				component.renderer.material = self_mat;
 			}
 		}
 	}

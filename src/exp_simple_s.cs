@@ -5,8 +5,7 @@ public class exp_simple_s : MonoBehaviour {
 
 	public virtual void Start ()
 	{
-		(Instantiate(exp_sound,transform.position,Quaternion.Euler(0,0,0)) as GameObject)
-			.SendMessage("set_volume",UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
+		(Instantiate(exp_sound,transform.position,Quaternion.Euler(0,0,0)) as GameObject).SendMessage("set_volume",UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("sound_value")));
 	}
 
 	public virtual void Update ()
