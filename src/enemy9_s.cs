@@ -65,8 +65,8 @@ public class enemy9_s : MonoBehaviour
 			if(bomb_rel>30)
 			{
 				bomb_rel=0;
-				enemy9_bomb_s bm=(Instantiate(bomb,transform.position,Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy9_bomb_s") as enemy9_bomb_s;
-				bm.my_gg_s=my_gg_s;
+				enemy9_bomb_s bomb_s=(Instantiate(bomb,transform.position,Quaternion.Euler(0,0,0)) as GameObject).GetComponent("enemy9_bomb_s") as enemy9_bomb_s;
+				bomb_s.my_gg_s=my_gg_s;
 			}
 		}
 

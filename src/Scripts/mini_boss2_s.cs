@@ -147,15 +147,15 @@ public class mini_boss2_s : MonoBehaviour
 
     public virtual void bullets_verefy()
     {
-        var my_h = default(float);
-        var my_f = default(float);
+        float dist_y = 0;
+        float dist_z = 0;
         var my_hp_size = 700f;
         all_fire = GameObject.FindGameObjectsWithTag("fire");
         for (i = 0; i < UnityScript.Lang.Extensions.get_length(all_fire); i++)
         {
-            my_f = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
-            my_h = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
-            if (my_h < size * 1.5f && my_f < size)
+            dist_z = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
+            dist_y = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
+            if (dist_y < size * 1.5f && dist_z < size)
             {
                 hp -= (10 + my_gg_s.power_level) / my_hp_size;
                 all_fire[i].SendMessage("enemy_collision");
@@ -163,8 +163,8 @@ public class mini_boss2_s : MonoBehaviour
         }
         if (my_gg_s.weapon_type == 3)
         {
-            my_h = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-            if (my_h < size)
+            dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+            if (dist_y < size)
             {
                 if (!(transform.position.z <= my_gg_s.transform.position.z) && UnityEngine.Random.value <= 0.5f)
                 {
@@ -175,9 +175,9 @@ public class mini_boss2_s : MonoBehaviour
         all_simple_bullets = GameObject.FindGameObjectsWithTag("simple_bullet");
         for (i = 0; i < UnityScript.Lang.Extensions.get_length(all_simple_bullets); i++)
         {
-            my_f = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
-            my_h = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
-            if (my_h < size && my_f < size / 2)
+            dist_z = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
+            dist_y = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
+            if (dist_y < size && dist_z < size / 2)
             {
                 if (all_simple_bullets[i].transform.localScale.x > 1)
                 {
@@ -192,9 +192,9 @@ public class mini_boss2_s : MonoBehaviour
         }
         if (my_gg_s.weapon_type == 4)
         {
-            my_h = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-            my_f = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-            if (my_h < size * 1.5f && my_f < size * 1.5f)
+            dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+            dist_z = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+            if (dist_y < size * 1.5f && dist_z < size * 1.5f)
             {
                 if (UnityEngine.Random.value <= 0.5f)
                 {
@@ -204,9 +204,9 @@ public class mini_boss2_s : MonoBehaviour
         }
         if (!(my_gg_s.hp <= 0) && my_gg_s.invisibility <= 0 && my_gg_s.kamikaze_aura == null)
         {
-            my_h = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-            my_f = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-            if (my_h < size / 2 && my_f < size)
+            dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+            dist_z = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+            if (dist_y < size / 2 && dist_z < size)
             {
                 my_gg_s.screen_x = my_gg_s.screen_x - 20;
                 my_gg_s.invisibility = 40;

@@ -217,14 +217,14 @@ public class enemy13_s : MonoBehaviour {
 		}
 		if(flash > 0) {
 			if(flash == 3) {
-				foreach (Component ua in renderers) ua.renderer.material = white_mat;				
+				foreach (Component rend in renderers) rend.renderer.material = white_mat;				
 			}
 			flash -= 1;
 		}
 
 		if(flash == 0) {
 			flash = -1;
-			foreach (Component ub in renderers) ub.renderer.material = self_mat;				
+			foreach (Component rend in renderers) rend.renderer.material = self_mat;				
 		}
 	}
 

@@ -61,8 +61,8 @@ public class enemy14_rocket_s : MonoBehaviour
         if (hp <= 0)
         {
             Destroy(gameObject);
-            GameObject ee = (GameObject)Instantiate(exp, transform.position, Quaternion.Euler(0, 0, 0));
-            ee.SendMessage("set_size", transform.localScale.x);
+            GameObject explosion = (GameObject)Instantiate(exp, transform.position, Quaternion.Euler(0, 0, 0));
+            explosion.SendMessage("set_size", transform.localScale.x);
             
         }
 	}
@@ -78,16 +78,16 @@ public class enemy14_rocket_s : MonoBehaviour
     }
     void bullets_verefy()
     {
-        float d;
-        float dist3;
+        float dist_y;
+        float dist_z;
         all_fire = GameObject.FindGameObjectsWithTag("fire");
         for (i = 0; i < all_fire.Length; i++)
         {
-            dist3 = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
-            d = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
+            dist_z = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
+            dist_y = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
 
-            if (d < size*1.5f)
-                if (dist3 < size*1.5f)
+            if (dist_y < size*1.5f)
+                if (dist_z < size*1.5f)
                 {
                     hp -= 10 + my_gg_s.power_level * 2;
                     all_fire[i].SendMessage("enemy_collision");
@@ -99,8 +99,8 @@ public class enemy14_rocket_s : MonoBehaviour
         if (my_gg_s.weapon_type == 3)
         {
 
-            d = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-            if (d < size * 2)
+            dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+            if (dist_y < size * 2)
                 if (transform.position.z > my_gg_s.transform.position.z)
                     if(Random.value>0.5f)
                     hp -= 3 + my_gg_s.power_level;
@@ -112,10 +112,10 @@ public class enemy14_rocket_s : MonoBehaviour
         all_simple_bullets = GameObject.FindGameObjectsWithTag("simple_bullet");
         for (i = 0; i < all_simple_bullets.Length; i++)
         {
-            dist3 = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
-            d = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
-            if (d < size)
-                if (dist3 < size)
+            dist_z = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
+            dist_y = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
+            if (dist_y < size)
+                if (dist_z < size)
                 {
                     if (all_simple_bullets[i].transform.localScale.x > 1) hp -= 10;
                     else
@@ -130,10 +130,10 @@ public class enemy14_rocket_s : MonoBehaviour
         if (my_gg_s.weapon_type == 4)
         {
 
-            d = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-            dist3 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-            if (d < size*1.5f)
-                if (dist3 < size*1.5f)
+            dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+            dist_z = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+            if (dist_y < size*1.5f)
+                if (dist_z < size*1.5f)
                    if(Random.value>0.5f)
                     hp -= 10;
 
@@ -147,10 +147,10 @@ public class enemy14_rocket_s : MonoBehaviour
                 if (my_gg_s.kamikaze_aura == null)
                 {
 
-                    d = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-                    dist3 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-                    if (d < size)
-                        if (dist3 < size)
+                    dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+                    dist_z = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+                    if (dist_y < size)
+                        if (dist_z < size)
                         {
                             my_gg_s.hp -= 10;
                             my_gg_s.screen_x -= 20;
