@@ -32,8 +32,8 @@ public class boss1_rocket_s : MonoBehaviour
 
     public boss1_rocket_s()
     {
-        this.size = (float) 10;
-        this.hp = (float) 10;
+        this.size = 10;
+        this.hp = 10;
     }
 
     public virtual void Start()
@@ -51,7 +51,7 @@ public class boss1_rocket_s : MonoBehaviour
         if (this.step > 40) this.transform.rotation = UnityEngine.Quaternion.Lerp(this.transform.rotation, UnityEngine.Quaternion.LookRotation(this.my_gg_s.transform.position - this.transform.position), this.random_rot);
         this.transform.Translate(UnityEngine.Vector3.forward * this.speed);
         if (this.step > 500) UnityEngine.Object.Destroy(this.gameObject);
-        this.body.transform.Rotate((float) 0, (float) 0, (float) 10);
+        this.body.transform.Rotate(0, 0, 10);
         this.verefy_rel++;
         if (this.verefy_rel == 2)
         {
@@ -79,15 +79,15 @@ public class boss1_rocket_s : MonoBehaviour
 
     public virtual void bullets_verefy()
     {
-        float num;
-        float num2;
+        float inp_x;
+        float inp_y;
         this.all_fire = GameObject.FindGameObjectsWithTag("fire");
         this.i = 0;
         while (this.i < UnityScript.Lang.Extensions.get_length(this.all_fire))
         {
-            num2 = UnityEngine.Mathf.Abs(this.transform.position.z - this.all_fire[this.i].transform.position.z);
-            num = UnityEngine.Mathf.Abs(this.transform.position.y - this.all_fire[this.i].transform.position.y);
-            if ((num < (this.size * 1.5f)) && (num2 < (this.size * 1.5f)))
+            inp_y = UnityEngine.Mathf.Abs(this.transform.position.z - this.all_fire[this.i].transform.position.z);
+            inp_x = UnityEngine.Mathf.Abs(this.transform.position.y - this.all_fire[this.i].transform.position.y);
+            if ((inp_x < (this.size * 1.5f)) && (inp_y < (this.size * 1.5f)))
             {
                 this.hp = this.hp - (10 + (this.my_gg_s.power_level * 2));
                 this.all_fire[this.i].SendMessage("enemy_collision");
@@ -96,8 +96,8 @@ public class boss1_rocket_s : MonoBehaviour
         }
         if (this.my_gg_s.weapon_type == 3)
         {
-            num = UnityEngine.Mathf.Abs(this.my_gg_s.transform.position.y - this.transform.position.y);
-            if (num < (this.size * 2)) {
+            inp_x = UnityEngine.Mathf.Abs(this.my_gg_s.transform.position.y - this.transform.position.y);
+            if (inp_x < (this.size * 2)) {
                 if ((this.transform.position.z > this.my_gg_s.transform.position.z) && (UnityEngine.Random.value > 0.5f)) this.hp = this.hp - (3 + this.my_gg_s.power_level);
             }
         }
@@ -105,9 +105,9 @@ public class boss1_rocket_s : MonoBehaviour
         this.i = 0;
         while (this.i < UnityScript.Lang.Extensions.get_length(this.all_simple_bullets))
         {
-            num2 = UnityEngine.Mathf.Abs(this.transform.position.z - this.all_simple_bullets[this.i].transform.position.z);
-            num = UnityEngine.Mathf.Abs(this.transform.position.y - this.all_simple_bullets[this.i].transform.position.y);
-            if ((num < this.size) && (num2 < this.size))
+            inp_y = UnityEngine.Mathf.Abs(this.transform.position.z - this.all_simple_bullets[this.i].transform.position.z);
+            inp_x = UnityEngine.Mathf.Abs(this.transform.position.y - this.all_simple_bullets[this.i].transform.position.y);
+            if ((inp_x < this.size) && (inp_y < this.size))
             {
                 if (this.all_simple_bullets[this.i].transform.localScale.x > 1) {
                     this.hp = this.hp - 10;
@@ -121,15 +121,15 @@ public class boss1_rocket_s : MonoBehaviour
         }
         if (this.my_gg_s.weapon_type == 4)
         {
-            num = UnityEngine.Mathf.Abs(this.my_gg_s.transform.position.y - this.transform.position.y);
-            num2 = UnityEngine.Mathf.Abs(this.my_gg_s.transform.position.z - this.transform.position.z);
-            if ((num < (this.size * 1.5f)) && (num2 < (this.size * 1.5f)) && (UnityEngine.Random.value > 0.5f)) this.hp = this.hp - 10;
+            inp_x = UnityEngine.Mathf.Abs(this.my_gg_s.transform.position.y - this.transform.position.y);
+            inp_y = UnityEngine.Mathf.Abs(this.my_gg_s.transform.position.z - this.transform.position.z);
+            if ((inp_x < (this.size * 1.5f)) && (inp_y < (this.size * 1.5f)) && (UnityEngine.Random.value > 0.5f)) this.hp = this.hp - 10;
         }
         if ((this.my_gg_s.hp > 0) && (this.my_gg_s.invisibility <= 0) && (this.my_gg_s.kamikaze_aura == null))
         {
-            num = UnityEngine.Mathf.Abs(this.my_gg_s.transform.position.y - this.transform.position.y);
-            num2 = UnityEngine.Mathf.Abs(this.my_gg_s.transform.position.z - this.transform.position.z);
-            if ((num < this.size) && (num2 < this.size)) {
+            inp_x = UnityEngine.Mathf.Abs(this.my_gg_s.transform.position.y - this.transform.position.y);
+            inp_y = UnityEngine.Mathf.Abs(this.my_gg_s.transform.position.z - this.transform.position.z);
+            if ((inp_x < this.size) && (inp_y < this.size)) {
                 this.my_gg_s.hp = this.my_gg_s.hp - 10;
                 this.my_gg_s.screen_x = this.my_gg_s.screen_x - 20;
                 this.hp = this.hp - 50;
@@ -143,24 +143,18 @@ public class boss1_rocket_s : MonoBehaviour
         if (this.pre_hp != this.hp)
         {
             this.pre_hp = this.hp;
-            this.flash = (float) 3;
+            this.flash = 3;
         }
         if (!(this.flash <= 0))
         {
             if (this.flash == 3) {
-                int i = 0;
-                UnityEngine.Component[] renderers = this.renderers;
-                int length = renderers.Length;
-                for (; i < length; ++i) if (renderers[i].gameObject.name != "ef") renderers[i].renderer.material = this.white_mat;
+                foreach (UnityEngine.Component rend in this.renderers) if (rend.gameObject.name != "ef") rend.renderer.material = this.white_mat;
             }
             this.flash--;
         }
         if (this.flash == 0) {
             this.flash = -1f;
-            int i = 0;
-            UnityEngine.Component[] renderers = this.renderers;
-            int length = renderers.Length;
-            for (; i < length; ++i) if (renderers[i].gameObject.name != "ef") renderers[i].renderer.material = this.self_mat;
+            foreach (UnityEngine.Component rend in this.renderers) if (rend.gameObject.name != "ef") rend.renderer.material = this.self_mat;
         }
     }
 

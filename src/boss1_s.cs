@@ -58,10 +58,10 @@ public class boss1_s : MonoBehaviour
 	
 	public void Start ()
 	{
-	gui = (GameObject.Find("gui_drawer") as GameObject).GetComponent("gameplay_gui_s") as gameplay_gui_s;
+	gui = GameObject.Find("gui_drawer").GetComponent("gameplay_gui_s") as gameplay_gui_s;
 	gui.show_boss_hp = 1;
 	my_camera = GameObject.Find("camera");
-	my_gg_s = (GameObject.Find("gg") as GameObject).GetComponent("gg_s") as gg_s;
+	my_gg_s = GameObject.Find("gg").GetComponent("gg_s") as gg_s;
 	pre_hp = hp;
 	renderers = gameObject.GetComponentsInChildren(typeof(Renderer));
 	self_mat = renderers[0].renderer.material;

@@ -66,29 +66,29 @@ public class boss2_s : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		float cx = (float) 2.5;
+		float cx = 2.5f;
 		if (mode == 1)
 		{
 			if (this.smooth_move_process())
 			{
-				this.smooth_move_target(new UnityEngine.Vector3(0, this.my_camera.transform.position.y - 20 + UnityEngine.Random.value * 40, this.my_camera.transform.position.z + 70 + UnityEngine.Random.value * 30), (float) 0.005);
+				this.smooth_move_target(new UnityEngine.Vector3(0, this.my_camera.transform.position.y - 20 + UnityEngine.Random.value * 40, this.my_camera.transform.position.z + 70 + UnityEngine.Random.value * 30), 0.005f);
 			}
 			if (step > 130 && step < 300)
 			{
 				if (rot > -10)
 				{
-					rot -= (float) 0.15;
+					rot -= 0.15f;
 				}
 				if (rot <= -10)
 				{
 					bullet_rel++;
 					if (bullet_rel == 10 || bullet_rel == 15 || bullet_rel == 20)
 					{
-						((UnityEngine.GameObject) UnityEngine.Object.Instantiate(sound_shot, new UnityEngine.Vector3((float) 0, (float) 0, (float) 0), UnityEngine.Quaternion.Euler((float) 0, (float) 0, (float) 0))).SendMessage("set_volume", this.my_gg_s.sound_value);
+						((UnityEngine.GameObject) UnityEngine.Object.Instantiate(sound_shot, new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", this.my_gg_s.sound_value);
 						bullet_s = ((enemy_bullet_s)((UnityEngine.GameObject) UnityEngine.Object.Instantiate(bullet, this.cannon.transform.position, UnityEngine.Quaternion.LookRotation(this.my_gg_s.transform.position - this.cannon.transform.position))).GetComponent("enemy_bullet_s"));
 						bullet_s.my_camera = this.my_camera;
 						bullet_s.my_gg_s = this.my_gg_s;
-						bullet_s.transform.localScale = bullet_s.transform.localScale + new UnityEngine.Vector3((float) 1, (float) 3, (float) 1);
+						bullet_s.transform.localScale = bullet_s.transform.localScale + new UnityEngine.Vector3(1, 3, 1);
 						bullet_s.speed = 4;
 					}
 					if (bullet_rel == 40)
@@ -101,7 +101,7 @@ public class boss2_s : UnityEngine.MonoBehaviour
 			{
 				if (rot < 0)
 				{
-					rot += (float) 0.3;
+					rot += 0.3f;
 				}
 				if (rot >= 0)
 				{
@@ -110,17 +110,17 @@ public class boss2_s : UnityEngine.MonoBehaviour
 					step = 0;
 				}
 			}
-			this.cannon.transform.Rotate(rot, (float) 0, (float) 0);
+			this.cannon.transform.Rotate(rot, 0, 0);
 		}
 		if (mode == 2)
 		{
 			if (rot < 18)
 			{
-				rot += (float) 0.4;
+				rot += 0.4f;
 			}
 			if (step < 150)
 			{
-				this.ram.transform.Rotate(rot, (float) 0, (float) 0);
+				this.ram.transform.Rotate(rot, 0, 0);
 			}
 			if (rot >= 18)
 			{
@@ -142,12 +142,12 @@ public class boss2_s : UnityEngine.MonoBehaviour
 				}
 				if (step == 100)
 				{
-					this.smooth_move_target(new UnityEngine.Vector3(0, this.my_camera.transform.position.y - 10 + UnityEngine.Random.value * 20, this.my_camera.transform.position.z + 90 + UnityEngine.Random.value * 10), (float) 0.01);
+					this.smooth_move_target(new UnityEngine.Vector3(0, this.my_camera.transform.position.y - 10 + UnityEngine.Random.value * 20, this.my_camera.transform.position.z + 90 + UnityEngine.Random.value * 10), 0.01f);
 					ram_counter++;
 				}
 				if (step >= 100)
 				{
-					this.ram.transform.rotation = UnityEngine.Quaternion.Lerp(this.ram.transform.rotation, UnityEngine.Quaternion.Euler(-90, (float) 90, (float) 0), (float) 0.02);
+					this.ram.transform.rotation = UnityEngine.Quaternion.Lerp(this.ram.transform.rotation, UnityEngine.Quaternion.Euler(-90, 90, 0), 0.02f);
 					if (this.smooth_move_process())
 					{
 						step = 0;
@@ -176,31 +176,31 @@ public class boss2_s : UnityEngine.MonoBehaviour
 				{
 					if (step > 200)
 					{
-						this.smooth_move_target(new UnityEngine.Vector3(0, this.my_camera.transform.position.y - 20 + UnityEngine.Random.value * 40, this.my_camera.transform.position.z + 70 + UnityEngine.Random.value * 30), (float) 0.005);
+						this.smooth_move_target(new UnityEngine.Vector3(0, this.my_camera.transform.position.y - 20 + UnityEngine.Random.value * 40, this.my_camera.transform.position.z + 70 + UnityEngine.Random.value * 30), 0.005f);
 					}
 					else
 					{
-						this.smooth_move_target(new UnityEngine.Vector3(0, this.my_camera.transform.position.y - 50 + UnityEngine.Random.value * 100, this.my_camera.transform.position.z - 120 + UnityEngine.Random.value * 240), (float) 0.005);
+						this.smooth_move_target(new UnityEngine.Vector3(0, this.my_camera.transform.position.y - 50 + UnityEngine.Random.value * 100, this.my_camera.transform.position.z - 120 + UnityEngine.Random.value * 240), 0.005f);
 					}
 				}
 			}
 			if (rot > -15)
 			{
-				rot -= (float) 0.15;
+				rot -= 0.15f;
 			}
-			this.cannon.transform.Rotate(rot, (float) 0, (float) 0);
+			this.cannon.transform.Rotate(rot, 0, 0);
 			if (rot <= -15)
 			{
 				bullet_rel++;
 				if (bullet_rel == 10 || bullet_rel == 15 || bullet_rel == 20)
 				{
-					if (UnityEngine.Random.value > (float) 0.4)
+					if (UnityEngine.Random.value > 0.4f)
 					{
-						((UnityEngine.GameObject) UnityEngine.Object.Instantiate(sound_shot, new UnityEngine.Vector3((float) 0, (float) 0, (float) 0), UnityEngine.Quaternion.Euler((float) 0, (float) 0, (float) 0))).SendMessage("set_volume", this.my_gg_s.sound_value);
+						((UnityEngine.GameObject) UnityEngine.Object.Instantiate(sound_shot, new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", this.my_gg_s.sound_value);
 						bullet_s = ((enemy_bullet_s)((UnityEngine.GameObject) UnityEngine.Object.Instantiate(bullet, this.cannon.transform.position, UnityEngine.Quaternion.LookRotation(this.my_gg_s.transform.position - this.transform.position))).GetComponent("enemy_bullet_s"));
 						bullet_s.my_camera = my_camera;
 						bullet_s.my_gg_s = my_gg_s;
-						bullet_s.transform.localScale = bullet_s.transform.localScale + new UnityEngine.Vector3((float) 1, (float) 3, (float) 1);
+						bullet_s.transform.localScale = bullet_s.transform.localScale + new UnityEngine.Vector3(1, 3, 1);
 						bullet_s.speed = 3;
 						bullet_s.transform.Translate(UnityEngine.Vector3.forward * 10);
 					}
@@ -214,13 +214,13 @@ public class boss2_s : UnityEngine.MonoBehaviour
 							{
 								angle += 180;
 							}
-							bullet_s = ((enemy_bullet_s)((UnityEngine.GameObject) UnityEngine.Object.Instantiate(bullet, cannon.transform.position, UnityEngine.Quaternion.Euler(angle, (float) 0, (float) 0))).GetComponent("enemy_bullet_s"));
+							bullet_s = ((enemy_bullet_s)((UnityEngine.GameObject) UnityEngine.Object.Instantiate(bullet, cannon.transform.position, UnityEngine.Quaternion.Euler(angle, 0, 0))).GetComponent("enemy_bullet_s"));
 							bullet_s.my_camera = my_camera;
 							bullet_s.my_gg_s = my_gg_s;
-							bullet_s.transform.localScale = bullet_s.transform.localScale + new UnityEngine.Vector3((float) 1, (float) 1, (float) 1);
+							bullet_s.transform.localScale = bullet_s.transform.localScale + new UnityEngine.Vector3(1, 1, 1);
 							bullet_s.speed = (int) cx;
 							bullet_s.transform.Translate(UnityEngine.Vector3.forward * 10);
-							((UnityEngine.GameObject) UnityEngine.Object.Instantiate(sound_shot, new UnityEngine.Vector3((float) 0, (float) 0, (float) 0), UnityEngine.Quaternion.Euler((float) 0, (float) 0, (float) 0))).SendMessage("set_volume", this.my_gg_s.sound_value);
+							((UnityEngine.GameObject) UnityEngine.Object.Instantiate(sound_shot, new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", this.my_gg_s.sound_value);
 						}
 					}
 				}
@@ -249,14 +249,14 @@ public class boss2_s : UnityEngine.MonoBehaviour
 		if (bonus_rel == 1000)
 		{
 			bonus_rel = 0;
-			if (UnityEngine.Random.value > (float) 0.5)
+			if (UnityEngine.Random.value > 0.5f)
 			{
-				bonus_s = ((bonus_base_s)((UnityEngine.GameObject) UnityEngine.Object.Instantiate(bonus, new UnityEngine.Vector3(0, this.my_camera.transform.position.y, this.my_camera.transform.position.z + 150), UnityEngine.Quaternion.Euler(0, (float) 0, (float) 0))).GetComponent("bonus_base_s"));
+				bonus_s = ((bonus_base_s)((UnityEngine.GameObject) UnityEngine.Object.Instantiate(bonus, new UnityEngine.Vector3(0, this.my_camera.transform.position.y, this.my_camera.transform.position.z + 150), UnityEngine.Quaternion.Euler(0, 0, 0))).GetComponent("bonus_base_s"));
 				bonus_s.index = 1;
 			}
 			else
 			{
-				bonus_s = ((bonus_base_s)((UnityEngine.GameObject) UnityEngine.Object.Instantiate(bonus, new UnityEngine.Vector3(0, this.my_camera.transform.position.y, this.my_camera.transform.position.z + 150), UnityEngine.Quaternion.Euler(0, (float) 0, (float) 0))).GetComponent("bonus_base_s"));
+				bonus_s = ((bonus_base_s)((UnityEngine.GameObject) UnityEngine.Object.Instantiate(bonus, new UnityEngine.Vector3(0, this.my_camera.transform.position.y, this.my_camera.transform.position.z + 150), UnityEngine.Quaternion.Euler(0, 0, 0))).GetComponent("bonus_base_s"));
 				bonus_s.index = 2;
 			}
 		}
@@ -283,7 +283,7 @@ public class boss2_s : UnityEngine.MonoBehaviour
 		{
 			dz = UnityEngine.Mathf.Abs(this.transform.position.z - all_fire[i].transform.position.z);
 			dy = UnityEngine.Mathf.Abs(this.transform.position.y - all_fire[i].transform.position.y);
-			if (dy < size * (float) 1.5 && dz < size * (float) 1.5)
+			if (dy < size * 1.5f && dz < size * 1.5f)
 			{
 				hp -= (38 + my_gg_s.power_level * 6) / damage;
 				all_fire[i].SendMessage("enemy_collision");
@@ -330,9 +330,9 @@ public class boss2_s : UnityEngine.MonoBehaviour
 		{
 			dy = UnityEngine.Mathf.Abs(my_gg_s.transform.position.y - this.transform.position.y);
 			dz = UnityEngine.Mathf.Abs(my_gg_s.transform.position.z - this.transform.position.z);
-			if (dy < size * (float) 1.5)
+			if (dy < size * 1.5f)
 			{
-				if (dz < size * (float) 1.5)
+				if (dz < size * 1.5f)
 				{
 					damage_rel++;
 					if (damage_rel > 1)
@@ -347,9 +347,9 @@ public class boss2_s : UnityEngine.MonoBehaviour
 		{
 			dy = UnityEngine.Mathf.Abs(my_gg_s.transform.position.y - this.transform.position.y);
 			dz = UnityEngine.Mathf.Abs(my_gg_s.transform.position.z - this.transform.position.z);
-			if (dy < size * (float) 1.5)
+			if (dy < size * 1.5f)
 			{
-				if (dz < size * (float) 2.5)
+				if (dz < size * 2.5f)
 				{
 					my_gg_s.hp = my_gg_s.hp - 20;
 					my_gg_s.screen_x = my_gg_s.screen_x - 20;

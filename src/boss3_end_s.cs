@@ -19,16 +19,16 @@ public class boss3_end_s : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		body.renderer.material.SetColor("_Color", new UnityEngine.Color(clr, clr, clr, (float) 1));
+		body.renderer.material.SetColor("_Color", new UnityEngine.Color(clr, clr, clr, 1));
 		rel++;
 		if (rel == 5)
 		{
 			rel = -5;
 			pos = this.transform.position;
-			pos -= new UnityEngine.Vector3((float) 0, (float) 50, (float) 40);
+			pos -= new UnityEngine.Vector3(0, 50, 40);
 			pos += new UnityEngine.Vector3(15 + UnityEngine.Random.value * 15, UnityEngine.Random.value * 100, UnityEngine.Random.value * 80);
 			UnityEngine.Object.Instantiate(exp, pos, this.transform.rotation);
-			clr -= (float) 0.3;
+			clr -= 0.3f;
 			my_gg_s.quake = 5;
 		}
 		this.transform.position = new UnityEngine.Vector3(this.transform.position.x, this.transform.position.y - 1, this.transform.position.z);

@@ -28,17 +28,17 @@ public class boss3_laser_s : UnityEngine.MonoBehaviour
 		if (sound_rel > 30)
 		{
 			sound_rel = 0;
-			((UnityEngine.GameObject) UnityEngine.Object.Instantiate(sound_laser, new UnityEngine.Vector3((float) 0, (float) 0, (float) 0), UnityEngine.Quaternion.Euler((float) 0, (float) 0, (float) 0))).SendMessage("set_volume", this.my_gg_s.sound_value);
+			((UnityEngine.GameObject) UnityEngine.Object.Instantiate(sound_laser, new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", this.my_gg_s.sound_value);
 		}
 		rel++;
 		if (rel == 3 && step < 250)
 		{
 			rel = 0;
-			bullet_s = ((enemy_bullet_s)((UnityEngine.GameObject) UnityEngine.Object.Instantiate(bullet, this.transform.position, UnityEngine.Quaternion.Euler(this.transform.rotation.eulerAngles.x + 180, (float) 0, (float) 0))).GetComponent("enemy_bullet_s"));
+			bullet_s = ((enemy_bullet_s)((UnityEngine.GameObject) UnityEngine.Object.Instantiate(bullet, this.transform.position, UnityEngine.Quaternion.Euler(this.transform.rotation.eulerAngles.x + 180, 0, 0))).GetComponent("enemy_bullet_s"));
 			bullet_s.transform.Translate(UnityEngine.Vector3.forward * 25);
 			bullet_s.my_camera = my_camera;
 			bullet_s.my_gg_s = my_gg_s;
-			bullet_s.transform.localScale = new UnityEngine.Vector3((float) 1, (float) 0, (float) 4);
+			bullet_s.transform.localScale = new UnityEngine.Vector3(1, 0, 4);
 			bullet_s.speed = 15;
 		}
 		if (step > 0)
@@ -47,15 +47,15 @@ public class boss3_laser_s : UnityEngine.MonoBehaviour
 		}
 		if (step > 0 && step < 100)
 		{
-			this.transform.Rotate((float) 0.2, (float) 0, (float) 0);
+			this.transform.Rotate(0.2f, 0, 0);
 		}
 		if (step > 120 && step < 240)
 		{
-			this.transform.Rotate(( -(float) 0.2), (float) 0, (float) 0);
+			this.transform.Rotate(( -0.2f), 0, 0);
 		}
 		if (step > 250)
 		{
-			this.transform.localScale = new UnityEngine.Vector3(this.transform.localScale.x, this.transform.localScale.y - (float) 0.1, this.transform.localScale.z);
+			this.transform.localScale = new UnityEngine.Vector3(this.transform.localScale.x, this.transform.localScale.y - 0.1f, this.transform.localScale.z);
 			if (this.transform.localScale.y <= 0)
 			{
 				UnityEngine.Object.Destroy(this.gameObject);
@@ -63,9 +63,9 @@ public class boss3_laser_s : UnityEngine.MonoBehaviour
 		}
 		if (this.transform.localScale.y < 1)
 		{
-			this.transform.localScale = new UnityEngine.Vector3(this.transform.localScale.x, this.transform.localScale.y + (float) 0.03, this.transform.localScale.z);
+			this.transform.localScale = new UnityEngine.Vector3(this.transform.localScale.x, this.transform.localScale.y + 0.03f, this.transform.localScale.z);
 		}
-		offset += (float) 0.714 / 10;
+		offset += 0.714f / 10;
 		if (offset > 1)
 		{
 			offset = 0;

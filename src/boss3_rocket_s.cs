@@ -77,25 +77,21 @@ public class boss3_rocket_s : MonoBehaviour
 		mesh.transform.Rotate(0f, 5f, 0f);
 		if (dir == 0)
 		{
-			float num = transform.position.z - 2f;
-			Vector3 vector = transform.position;
-			vector.z = num;
-			transform.position = vector;
-			float num2 = transform.position.y - 2f;
-			Vector3 vector2 = transform.position;
-			vector2.y = num2;
-			transform.position = vector2;
+			Vector3 position = transform.position;
+			position.z = transform.position.z - 2f;
+			transform.position = position;
+			position = transform.position;
+			position.y = transform.position.y - 2f;
+			transform.position = position;
 		}
 		else
 		{
-			float num3 = transform.position.z + 2f;
-			Vector3 vector3 = transform.position;
-			vector3.z = num3;
-			transform.position = vector3;
-			float num4 = transform.position.y - 2f;
-			Vector3 vector4 = transform.position;
-			vector4.y = num4;
-			transform.position = vector4;
+			Vector3 position = transform.position;
+			position.z = transform.position.z + 2f;
+			transform.position = position;
+			position = transform.position;
+			position.y = transform.position.y - 2f;
+			transform.position = position;
 		}
 		if (!(transform.position.y >= my_camera.transform.position.y - 50f))
 		{
@@ -132,36 +128,36 @@ public class boss3_rocket_s : MonoBehaviour
 
 	public virtual void bullets_verefy()
 	{
-		float num = 0f;
-		float num2 = 0f;
+		float inp_x = 0f;
+		float inp_y = 0f;
 		all_fire = GameObject.FindGameObjectsWithTag("fire");
 		i = 0;
 		while (i < Extensions.get_length(all_fire))
 		{
-			num2 = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
-			num = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
-			if (!(num >= (float)size * 1.5f) && !(num2 >= (float)size))
+			inp_y = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
+			inp_x = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
+			if (!(inp_x >= size * 1.5f) && !(inp_y >= size))
 			{
-				hp -= 20f + (float)my_gg_s.power_level * 2f;
+				hp -= 20f + my_gg_s.power_level * 2f;
 				all_fire[i].SendMessage("enemy_collision");
 			}
 			i++;
 		}
 		if (my_gg_s.weapon_type == 3)
 		{
-			num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-			if (!(num >= (float)size * 1.3f) && !(transform.position.z <= my_gg_s.transform.position.z) && !(UnityEngine.Random.value <= 0.5f))
+			inp_x = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			if (!(inp_x >= size * 1.3f) && !(transform.position.z <= my_gg_s.transform.position.z) && !(UnityEngine.Random.value <= 0.5f))
 			{
-				hp -= 7f + (float)my_gg_s.power_level;
+				hp -= 7f + my_gg_s.power_level;
 			}
 		}
 		all_simple_bullets = GameObject.FindGameObjectsWithTag("simple_bullet");
 		i = 0;
 		while (i < Extensions.get_length(all_simple_bullets))
 		{
-			num2 = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
-			num = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
-			if (!(num >= (float)size) && !(num2 >= (float)size))
+			inp_y = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
+			inp_x = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
+			if (!(inp_x >= size) && !(inp_y >= size))
 			{
 				if (all_simple_bullets[i].transform.localScale.x > 1f)
 				{
@@ -169,7 +165,7 @@ public class boss3_rocket_s : MonoBehaviour
 				}
 				else
 				{
-					hp -= (float)my_gg_s.damage_calc();
+					hp -= my_gg_s.damage_calc();
 				}
 				all_simple_bullets[i].SendMessage("enemy_collision");
 			}
@@ -177,9 +173,9 @@ public class boss3_rocket_s : MonoBehaviour
 		}
 		if (my_gg_s.weapon_type == 4)
 		{
-			num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-			num2 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-			if (!(num >= (float)size * 2.5f) && !(num2 >= (float)size * 2.5f) && !(UnityEngine.Random.value <= 0.5f))
+			inp_x = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			inp_y = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+			if (!(inp_x >= size * 2.5f) && !(inp_y >= size * 2.5f) && !(UnityEngine.Random.value <= 0.5f))
 			{
 				hp -= 20f;
 			}
@@ -188,9 +184,9 @@ public class boss3_rocket_s : MonoBehaviour
 		{
 			return;
 		}
-		num = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-		num2 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-		if (!(num >= (float)size) && !(num2 >= (float)size))
+		inp_x = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+		inp_y = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+		if (!(inp_x >= size) && !(inp_y >= size))
 		{
 			my_gg_s.hp -= 20;
 			my_gg_s.screen_x -= 20;

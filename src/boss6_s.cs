@@ -345,29 +345,25 @@ public class boss6_s : MonoBehaviour {
 		
 		//move z
 		if(transform.position.z<smooth_move_vars[2]){
-			float ff=transform.position.z+smooth_move_vars[6];				
-			Vector3 temp=transform.position;
-			temp.z=ff;
-			transform.position=temp;				
+			Vector3 position = transform.position;
+			position.z = transform.position.z+smooth_move_vars[6];
+			transform.position = position;
 		}
 		if(transform.position.z>smooth_move_vars[2]){
-			float ff=transform.position.z-smooth_move_vars[6];				
-			Vector3 temp=transform.position;
-			temp.z=ff;
-			transform.position=temp;				
+			Vector3 position = transform.position;
+			position.z = transform.position.z-smooth_move_vars[6];
+			transform.position = position;
 		}
 		//move y
 		if(transform.position.y<smooth_move_vars[1]){
-			float ff=transform.position.y+smooth_move_vars[5];				
-			Vector3 temp=transform.position;
-			temp.y=ff;
-			transform.position=temp;				
+			Vector3 position = transform.position;
+			position.y = transform.position.y+smooth_move_vars[5];
+			transform.position = position;
 		}
 		if(transform.position.y>smooth_move_vars[1]){
-			float ff=transform.position.y-smooth_move_vars[5];				
-			Vector3 temp=transform.position;
-			temp.y=ff;
-			transform.position=temp;				
+			Vector3 position = transform.position;
+			position.y = transform.position.y-smooth_move_vars[5];
+			transform.position = position;
 		}
 		//conclusions
 		if((z==1)&&(y==1)){

@@ -31,18 +31,18 @@ public class skull_end_s : UnityEngine.MonoBehaviour {
 		if (!(c <= 0.3f)) {
 			c -= 0.005f;
 		}
-		obj1.renderer.material.SetColor("_Color", new UnityEngine.Color(c, c, c, (float) 1));
-		obj2.renderer.material.SetColor("_Color", new UnityEngine.Color(c, c, c, (float) 1));
+		obj1.renderer.material.SetColor("_Color", new UnityEngine.Color(c, c, c, 1));
+		obj2.renderer.material.SetColor("_Color", new UnityEngine.Color(c, c, c, 1));
 		step += 1;
 		rel += 1;
 		if (rel == 25 && step < 300) {
 			rel = 0;
-			UnityEngine.Object.Instantiate(exp, transform.position + new UnityEngine.Vector3(((float) 30), UnityEngine.Random.value * ((float) 30), UnityEngine.Random.value * ((float) 30)), UnityEngine.Quaternion.Euler(((float) 0), ((float) 0), ((float) 0)));
+			UnityEngine.Object.Instantiate(exp, transform.position + new UnityEngine.Vector3(30, UnityEngine.Random.value * 30, UnityEngine.Random.value * 30), UnityEngine.Quaternion.Euler(0, 0, 0));
 			my_gg_s.quake = 8;
 			gui.flash = 1;
 		}
 		if (step > 150 && step < 310) {
-			if (!(alpha >= (float) 1)) {
+			if (!(alpha >= 1)) {
 				alpha += 0.07f;
 			}
 		}
@@ -68,8 +68,8 @@ public class skull_end_s : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void  OnGUI (){
-		UnityEngine.GUI.color = new UnityEngine.Color(((float) 1), ((float) 1), ((float) 1), alpha);
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float) 0), ((float) 0), ((float) UnityEngine.Screen.width), ((float) UnityEngine.Screen.height)), white);
+		UnityEngine.GUI.color = new UnityEngine.Color(1, 1, 1, alpha);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), white);
 	}
 	
 	public virtual void  Main (){

@@ -4,7 +4,7 @@ public class skull_ring_s : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
-		transform.Rotate(((float) 5), ((float) 5), ((float) 5));
+		transform.Rotate(5, 5, 5);
 	}
 	
 	public virtual void  pause (){

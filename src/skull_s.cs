@@ -58,12 +58,12 @@ public class skull_s : UnityEngine.MonoBehaviour {
 			bullet_rel += 1;
 			if (bullet_rel > 6) {
 				bullet_rel = 0;
-				boss4_laser_blue_s = (UnityEngine.Object.Instantiate(boss4_laser_blue, point1.transform.position, UnityEngine.Quaternion.Euler(90 + UnityEngine.Random.value * 180, ((float) 0), ((float) 0))) as UnityEngine.GameObject).GetComponent("boss4_laser_blue_s") as boss4_laser_blue_s;
+				boss4_laser_blue_s = (UnityEngine.Object.Instantiate(boss4_laser_blue, point1.transform.position, UnityEngine.Quaternion.Euler(90 + UnityEngine.Random.value * 180, 0, 0)) as UnityEngine.GameObject).GetComponent("boss4_laser_blue_s") as boss4_laser_blue_s;
 				boss4_laser_blue_s.speed = 5;
 				boss4_laser_blue_s.my_camera = my_camera;
 				boss4_laser_blue_s.my_gg_s = my_gg_s;
-				boss4_laser_blue_s.transform.Translate(UnityEngine.Vector3.forward * ((float) 5));
-				(UnityEngine.Object.Instantiate(sound_laser_shot, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(((float) 0), ((float) 0), ((float) 0))) as UnityEngine.GameObject).SendMessage("set_volume", my_gg_s.sound_value);
+				boss4_laser_blue_s.transform.Translate(UnityEngine.Vector3.forward * 5);
+				(UnityEngine.Object.Instantiate(sound_laser_shot, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0)) as UnityEngine.GameObject).SendMessage("set_volume", my_gg_s.sound_value);
 			}
 		}
 		if (step > 700 && step < 1100) {
@@ -74,24 +74,24 @@ public class skull_s : UnityEngine.MonoBehaviour {
 				electro_ball_s.my_gg_s = my_gg_s;
 				electro_ball_s.speed = 0.5f + UnityEngine.Random.value * 4;
 				electro_ball_s.my_camera = my_camera;
-				(UnityEngine.Object.Instantiate(sound_laser_shot, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(((float) 0), ((float) 0), ((float) 0))) as UnityEngine.GameObject).SendMessage("set_volume", my_gg_s.sound_value);
+				(UnityEngine.Object.Instantiate(sound_laser_shot, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0)) as UnityEngine.GameObject).SendMessage("set_volume", my_gg_s.sound_value);
 			}
 		}
 		if (step > 1200 && step < 1350) {
 			bullet_rel += 1;
 			if (bullet_rel > 30) {
 				bullet_rel = 0;
-				rocket_s = (UnityEngine.Object.Instantiate(rocket, point2.transform.position, UnityEngine.Quaternion.Euler(((float) 135), ((float) 0), ((float) 0))) as UnityEngine.GameObject).GetComponent("boss5_rocket_s") as boss5_rocket_s;
+				rocket_s = (UnityEngine.Object.Instantiate(rocket, point2.transform.position, UnityEngine.Quaternion.Euler(135, 0, 0)) as UnityEngine.GameObject).GetComponent("boss5_rocket_s") as boss5_rocket_s;
 				rocket_s.my_gg_s = my_gg_s;
 				rocket_s.speed = 2;
 				rocket_s.random_rot = 0.05f + UnityEngine.Random.value * 0.15f;
 				rocket_s.transform.localScale = new UnityEngine.Vector3(0.7f, 0.7f, 0.7f);
-				rocket_s = (UnityEngine.Object.Instantiate(rocket, point2.transform.position, UnityEngine.Quaternion.Euler(((float) 225), ((float) 0), ((float) 0))) as UnityEngine.GameObject).GetComponent("boss5_rocket_s") as boss5_rocket_s;
+				rocket_s = (UnityEngine.Object.Instantiate(rocket, point2.transform.position, UnityEngine.Quaternion.Euler(225, 0, 0)) as UnityEngine.GameObject).GetComponent("boss5_rocket_s") as boss5_rocket_s;
 				rocket_s.my_gg_s = my_gg_s;
 				rocket_s.speed = 2;
 				rocket_s.random_rot = 0.05f + UnityEngine.Random.value * 0.15f;
 				rocket_s.transform.localScale = new UnityEngine.Vector3(0.7f, 0.7f, 0.7f);
-				(UnityEngine.Object.Instantiate(sound_rocket, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(((float) 0), ((float) 0), ((float) 0))) as UnityEngine.GameObject).SendMessage("set_volume", my_gg_s.sound_value);
+				(UnityEngine.Object.Instantiate(sound_rocket, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0)) as UnityEngine.GameObject).SendMessage("set_volume", my_gg_s.sound_value);
 			}
 		}
 		if (step == 1350) {
@@ -120,7 +120,7 @@ public class skull_s : UnityEngine.MonoBehaviour {
 			UnityEngine.Object.Destroy(gameObject);
 			UnityEngine.Object.Instantiate(end, transform.position, end.transform.rotation);
 			gui.show_boss_hp = 0;
-			(UnityEngine.Object.Instantiate(exp, transform.position + new UnityEngine.Vector3(((float) 30), ((float) 0), ((float) 0)), UnityEngine.Quaternion.Euler(((float) 0), ((float) 0), ((float) 0))) as UnityEngine.GameObject).SendMessage("set_size", 10);
+			(UnityEngine.Object.Instantiate(exp, transform.position + new UnityEngine.Vector3(30, 0, 0), UnityEngine.Quaternion.Euler(0, 0, 0)) as UnityEngine.GameObject).SendMessage("set_size", 10);
 			gui.flash = 1;
 		}
 		gui.boss_hp = hp;

@@ -49,32 +49,27 @@ public class boss4_rocket_s : MonoBehaviour {
 		step++;
 
 		if (step == 120){
-			float prob = my_camera.transform.position.z - 100 + Random.value * 260;
-			Vector3 pos = transform.position;
-			pos.z = prob;
-			transform.position = pos;
-			float prob_1 = my_camera.transform.position.y + 80;
-			Vector3 pos_1 = transform.position;
-			pos_1.y = prob_1;
-			transform.position = pos_1;
+			Vector3 position = transform.position;
+			position.z = my_camera.transform.position.z - 100 + Random.value * 260;
+			transform.position = position;
+			position = transform.position;
+			position.y = my_camera.transform.position.y + 80;
+			transform.position = position;
 
 		}
 		if (step < 120){
-			float prob = transform.position.y - (my_camera.transform.position.y-100-transform.position.y)/35;
-			Vector3 pos = transform.position;
-			pos.y = prob;
-			transform.position = pos;
+			Vector3 position = transform.position;
+			position.y = transform.position.y - (my_camera.transform.position.y-100-transform.position.y)/35;
+			transform.position = position;
 		}
 		else{
 			transform.rotation = Quaternion.Euler(130,180,180);
-			float prob = transform.position.z - 2;
-			Vector3 pos = transform.position;
-			pos.z = prob;
-			transform.position = pos;
-			float prob_1 = transform.position.y - 2;
-			Vector3 pos_1 = transform.position;
-			pos_1.y = prob_1;
-			transform.position = pos_1;
+			Vector3 position = transform.position;
+			position.z = transform.position.z - 2;
+			transform.position = position;
+			position = transform.position;
+			position.y = transform.position.y - 2;
+			transform.position = position;
 
 		}
 		if (transform.position.y < my_camera.transform.position.y-100)

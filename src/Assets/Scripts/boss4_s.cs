@@ -492,20 +492,16 @@ public class boss4_s : MonoBehaviour {
 		}
 		if(flash>0) {
 			if(flash == 2) {
-				Component[] temp220 = renderers;
-				for(int temp221 = 0,temp222 = temp220.Length;temp221<temp222;temp221++) {
-					Component ua = temp220[temp221];
-					if(ua != null&&ua.gameObject.name != "ef") ua.renderer.material.SetColor("_Emission",new Color(0.5f,0.5f,0.5f));
+				foreach(Component rend in renderers) {
+					if(rend != null&&rend.gameObject.name != "ef") rend.renderer.material.SetColor("_Emission",new Color(0.5f,0.5f,0.5f));
 				}
 			}
 			flash--;
 		}
 		if(flash == 0) {
 			flash = -1;
-			Component[] temp223 = renderers;
-			for(int temp224 = 0,temp225 = temp223.Length;temp224<temp225;temp224++) {
-				Component ub = temp223[temp224];
-				if(ub != null&&ub.gameObject.name != "ef") ub.renderer.material.SetColor("_Emission",new Color(0,0,0));
+			foreach(Component rend in renderers) {
+				if(rend != null&&rend.gameObject.name != "ef") rend.renderer.material.SetColor("_Emission",new Color(0,0,0));
 			}
 		}
 		

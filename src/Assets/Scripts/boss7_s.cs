@@ -75,10 +75,10 @@ public class boss7_s : MonoBehaviour
 
 	public virtual void Start()
 	{
-		gui = ((GameObject)GameObject.Find("gui_drawer")).GetComponent("gameplay_gui_s") as gameplay_gui_s;
+		gui = GameObject.Find("gui_drawer").GetComponent("gameplay_gui_s") as gameplay_gui_s;
 		gui.show_boss_hp = 1;
 		my_camera = GameObject.Find("camera");
-		my_gg_s = ((GameObject)GameObject.Find("gg")).GetComponent("gg_s") as gg_s;
+		my_gg_s = GameObject.Find("gg").GetComponent("gg_s") as gg_s;
 		pre_hp = hp;
 		renderers = gameObject.GetComponentsInChildren(typeof(Renderer));
 		self_mat = ((Renderer)renderers[1]).renderer.material;
@@ -89,6 +89,7 @@ public class boss7_s : MonoBehaviour
 
 	public virtual void Update()
 	{
+		Vector3 position;
 		float br = 2.5f;
 		bonus_rel++;
 		quake_step++;
@@ -96,10 +97,9 @@ public class boss7_s : MonoBehaviour
 		{
 			if ((UnityEngine.Random.value > 0.5f))
 			{
-				var new_z = my_camera.transform.position.z + 85;
-				var pos = transform.position;
-				pos.z = new_z;
-				transform.position = pos;
+				position = transform.position;
+				position.z = my_camera.transform.position.z + 85;
+				transform.position = position;
 			}
 		}
 		else
@@ -108,10 +108,9 @@ public class boss7_s : MonoBehaviour
 			{
 				bias = bias - 3;
 			}
-			var new_z = my_camera.transform.position.z + 85 + bias;
-			var pos = transform.position;
-			pos.z = new_z;
-			transform.position = pos;
+			position = transform.position;
+			position.z = my_camera.transform.position.z + 85 + bias;
+			transform.position = position;
 			if ((my_gg_s.scroll > 0))
 			{
 				my_gg_s.scroll = my_gg_s.scroll - 0.003f;
@@ -145,7 +144,7 @@ public class boss7_s : MonoBehaviour
 			{
 				if ((((step == 100)) && ((bonus_rel > 500))))
 				{
-					bonus_s = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(bonus, new Vector3(0, my_camera.transform.position.y, my_camera.transform.position.z + 150), Quaternion.Euler(0, 0, 0)))).GetComponent("bonus_base_s") as bonus_base_s;
+					bonus_s = ((GameObject)(UnityEngine.Object.Instantiate(bonus, new Vector3(0, my_camera.transform.position.y, my_camera.transform.position.z + 150), Quaternion.Euler(0, 0, 0)))).GetComponent("bonus_base_s") as bonus_base_s;
 					bonus_s.index = 1;
 				}
 				if ((((step == 100)) || ((step == 140))))
@@ -153,9 +152,9 @@ public class boss7_s : MonoBehaviour
 					((GameObject)UnityEngine.Object.Instantiate(sound_shot, Vector3.zero, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", my_gg_s.sound_value);
 					for (i = -2; (i < 11); i++)
 					{
-						bullet_s = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(bullet, cannon_up.transform.position + new Vector3(25, 0, 0), Quaternion.Euler((float)(135 + (i * 15)), 0, 0)))).GetComponent("enemy_bullet_s") as enemy_bullet_s;
+						bullet_s = ((GameObject)(UnityEngine.Object.Instantiate(bullet, cannon_up.transform.position + new Vector3(25, 0, 0), Quaternion.Euler((135 + (i * 15)), 0, 0)))).GetComponent("enemy_bullet_s") as enemy_bullet_s;
 						bullet_s.my_camera = my_camera;
-						bullet_s.transform.Translate((Vector3.forward * (float)15));
+						bullet_s.transform.Translate((Vector3.forward * 15));
 						bullet_s.my_gg_s = my_gg_s;
 						bullet_s.transform.localScale = bullet_s.transform.localScale + new Vector3(1, 2, 1);
 						bullet_s.speed = (int)br;
@@ -172,9 +171,9 @@ public class boss7_s : MonoBehaviour
 						{
 							bullet_rel2 = 0;
 							((GameObject)UnityEngine.Object.Instantiate(sound_shot, Vector3.zero, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", my_gg_s.sound_value);
-							bullet_s = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(bullet, cannon_up.transform.position, Quaternion.Euler(230 - (bullet_rel * 2) + angle, 0, 0)))).GetComponent("enemy_bullet_s") as enemy_bullet_s;
+							bullet_s = ((GameObject)(UnityEngine.Object.Instantiate(bullet, cannon_up.transform.position, Quaternion.Euler(230 - (bullet_rel * 2) + angle, 0, 0)))).GetComponent("enemy_bullet_s") as enemy_bullet_s;
 							bullet_s.my_camera = my_camera;
-							bullet_s.transform.Translate((Vector3.forward * (float)18));
+							bullet_s.transform.Translate((Vector3.forward * 18));
 							bullet_s.my_gg_s = my_gg_s;
 							bullet_s.speed = 4;
 							bullet_s.transform.localScale = bullet_s.transform.localScale + new Vector3(1, 2, 1);
@@ -213,7 +212,7 @@ public class boss7_s : MonoBehaviour
 				{
 					bullet_rel = 0;
 					((GameObject)UnityEngine.Object.Instantiate(sound_laser_shot, Vector3.zero, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", my_gg_s.sound_value);
-					electro_ball_s = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(electro_ball, cannon_down.transform.position, Quaternion.LookRotation(my_gg_s.transform.position - cannon_down.transform.position)))).GetComponent("boss7_electro_ball_s") as boss7_electro_ball_s;
+					electro_ball_s = ((GameObject)(UnityEngine.Object.Instantiate(electro_ball, cannon_down.transform.position, Quaternion.LookRotation(my_gg_s.transform.position - cannon_down.transform.position)))).GetComponent("boss7_electro_ball_s") as boss7_electro_ball_s;
 					electro_ball_s.my_gg_s = my_gg_s;
 					electro_ball_s.speed = 4.5f;
 					electro_ball_s.my_camera = my_camera;
@@ -241,7 +240,7 @@ public class boss7_s : MonoBehaviour
 				if ((bullet_rel == 90))
 				{
 					bullet_rel = 0;
-					boss4_laser_red = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(laser, cannon_middle.transform.position, cannon_middle.transform.rotation))).GetComponent("boss4_laser_red_s") as boss4_laser_red_s;
+					boss4_laser_red = ((GameObject)(UnityEngine.Object.Instantiate(laser, cannon_middle.transform.position, cannon_middle.transform.rotation))).GetComponent("boss4_laser_red_s") as boss4_laser_red_s;
 					boss4_laser_red.transform.parent = cannon_middle.transform;
 					boss4_laser_red.mode = 1;
 					GameObject.Find("back_controller").SendMessage("set_color", "black");
@@ -251,9 +250,9 @@ public class boss7_s : MonoBehaviour
 					((GameObject)UnityEngine.Object.Instantiate(sound_shot, Vector3.zero, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", my_gg_s.sound_value);
 					for (i = -4; (i < 13); i++)
 					{
-						bullet_s = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(bullet, cannon_up.transform.position + new Vector3(25, 0, 0), Quaternion.Euler((float)(135 + (i * 15)), 0, 0)))).GetComponent("enemy_bullet_s") as enemy_bullet_s;
+						bullet_s = ((GameObject)(UnityEngine.Object.Instantiate(bullet, cannon_up.transform.position + new Vector3(25, 0, 0), Quaternion.Euler((135 + (i * 15)), 0, 0)))).GetComponent("enemy_bullet_s") as enemy_bullet_s;
 						bullet_s.my_camera = my_camera;
-						bullet_s.transform.Translate((Vector3.forward * (float)15));
+						bullet_s.transform.Translate((Vector3.forward * 15));
 						bullet_s.my_gg_s = my_gg_s;
 						bullet_s.transform.localScale = bullet_s.transform.localScale + new Vector3(1, 2, 1);
 						bullet_s.speed = (int)br;
@@ -296,15 +295,14 @@ public class boss7_s : MonoBehaviour
 					if ((bullet_rel > 12))
 					{
 						bullet_rel = 0;
-						this.enemy18_s = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(enemy18, gate.transform.position + new Vector3(0, 30, 0), Quaternion.Euler(0, 0, 0)))).GetComponent("enemy18_s") as enemy18_s;
+						this.enemy18_s = ((GameObject)(UnityEngine.Object.Instantiate(enemy18, gate.transform.position + new Vector3(0, 30, 0), Quaternion.Euler(0, 0, 0)))).GetComponent("enemy18_s") as enemy18_s;
 						this.enemy18_s.my_gg_s = my_gg_s;
 						this.enemy18_s.my_camera = my_camera;
 						this.enemy18_s.speed = 2;
 						this.enemy18_s.gate = gate;
-						var enemy_x = 0;
-						var enemy_pos = this.enemy18_s.transform.position;
-						enemy_pos.x = enemy_x;
-						this.enemy18_s.transform.position = enemy_pos;
+						position = this.enemy18_s.transform.position;
+						position.x = 0;
+						this.enemy18_s.transform.position = position;
 					}
 				}
 				if ((step > 300))
@@ -341,7 +339,7 @@ public class boss7_s : MonoBehaviour
 				{
 					bullet_rel = 0;
 					((GameObject)UnityEngine.Object.Instantiate(sound_rocket, Vector3.zero, Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", my_gg_s.sound_value);
-					rocket_s = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(rocket, cannon_rocket.transform.position, Quaternion.Euler(180, 0, 0)))).GetComponent("boss5_rocket_s") as boss5_rocket_s;
+					rocket_s = ((GameObject)(UnityEngine.Object.Instantiate(rocket, cannon_rocket.transform.position, Quaternion.Euler(180, 0, 0)))).GetComponent("boss5_rocket_s") as boss5_rocket_s;
 					rocket_s.my_gg_s = my_gg_s;
 					rocket_s.speed = 2;
 					rocket_s.random_rot = 0.05f + (UnityEngine.Random.value * 0.15f);
@@ -366,9 +364,9 @@ public class boss7_s : MonoBehaviour
 		{
 			if ((mode3_enabled == 1))
 			{
-				((GameObject)GameObject.Find("gate")).renderer.enabled = false;
+				GameObject.Find("gate").renderer.enabled = false;
 				UnityEngine.Object.Instantiate(exp_extend, gate.transform.position, Quaternion.Euler(0, 0, 0));
-				((GameObject)((GameObject)UnityEngine.Object.Instantiate(flare, gate.transform.position + new Vector3(0, 0, -20), Quaternion.Euler(0, 0, 0)))).transform.parent = GameObject.Find("gate").transform;
+				((GameObject)(UnityEngine.Object.Instantiate(flare, gate.transform.position + new Vector3(0, 0, -20), Quaternion.Euler(0, 0, 0)))).transform.parent = GameObject.Find("gate").transform;
 				step = 0;
 				bullet_rel = 0;
 				bullet_rel2 = 0;
@@ -380,10 +378,10 @@ public class boss7_s : MonoBehaviour
 		{
 			if ((mode1_enabled == 1))
 			{
-				((GameObject)GameObject.Find("cannon_down_end")).renderer.enabled = true;
+				GameObject.Find("cannon_down_end").renderer.enabled = true;
 				((GameObject)cannon_down).renderer.enabled = false;
 				UnityEngine.Object.Instantiate(exp_extend, cannon_down.transform.position, Quaternion.Euler(0, 0, 0));
-				((GameObject)((GameObject)UnityEngine.Object.Instantiate(flare, cannon_down.transform.position + new Vector3(0, 0, -20), Quaternion.Euler(0, 0, 0)))).transform.parent = GameObject.Find("cannon_down_end").transform;
+				((GameObject)(UnityEngine.Object.Instantiate(flare, cannon_down.transform.position + new Vector3(0, 0, -20), Quaternion.Euler(0, 0, 0)))).transform.parent = GameObject.Find("cannon_down_end").transform;
 				step = 0;
 				bullet_rel = 0;
 				bullet_rel2 = 0;
@@ -395,10 +393,10 @@ public class boss7_s : MonoBehaviour
 		{
 			if ((mode4_enabled == 1))
 			{
-				((GameObject)GameObject.Find("cannon_rocket_end")).renderer.enabled = true;
+				GameObject.Find("cannon_rocket_end").renderer.enabled = true;
 				((GameObject)cannon_rocket).renderer.enabled = false;
 				UnityEngine.Object.Instantiate(exp_extend, cannon_rocket.transform.position, Quaternion.Euler(0, 0, 0));
-				((GameObject)((GameObject)UnityEngine.Object.Instantiate(flare, cannon_rocket.transform.position + new Vector3(0, 0, -20), Quaternion.Euler(0, 0, 0)))).transform.parent = GameObject.Find("cannon_rocket_end").transform;
+				((GameObject)(UnityEngine.Object.Instantiate(flare, cannon_rocket.transform.position + new Vector3(0, 0, -20), Quaternion.Euler(0, 0, 0)))).transform.parent = GameObject.Find("cannon_rocket_end").transform;
 				step = 0;
 				bullet_rel = 0;
 				bullet_rel2 = 0;
@@ -410,10 +408,10 @@ public class boss7_s : MonoBehaviour
 		{
 			if ((mode2_enabled == 1))
 			{
-				((GameObject)GameObject.Find("cannon_middle_end")).renderer.enabled = true;
-				((GameObject)GameObject.Find("cannon_middle_body")).renderer.enabled = false;
+				GameObject.Find("cannon_middle_end").renderer.enabled = true;
+				GameObject.Find("cannon_middle_body").renderer.enabled = false;
 				UnityEngine.Object.Instantiate(exp_extend, cannon_middle.transform.position, Quaternion.Euler(0, 0, 0));
-				((GameObject)((GameObject)UnityEngine.Object.Instantiate(flare, cannon_middle.transform.position + new Vector3(0, 0, -20), Quaternion.Euler(0, 0, 0)))).transform.parent = GameObject.Find("cannon_middle_end").transform;
+				((GameObject)(UnityEngine.Object.Instantiate(flare, cannon_middle.transform.position + new Vector3(0, 0, -20), Quaternion.Euler(0, 0, 0)))).transform.parent = GameObject.Find("cannon_middle_end").transform;
 				step = 0;
 				bullet_rel = 0;
 				bullet_rel2 = 0;
@@ -425,10 +423,10 @@ public class boss7_s : MonoBehaviour
 		{
 			if ((mode0_enabled == 1))
 			{
-				((GameObject)GameObject.Find("cannon_up_end")).renderer.enabled = true;
+				GameObject.Find("cannon_up_end").renderer.enabled = true;
 				((GameObject)cannon_up).renderer.enabled = false;
 				UnityEngine.Object.Instantiate(exp_extend, cannon_up.transform.position, Quaternion.Euler(0, 0, 0));
-				((GameObject)((GameObject)UnityEngine.Object.Instantiate(flare, cannon_up.transform.position, Quaternion.Euler(0, 0, 0)))).transform.parent = GameObject.Find("cannon_up_end").transform;
+				((GameObject)(UnityEngine.Object.Instantiate(flare, cannon_up.transform.position, Quaternion.Euler(0, 0, 0)))).transform.parent = GameObject.Find("cannon_up_end").transform;
 				step = 0;
 				bullet_rel = 0;
 				bullet_rel2 = 0;
@@ -452,14 +450,13 @@ public class boss7_s : MonoBehaviour
 			{
 				UnityEngine.Object.Destroy(GameObject.Find("flare_ef(Clone)"));
 			}
-			((GameObject)((GameObject)UnityEngine.Object.Instantiate(exp, transform.position + new Vector3(30, 0, 0), Quaternion.Euler(0, 0, 0)))).SendMessage("set_size", 10);
+			((GameObject)(UnityEngine.Object.Instantiate(exp, transform.position + new Vector3(30, 0, 0), Quaternion.Euler(0, 0, 0)))).SendMessage("set_size", 10);
 			gui.flash = 1;
 		}
 		gui.boss_hp = hp;
-		var plane_y = my_plane.transform.position.y + 40;
-		var self_pos = transform.position;
-		self_pos.y = plane_y;
-		transform.position = self_pos;
+		position = transform.position;
+		position.y = my_plane.transform.position.y + 40;
+		transform.position = position;
 	}
 
 	public virtual void pause()
@@ -480,17 +477,17 @@ public class boss7_s : MonoBehaviour
 		all_fire = GameObject.FindGameObjectsWithTag("fire");
 		for (i = 0; (i < all_fire.Length); i++)
 		{
-			distanse_z = (float)UnityEngine.Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
-			distanse_y = (float)UnityEngine.Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
+			distanse_z = UnityEngine.Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
+			distanse_y = UnityEngine.Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
 			if ((((distanse_y < (size * 1.5f))) && ((distanse_z < (size / 2)))))
 			{
-				hp = hp - (float)((38 + (my_gg_s.power_level * 6)) / del);
+				hp = hp - ((38 + (my_gg_s.power_level * 6)) / del);
 				all_fire[i].SendMessage("enemy_collision");
 			}
 		}
 		if ((my_gg_s.weapon_type == 3))
 		{
-			distanse_y = (float)UnityEngine.Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			distanse_y = UnityEngine.Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
 			if ((distanse_y < size))
 			{
 				if ((transform.position.z > my_gg_s.transform.position.z))
@@ -499,7 +496,7 @@ public class boss7_s : MonoBehaviour
 					if ((damage_rel > 1))
 					{
 						damage_rel = 0;
-						hp = hp - (float)((10 + (my_gg_s.power_level * 2)) / del);
+						hp = hp - ((10 + (my_gg_s.power_level * 2)) / del);
 					}
 				}
 			}
@@ -507,8 +504,8 @@ public class boss7_s : MonoBehaviour
 		all_simple_bullets = GameObject.FindGameObjectsWithTag("simple_bullet");
 		for (i = 0; (i < all_simple_bullets.Length); i++)
 		{
-			distanse_z = (float)UnityEngine.Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
-			distanse_y = (float)UnityEngine.Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
+			distanse_z = UnityEngine.Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
+			distanse_y = UnityEngine.Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
 			if ((((distanse_y < size)) && ((distanse_z < (size / 2)))))
 			{
 				if ((all_simple_bullets[i].transform.localScale.x > 1))
@@ -524,8 +521,8 @@ public class boss7_s : MonoBehaviour
 		}
 		if ((my_gg_s.weapon_type == 4))
 		{
-			distanse_y = (float)UnityEngine.Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-			distanse_z = (float)UnityEngine.Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+			distanse_y = UnityEngine.Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			distanse_z = UnityEngine.Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
 			if ((((distanse_y < (size * 1.5f))) && ((distanse_z < (size * 1.5f)))))
 			{
 				damage_rel++;
@@ -538,8 +535,8 @@ public class boss7_s : MonoBehaviour
 		}
 		if ((((my_gg_s.hp > 0)) && ((my_gg_s.invisibility <= 0)) && (((UnityEngine.Object)my_gg_s.kamikaze_aura) == null)))
 		{
-			distanse_y = (float)UnityEngine.Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-			distanse_z = (float)UnityEngine.Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+			distanse_y = UnityEngine.Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+			distanse_z = UnityEngine.Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
 			if ((((distanse_y < (size / 2))) && ((distanse_z < size))))
 			{
 				my_gg_s.hp = my_gg_s.hp - 20;
@@ -560,11 +557,11 @@ public class boss7_s : MonoBehaviour
 		{
 			if ((flash == 2))
 			{
-				for (var ua = 0; (ua < renderers.Length); ua++)
+				foreach (Component rend in renderers)
 				{
-					if ((((Renderer)renderers[ua]).gameObject.name != "boss6_ef"))
+					if ((((Renderer)rend).gameObject.name != "boss6_ef"))
 					{
-						((Renderer)renderers[ua]).renderer.material = white_mat;
+						((Renderer)rend).renderer.material = white_mat;
 					}
 				}
 			}
@@ -573,11 +570,11 @@ public class boss7_s : MonoBehaviour
 		if ((flash == 0))
 		{
 			flash = -1;
-			for (var ub = 0; (ub < renderers.Length); ub++)
+			foreach (Component rend in renderers)
 			{
-				if ((((Renderer)renderers[ub]).gameObject.name != "boss6_ef"))
+				if ((((Renderer)rend).gameObject.name != "boss6_ef"))
 				{
-					((Renderer)renderers[ub]).renderer.material = self_mat;
+					((Renderer)rend).renderer.material = self_mat;
 				}
 			}
 		}
@@ -593,8 +590,8 @@ public class boss7_s : MonoBehaviour
 		smooth_move_vars[0] = position.x;
 		smooth_move_vars[1] = position.y;
 		smooth_move_vars[2] = position.z;
-		smooth_move_vars[4] = (float)UnityEngine.Mathf.Ceil((float)UnityEngine.Mathf.Abs(transform.position.z - smooth_move_vars[2]));
-		smooth_move_vars[3] = (float)UnityEngine.Mathf.Ceil((float)UnityEngine.Mathf.Abs(transform.position.y - smooth_move_vars[1]));
+		smooth_move_vars[4] = UnityEngine.Mathf.Ceil(UnityEngine.Mathf.Abs(transform.position.z - smooth_move_vars[2]));
+		smooth_move_vars[3] = UnityEngine.Mathf.Ceil(UnityEngine.Mathf.Abs(transform.position.y - smooth_move_vars[1]));
 		smooth_move_vars[6] = 0;
 		smooth_move_vars[5] = 0;
 		smooth_move_vars[7] = speed;
@@ -605,8 +602,8 @@ public class boss7_s : MonoBehaviour
 		var complite = false;
 		var y_success = 0;
 		var z_success = 0;
-		var distanse_z = (float)UnityEngine.Mathf.Abs(transform.position.z - smooth_move_vars[2]);
-		var distanse_y = (float)UnityEngine.Mathf.Abs(transform.position.y - smooth_move_vars[1]);
+		var distanse_z = UnityEngine.Mathf.Abs(transform.position.z - smooth_move_vars[2]);
+		var distanse_y = UnityEngine.Mathf.Abs(transform.position.y - smooth_move_vars[1]);
 		if ((distanse_z > (smooth_move_vars[4] / 2)))
 		{
 			smooth_move_vars[6] = smooth_move_vars[6] + smooth_move_vars[7];
@@ -635,31 +632,27 @@ public class boss7_s : MonoBehaviour
 		}
 		if ((transform.position.z < smooth_move_vars[2]))
 		{
-			var new_z = transform.position.z + smooth_move_vars[6];
-			var pos = transform.position;
-			pos.z = new_z;
-			transform.position = pos;
+			Vector3 position = transform.position;
+			position.z = transform.position.z + smooth_move_vars[6];
+			transform.position = position;
 		}
 		if ((transform.position.z > smooth_move_vars[2]))
 		{
-			var new_z = transform.position.z - smooth_move_vars[6];
-			var pos = transform.position;
-			pos.z = new_z;
-			transform.position = pos;
+			Vector3 position = transform.position;
+			position.z = transform.position.z - smooth_move_vars[6];
+			transform.position = position;
 		}
 		if ((transform.position.y < smooth_move_vars[1]))
 		{
-			var new_y = transform.position.y + smooth_move_vars[5];
-			var pos = transform.position;
-			pos.y = new_y;
-			transform.position = pos;
+			Vector3 position = transform.position;
+			position.y = transform.position.y + smooth_move_vars[5];
+			transform.position = position;
 		}
 		if ((transform.position.y > smooth_move_vars[1]))
 		{
-			var new_y = transform.position.y - smooth_move_vars[5];
-			var pos = transform.position;
-			pos.y = new_y;
-			transform.position = pos;
+			Vector3 position = transform.position;
+			position.y = transform.position.y - smooth_move_vars[5];
+			transform.position = position;
 		}
 		if (((y_success == 1) && (z_success == 1)))
 		{
@@ -681,22 +674,22 @@ public class boss7_s : MonoBehaviour
 		pos3.y = pos1.y;
 		pos4.x = pos1.x;
 		pos4.y = pos1.y;
-		var angl2 = (((UnityEngine.Mathf.Atan2(pos2.x - pos1.x, pos2.y - pos1.y) * (float)57.29577951308232) + 90) * (float)0.0174532925199433);
+		var angl2 = (((UnityEngine.Mathf.Atan2(pos2.x - pos1.x, pos2.y - pos1.y) * 57.29577951308232f) + 90) * Mathf.Deg2Rad);
 		var pos5 = default(Vector2);
 		pos5.x = pos1.x;
 		pos5.y = pos1.y;
 		pos5.x = pos5.x - (UnityEngine.Mathf.Cos(angl2) * 30);
 		pos5.y = pos5.y + (UnityEngine.Mathf.Sin(angl2) * 30);
-		dist2 = (float)((rot + 10) * (float)0.0174532925199433);
+		dist2 = ((rot + 10) * Mathf.Deg2Rad);
 		pos3.x = pos3.x - (UnityEngine.Mathf.Cos(dist2) * 10);
 		pos3.y = pos3.y + (UnityEngine.Mathf.Sin(dist2) * 10);
-		dist2 = (float)((rot - 10) * (float)0.0174532925199433);
+		dist2 = ((rot - 10) * Mathf.Deg2Rad);
 		pos4.x = pos4.x - (UnityEngine.Mathf.Cos(dist2) * 10);
 		pos4.y = pos4.y + (UnityEngine.Mathf.Sin(dist2) * 10);
 		var pos6 = default(Vector2);
 		pos6.x = pos1.x;
 		pos6.y = pos1.y;
-		dist2 = (float)((rot + 180) * (float)0.0174532925199433);
+		dist2 = ((rot + 180) * Mathf.Deg2Rad);
 		pos6.x = pos6.x - (UnityEngine.Mathf.Cos(dist2) * 30);
 		pos6.y = pos6.y + (UnityEngine.Mathf.Sin(dist2) * 30);
 		var dist1 = UnityEngine.Vector2.Distance(pos3, new Vector2(pos2.x, pos2.y));
