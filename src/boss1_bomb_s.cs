@@ -51,12 +51,12 @@ public class boss1_bomb_s : MonoBehaviour{
 	public void Update(){
 		mesh.transform.Rotate(0,5,0);
 		
-		Vector3 newPos = this.transform.position;
-		newPos.z -= 2;
-		this.transform.position = newPos;
-		Vector3 newPosY = this.transform.position;
-		newPosY.y -= 2;
-		this.transform.position = newPosY;
+		Vector3 position = this.transform.position;
+		position.z -= 2;
+		this.transform.position = position;
+		position = this.transform.position;
+		position.y -= 2;
+		this.transform.position = position;
 		if(this.transform.position.z < my_camera.transform.position.z - 130) Destroy(this.gameObject);
 		
 		verefy_rel++;
@@ -126,16 +126,16 @@ public class boss1_bomb_s : MonoBehaviour{
 		}
 		if(flash > 0){
 			if(flash == 3)
-				foreach(Component ua in renderers)
-					if(ua.gameObject.name != "ef")
-						ua.renderer.material = white_mat;
+				foreach(Component rend in renderers)
+					if(rend.gameObject.name != "ef")
+						rend.renderer.material = white_mat;
 			flash--;
 		}
 		if(flash == 0){
 			flash = -1;
-			foreach(Component ub in renderers)
-				if(ub.gameObject.name != "ef")
-					ub.renderer.material = self_mat;
+			foreach(Component rend in renderers)
+				if(rend.gameObject.name != "ef")
+					rend.renderer.material = self_mat;
 		}
 	}
 	

@@ -66,7 +66,7 @@ public class boss2_s : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		float cx = 2.5f;
+		float bullet_speed = 2.5f;
 		if (mode == 1)
 		{
 			if (this.smooth_move_process())
@@ -218,7 +218,7 @@ public class boss2_s : UnityEngine.MonoBehaviour
 							bullet_s.my_camera = my_camera;
 							bullet_s.my_gg_s = my_gg_s;
 							bullet_s.transform.localScale = bullet_s.transform.localScale + new UnityEngine.Vector3(1, 1, 1);
-							bullet_s.speed = (int) cx;
+							bullet_s.speed = (int) bullet_speed;
 							bullet_s.transform.Translate(UnityEngine.Vector3.forward * 10);
 							((UnityEngine.GameObject) UnityEngine.Object.Instantiate(sound_shot, new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.Euler(0, 0, 0))).SendMessage("set_volume", this.my_gg_s.sound_value);
 						}

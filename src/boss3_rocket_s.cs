@@ -206,11 +206,11 @@ public class boss3_rocket_s : MonoBehaviour
 		{
 			if (flash == 3)
 			{
-				foreach (Component ua in renderers)
+				foreach (Component rend in renderers)
 				{
-					if (ua.gameObject.name != "ef")
+					if (rend.gameObject.name != "ef")
 					{
-						ua.renderer.material = white_mat;
+						rend.renderer.material = white_mat;
 					}
 				}
 			}
@@ -219,11 +219,11 @@ public class boss3_rocket_s : MonoBehaviour
 		if (flash == 0)
 		{
 			flash = -1;
-			foreach (Component ub in renderers)
+			foreach (Component rend in renderers)
 			{
-				if (ub.gameObject.name != "ef")
+				if (rend.gameObject.name != "ef")
 				{
-					ub.renderer.material = self_mat;
+					rend.renderer.material = self_mat;
 				}
 			}
 		}

@@ -78,7 +78,7 @@ public class boss6_s : MonoBehaviour {
     }
 	
 	public void Update () {
-        float av = 3.5f;
+        float bullet_speed = 3.5f;
         step += 1;
         if (mode == 0) {
             bullet_cannon.transform.rotation = Quaternion.Euler(smooth_rotate(new Vector2(bullet_cannon.transform.position.z, bullet_cannon.transform.position.y), new Vector2(my_gg_s.transform.position.z, my_gg_s.transform.position.y), 5), 0, 0);
@@ -87,7 +87,7 @@ public class boss6_s : MonoBehaviour {
             {
                 (Instantiate(sound_shot, Vector3.zero, Quaternion.Euler(0, 0, 0)) as GameObject).SendMessage("set_volume", my_gg_s.sound_value);
                 bullet_s = (Instantiate(bullet, bullet_cannon_point.transform.position, bullet_cannon.transform.rotation) as GameObject).GetComponent("enemy_bullet_s") as enemy_bullet_s;
-                bullet_s.speed = (int)av;
+                bullet_s.speed = (int)bullet_speed;
                 bullet_s.size = 12;
                 bullet_s.my_camera = my_camera;
                 bullet_s.my_gg_s = my_gg_s;
@@ -207,15 +207,15 @@ public class boss6_s : MonoBehaviour {
 	}
 	
 	public void bullets_verefy() {
-		float differb1;
-		float differb2;
+		float dist_y;
+		float dist_z;
 		float k = 5000 * my_gg_s.boss_koeff;
 		//проверка столкновения с огнемётом
 		all_fire = GameObject.FindGameObjectsWithTag("fire");
 		for(i=0;i<all_fire.Length;i++){
-			differb2=Mathf.Abs(transform.position.z-(all_fire[i].transform.position.z));
-			differb1=Mathf.Abs(transform.position.y-(all_fire[i].transform.position.y));
-			if((differb1<size/1.2f)&&(differb2<size/2.0f)){
+			dist_z=Mathf.Abs(transform.position.z-(all_fire[i].transform.position.z));
+			dist_y=Mathf.Abs(transform.position.y-(all_fire[i].transform.position.y));
+			if((dist_y<size/1.2f)&&(dist_z<size/2.0f)){
 				hp-=(38+my_gg_s.power_level*6)/k;
 				all_fire[i].SendMessage("enemy_collision");
 			}
@@ -223,8 +223,8 @@ public class boss6_s : MonoBehaviour {
         if (my_gg_s.weapon_type == 3)
         {
             //ромай сзади
-            differb1 = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-            if (differb1 < size / 1.5f)
+            dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+            if (dist_y < size / 1.5f)
                 if (transform.position.z > my_gg_s.transform.position.z)
                 {
                     damage_rel++;
@@ -238,9 +238,9 @@ public class boss6_s : MonoBehaviour {
 		all_simple_bullets = GameObject.FindGameObjectsWithTag("simple_bullet");
 		for(i=0;i<all_simple_bullets.Length;i++){
 			//collision verefy
-			differb2=Mathf.Abs(transform.position.z-(all_simple_bullets[i].transform.position.z));
-			differb1=Mathf.Abs(transform.position.y-(all_simple_bullets[i].transform.position.y));
-			if((differb1<size/2.0f)&&(differb2<size)){
+			dist_z=Mathf.Abs(transform.position.z-(all_simple_bullets[i].transform.position.z));
+			dist_y=Mathf.Abs(transform.position.y-(all_simple_bullets[i].transform.position.y));
+			if((dist_y<size/2.0f)&&(dist_z<size)){
 				if(all_simple_bullets[i].transform.localScale.x>1)hp-=15/k;
 				else hp-=my_gg_s.damage_calc()/k;
 				all_simple_bullets[i].SendMessage("enemy_collision");
@@ -249,9 +249,9 @@ public class boss6_s : MonoBehaviour {
 		//электро
         if (my_gg_s.weapon_type == 4)
         {
-            differb1 = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-            differb2 = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-            if ((differb1 < size * 1.5f) && (differb2 < size * 1.5f)) {
+            dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+            dist_z = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+            if ((dist_y < size * 1.5f) && (dist_z < size * 1.5f)) {
 
                 damage_rel++;
                 if (damage_rel > 1) {
@@ -266,9 +266,9 @@ public class boss6_s : MonoBehaviour {
 		if(my_gg_s.hp>0){
 			if(my_gg_s.invisibility<=0){
 				if(my_gg_s.kamikaze_aura==null){
-					differb1=Mathf.Abs(my_gg_s.transform.position.y-transform.position.y);
-					differb2=Mathf.Abs(my_gg_s.transform.position.z-transform.position.z);
-					if((differb1<size/2.0f)&&(differb2<size)){
+					dist_y=Mathf.Abs(my_gg_s.transform.position.y-transform.position.y);
+					dist_z=Mathf.Abs(my_gg_s.transform.position.z-transform.position.z);
+					if((dist_y<size/2.0f)&&(dist_z<size)){
 						my_gg_s.hp-=20;	
 						my_gg_s.screen_x-=20;
 						my_gg_s.invisibility=40;				
@@ -315,11 +315,11 @@ public class boss6_s : MonoBehaviour {
 		bool ret_val=false;
 		int y=0;
 		int z=0;
-		float differb1=Mathf.Abs(transform.position.z-smooth_move_vars[2]);
-		float differb2=Mathf.Abs(transform.position.y-smooth_move_vars[1]);
+		float dist_y=Mathf.Abs(transform.position.z-smooth_move_vars[2]);
+		float dist_z=Mathf.Abs(transform.position.y-smooth_move_vars[1]);
 		
 		//count z modification
-		if(differb1>smooth_move_vars[4]/2){
+		if(dist_y>smooth_move_vars[4]/2){
 			smooth_move_vars[6]+=smooth_move_vars[7];		
 		}
 		else{
@@ -331,7 +331,7 @@ public class boss6_s : MonoBehaviour {
 			}//корректируем шаг	
 		}
 		//count y modification
-		if(differb2>smooth_move_vars[3]/2){
+		if(dist_z>smooth_move_vars[3]/2){
 			smooth_move_vars[5]+=smooth_move_vars[7];		
 		}
 		else{

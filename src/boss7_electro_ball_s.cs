@@ -49,9 +49,9 @@ public class boss7_electro_ball_s : MonoBehaviour {
 	
 	public void Update () {
 		step+=1;
-        Vector3 temp = transform.position;
-        temp.y = transform.position.y + rand;
-        transform.position = temp;
+        Vector3 position = transform.position;
+        position.y = transform.position.y + rand;
+        transform.position = position;
          transform.Translate(Vector3.forward * speed);
         if ((transform.position.z > my_camera.transform.position.z + 130) || (transform.position.y > my_camera.transform.position.y + 130) || (transform.position.y < my_camera.transform.position.y -130) || (transform.position.z < my_camera.transform.position.z - 130))
         {

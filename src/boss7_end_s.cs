@@ -14,17 +14,17 @@ public class boss7_end_s : MonoBehaviour
 	private int step;
 
 	private float up1 = 4;
-	private float grave1;
+	private float gravity1;
 	private float up2 = 4;
-	private float grave2;
+	private float gravity2;
 	private float up3 = 4;
-	private float grave3;
+	private float gravity3;
 	private float up4 = 4;
-	private float grave4;
+	private float gravity4;
 	private float up5 = 4;
-	private float grave5;
+	private float gravity5;
 	private float up6 = 4;
-	private float grave6;
+	private float gravity6;
 
 	private gg_s my_gg_s;
 
@@ -80,10 +80,10 @@ public class boss7_end_s : MonoBehaviour
 		}
 
 		part1.transform.position += new Vector3(0, up1, 0);
-		part1.transform.position -= new Vector3(0, grave1, 0);
+		part1.transform.position -= new Vector3(0, gravity1, 0);
 		part1.transform.Rotate(-2,2,2);	
 		part1.transform.position -= new Vector3(0, 0, 2);
-		grave1 += 0.3f;
+		gravity1 += 0.3f;
 		
 		if(part1.transform.position.y < -650)
 			{
@@ -98,10 +98,10 @@ public class boss7_end_s : MonoBehaviour
 				Instantiate(exp,part2.transform.position,Quaternion.Euler(0,0,0));
 		}
 		part2.transform.position += new Vector3(0, up2, 0);
-		part2.transform.position -= new Vector3(0, grave2, 0);
+		part2.transform.position -= new Vector3(0, gravity2, 0);
 		part2.transform.Rotate(-2,2,2);	
 		part2.transform.position -= new Vector3(0, 0, 2);
-		grave2 += 0.3f;
+		gravity2 += 0.3f;
 		
 		if(part2.transform.position.y < -650)
 			{
@@ -116,10 +116,10 @@ public class boss7_end_s : MonoBehaviour
 				Instantiate(exp,part3.transform.position,Quaternion.Euler(0,0,0));
 		}
 		part3.transform.position += new Vector3(0, up3, 0);
-		part3.transform.position -= new Vector3(0, grave3, 0);
+		part3.transform.position -= new Vector3(0, gravity3, 0);
 		part3.transform.Rotate(-2,2,2);	
 		part3.transform.position -= new Vector3(0, 0, 2);
-		grave3 += 0.3f;
+		gravity3 += 0.3f;
 		
 		if(part3.transform.position.y < -650)
 			{
@@ -134,10 +134,10 @@ public class boss7_end_s : MonoBehaviour
 				Instantiate(exp,part4.transform.position,Quaternion.Euler(0,0,0));
 		}
 		part4.transform.position += new Vector3(0, up4, 0);
-		part4.transform.position -= new Vector3(0, grave4, 0);
+		part4.transform.position -= new Vector3(0, gravity4, 0);
 		part4.transform.Rotate(-2,0,-2);	
 		part4.transform.position -= new Vector3(0, 0, 2);
-		grave4 += 0.3f;
+		gravity4 += 0.3f;
 		
 		if(part4.transform.position.y < -650)
 			{
@@ -152,10 +152,10 @@ public class boss7_end_s : MonoBehaviour
 				Instantiate(exp,part5.transform.position,Quaternion.Euler(0,0,0));
 		}
 		part5.transform.position += new Vector3(0, up5, 0);
-		part5.transform.position -= new Vector3(0, grave5, 0);
+		part5.transform.position -= new Vector3(0, gravity5, 0);
 		part5.transform.Rotate(-2,0,-2);	
 		part5.transform.position -= new Vector3(0, 0, 2);
-		grave5 += 0.3f;
+		gravity5 += 0.3f;
 		
 		if(part5.transform.position.y < -650)
 			{
@@ -170,10 +170,10 @@ public class boss7_end_s : MonoBehaviour
 				Instantiate(exp,part6.transform.position,Quaternion.Euler(0,0,0));
 		}
 		part6.transform.position += new Vector3(0, up6, 0);
-		part6.transform.position -= new Vector3(0, grave6, 0);
+		part6.transform.position -= new Vector3(0, gravity6, 0);
 		part6.transform.Rotate(-2,0,-2);	
 		part6.transform.position -= new Vector3(0, 0, 2);
-		grave6 += 0.3f;
+		gravity6 += 0.3f;
 		
 		if(part6.transform.position.y < -650)
 			{

@@ -2,7 +2,7 @@
 public class skull_end_s : UnityEngine.MonoBehaviour {
 	public UnityEngine.GameObject obj1;
 	public UnityEngine.GameObject obj2;
-	private float c = 1;
+	private float clr = 1;
 	public UnityEngine.GameObject exp;
 	private int step;
 	public UnityEngine.GameObject ef1;
@@ -28,11 +28,11 @@ public class skull_end_s : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
-		if (!(c <= 0.3f)) {
-			c -= 0.005f;
+		if (!(clr <= 0.3f)) {
+			clr -= 0.005f;
 		}
-		obj1.renderer.material.SetColor("_Color", new UnityEngine.Color(c, c, c, 1));
-		obj2.renderer.material.SetColor("_Color", new UnityEngine.Color(c, c, c, 1));
+		obj1.renderer.material.SetColor("_Color", new UnityEngine.Color(clr, clr, clr, 1));
+		obj2.renderer.material.SetColor("_Color", new UnityEngine.Color(clr, clr, clr, 1));
 		step += 1;
 		rel += 1;
 		if (rel == 25 && step < 300) {

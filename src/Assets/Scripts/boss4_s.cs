@@ -22,7 +22,7 @@ public class boss4_s : MonoBehaviour {
 	int flash;
 	float pre_hp;
 	
-	float grave;
+	float gravity;
 	float up_power;
 	public float start_y;
 	
@@ -118,7 +118,7 @@ public class boss4_s : MonoBehaviour {
 	void Update () {
 		Vector3 new_pos;
 		
-		float speedd = 3.5f;
+		float bullet_speed = 3.5f;
 		if(start_in_step == 0) start_in_step = 1;
 		
 		//part2---------------------------------------
@@ -253,21 +253,21 @@ public class boss4_s : MonoBehaviour {
 						((GameObject)(Instantiate(sound_shot,Vector3.zero,Quaternion.Euler(0,0,0)))).SendMessage("set_volume",my_gg_s.sound_value);
 						
 						bullet_s = ((GameObject)(Instantiate(bullet,cannon1_point.transform.position,cannon1.transform.rotation))).GetComponent("enemy_bullet_s") as enemy_bullet_s;
-						bullet_s.speed = ((int)(speedd));
+						bullet_s.speed = ((int)(bullet_speed));
 						bullet_s.my_camera = my_camera;
 						bullet_s.my_gg_s = my_gg_s;
 						bullet_s.transform.Rotate(20,0,0);
 						bullet_s.transform.Translate(Vector3.forward*5);
 						bullet_s.transform.localScale = bullet_s.transform.localScale+new Vector3(1.2f,1.2f,1.2f);
 						bullet_s = ((GameObject)(Instantiate(bullet,cannon1_point.transform.position,cannon1.transform.rotation))).GetComponent("enemy_bullet_s") as enemy_bullet_s;
-						bullet_s.speed = ((int)(speedd));
+						bullet_s.speed = ((int)(bullet_speed));
 						bullet_s.my_camera = my_camera;
 						bullet_s.my_gg_s = my_gg_s;
 						bullet_s.transform.Rotate(45,0,0);
 						bullet_s.transform.Translate(Vector3.forward*5);
 						bullet_s.transform.localScale = bullet_s.transform.localScale+new Vector3(1.2f,1.2f,1.2f);
 						bullet_s = ((GameObject)(Instantiate(bullet,cannon1_point.transform.position,cannon1.transform.rotation))).GetComponent("enemy_bullet_s") as enemy_bullet_s;
-						bullet_s.speed = ((int)(speedd));
+						bullet_s.speed = ((int)(bullet_speed));
 						bullet_s.my_camera = my_camera;
 						bullet_s.my_gg_s = my_gg_s;
 						bullet_s.transform.Rotate(65,0,0);
@@ -389,11 +389,11 @@ public class boss4_s : MonoBehaviour {
 		if(start_exp>0) {
 			start_exp--;
 			if(Random.value<=0.5f==false) {
-				Vector3 posit = new Vector3();
-				posit = transform.position;
-				posit-=new Vector3(0,10,40);
-				posit+=new Vector3(15+Random.value*15,Random.value*20,170-size_x+Random.value*80);
-				Instantiate(exp,posit,Quaternion.Euler(0,0,0));
+				Vector3 position = new Vector3();
+				position = transform.position;
+				position-=new Vector3(0,10,40);
+				position+=new Vector3(15+Random.value*15,Random.value*20,170-size_x+Random.value*80);
+				Instantiate(exp,position,Quaternion.Euler(0,0,0));
 				
 				my_gg_s.quake = 4;
 			}

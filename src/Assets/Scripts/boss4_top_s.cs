@@ -4,7 +4,7 @@ using UnityEngine;
 public class boss4_top_s : MonoBehaviour {
 	// fields
 	private float up = 5;
-	private float grave;
+	private float gravity;
 	public GameObject exp;
 	private int step = 0;
 
@@ -17,9 +17,9 @@ public class boss4_top_s : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		transform.Rotate(10,0,10);
-		grave -= 0.3f;
+		gravity -= 0.3f;
 		Vector3 pos = transform.position;
-		pos.y = transform.position.y + grave;
+		pos.y = transform.position.y + gravity;
 		transform.position = pos;
 		pos = transform.position;
 		pos.y = transform.position.y + up;

@@ -90,7 +90,7 @@ public class boss7_s : MonoBehaviour
 	public virtual void Update()
 	{
 		Vector3 position;
-		float br = 2.5f;
+		float bullet_speed = 2.5f;
 		bonus_rel++;
 		quake_step++;
 		if (quake_step > 70)
@@ -157,7 +157,7 @@ public class boss7_s : MonoBehaviour
 						bullet_s.transform.Translate((Vector3.forward * 15));
 						bullet_s.my_gg_s = my_gg_s;
 						bullet_s.transform.localScale = bullet_s.transform.localScale + new Vector3(1, 2, 1);
-						bullet_s.speed = (int)br;
+						bullet_s.speed = (int)bullet_speed;
 						bullet_s.size = 10;
 					}
 				}
@@ -255,7 +255,7 @@ public class boss7_s : MonoBehaviour
 						bullet_s.transform.Translate((Vector3.forward * 15));
 						bullet_s.my_gg_s = my_gg_s;
 						bullet_s.transform.localScale = bullet_s.transform.localScale + new Vector3(1, 2, 1);
-						bullet_s.speed = (int)br;
+						bullet_s.speed = (int)bullet_speed;
 						bullet_s.size = 10;
 					}
 				}

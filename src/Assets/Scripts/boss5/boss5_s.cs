@@ -194,24 +194,24 @@ public class boss5_s : MonoBehaviour
 
     	public virtual void bullets_verefy() {
 
-    		float by = 0;
-    		float bz = 0;
+    		float dist_y = 0;
+    		float dist_z = 0;
     		float koeff = 4500*my_gg_s.boss_koeff;
 
     		all_fire = GameObject.FindGameObjectsWithTag("fire");
     		for (i=0;i<all_fire.Length;i++) {
-    			bz = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
-    			by = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
-    			if (by < size*1.5f && bz < size/2) {
+    			dist_z = Mathf.Abs(transform.position.z - all_fire[i].transform.position.z);
+    			dist_y = Mathf.Abs(transform.position.y - all_fire[i].transform.position.y);
+    			if (dist_y < size*1.5f && dist_z < size/2) {
     				hp -= (38 + (my_gg_s.power_level*6))/koeff;
     				all_fire[i].SendMessage("enemy_collision");
     			}
     		}	
 
     		if (my_gg_s.weapon_type == 3) {
-    			by = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+    			dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
 
-    			if (by < size && transform.position.z > my_gg_s.transform.position.z) {
+    			if (dist_y < size && transform.position.z > my_gg_s.transform.position.z) {
     				damage_rel++;
     				if (damage_rel > 1) {
 	    				damage_rel = 0;
@@ -223,9 +223,9 @@ public class boss5_s : MonoBehaviour
 
     		all_simple_bullets = GameObject.FindGameObjectsWithTag("simple_bullet");
     		for (i=0;i<all_simple_bullets.Length;i++) {
-    			bz = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
-    			by = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
-    			if (by < size && bz < size/2) {
+    			dist_z = Mathf.Abs(transform.position.z - all_simple_bullets[i].transform.position.z);
+    			dist_y = Mathf.Abs(transform.position.y - all_simple_bullets[i].transform.position.y);
+    			if (dist_y < size && dist_z < size/2) {
     				if (all_simple_bullets[i].transform.localScale.x > 1) {
     					hp -= 15/koeff;
     				} else {
@@ -237,9 +237,9 @@ public class boss5_s : MonoBehaviour
     		}
 
     		if (my_gg_s.weapon_type == 4) {
-    			by = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-    			bz = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-    			if (by < size*1.5f && bz < size*1.5f) {
+    			dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+    			dist_z = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+    			if (dist_y < size*1.5f && dist_z < size*1.5f) {
     				damage_rel++;
     				if (damage_rel > 1) {
     					damage_rel = 0;
@@ -249,9 +249,9 @@ public class boss5_s : MonoBehaviour
     		}
 
     		if (my_gg_s.hp > 0 && my_gg_s.invisibility <= 0 && my_gg_s.kamikaze_aura == null) {
-    			by = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
-    			bz = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
-    			if (by < size && bz < size) {
+    			dist_y = Mathf.Abs(my_gg_s.transform.position.y - transform.position.y);
+    			dist_z = Mathf.Abs(my_gg_s.transform.position.z - transform.position.z);
+    			if (dist_y < size && dist_z < size) {
     				my_gg_s.hp -= 20;
    					my_gg_s.screen_x -= 20;
    					my_gg_s.invisibility = 40;
@@ -300,9 +300,9 @@ public class boss5_s : MonoBehaviour
     		bool ret = false;
     		int end_y = 0;
     		int end_z = 0;
-    		float kz = Mathf.Abs(transform.position.z - smooth_move_vars[2]);
-    		float ky = Mathf.Abs(transform.position.y - smooth_move_vars[1]);
-    		if (kz > smooth_move_vars[4]/2) {
+    		float dist_z = Mathf.Abs(transform.position.z - smooth_move_vars[2]);
+    		float dist_y = Mathf.Abs(transform.position.y - smooth_move_vars[1]);
+    		if (dist_z > smooth_move_vars[4]/2) {
     			smooth_move_vars[6] += smooth_move_vars[7];
     		} else {
     			smooth_move_vars[6] -= smooth_move_vars[7];
@@ -311,7 +311,7 @@ public class boss5_s : MonoBehaviour
     				end_z = 1;
     			}
     		}
-    		if (ky > smooth_move_vars[3]/2) {
+    		if (dist_y > smooth_move_vars[3]/2) {
     			smooth_move_vars[5] += smooth_move_vars[7];
     		} else {
     			smooth_move_vars[5] -= smooth_move_vars[7];
